@@ -426,13 +426,6 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
         /// </summary>
         public bool StopMsmqWorkerThread()
         {
-            // Make sure the queues exist (recreated and purged) so the worker thread can monitor them
-            GetCreateMSMQ(c_TRACE_QUEUE);
-            // This purge runs before the worker is cancelled, so the worker can still be sending
-            // into a queue while it is being purged.
-            GetCreateMSMQ(c_BY_PERIOD_QUEUE);
-            GetCreateMSMQ(c_LC_QUEUE);
-
             // Stop the MSMQ worker if it is running.
             if (IsMsmqWorkerThreadRunning())
             {
@@ -440,10 +433,24 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
                 // The worker checks the token only between passes, so a drain that is already
                 // running finishes sending before the loop exits.
                 mMSMQWorkerCancellationTokenSource.Cancel();
-                // Waits at most one second and ignores the result. After a long drain the old task
-                // can still be running when a new one is started.
-                mMSMQWorker.Wait(1000);
+                // Waits until the old task has ended, so it is never running when a new one is
+                // started.
+                try
+                {
+                    mMSMQWorker.Wait();
+                }
+                catch (AggregateException)
+                {
+                    // A task cancelled before it ran, or one that faulted, has nothing left to stop.
+                }
             }
+
+            // Make sure the queues exist (recreated and purged) so the worker thread can monitor them
+            GetCreateMSMQ(c_TRACE_QUEUE);
+            // This purge runs after the worker has ended, so nothing is sending into a queue
+            // while it is being purged.
+            GetCreateMSMQ(c_BY_PERIOD_QUEUE);
+            GetCreateMSMQ(c_LC_QUEUE);
 
 
             return true;
@@ -500,7 +507,16 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
                             if (mTraceQueue.TryDequeue(out strCmd) && strCmd != null)
                             {
                                 
-                                traceQueue.Send(new System.Messaging.Message(strCmd));
+                                try
+                                {
+                                    traceQueue.Send(new System.Messaging.Message(strCmd));
+                                }
+                                catch
+                                {
+                                    // Put the command back so a later drain sends it.
+                                    mTraceQueue.Enqueue(strCmd);
+                                    throw;
+                                }
                             }
                         }
 
@@ -509,7 +525,16 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
                             if (mByPeriodQueue.TryDequeue(out strCmd) && strCmd != null)
                             {
                                 
-                                byPeriodQueue.Send(new System.Messaging.Message(strCmd));
+                                try
+                                {
+                                    byPeriodQueue.Send(new System.Messaging.Message(strCmd));
+                                }
+                                catch
+                                {
+                                    // Put the command back so a later drain sends it.
+                                    mByPeriodQueue.Enqueue(strCmd);
+                                    throw;
+                                }
                             }
                         }
 
@@ -518,7 +543,16 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
                             if (mLCQueue.TryDequeue(out strCmd) && strCmd != null)
                             {
                                 
-                                lcQueue.Send(new System.Messaging.Message(strCmd));
+                                try
+                                {
+                                    lcQueue.Send(new System.Messaging.Message(strCmd));
+                                }
+                                catch
+                                {
+                                    // Put the command back so a later drain sends it.
+                                    mLCQueue.Enqueue(strCmd);
+                                    throw;
+                                }
                             }
                         }
 
@@ -542,8 +576,8 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
                 }
                 catch (Exception e)
                 {
-                    // A send failure ends the current drain. The item already dequeued is lost,
-                    // and nextFlushTime is not advanced, so the next pass retries right away.
+                    // A send failure ends the current drain. The item being sent is put back in its
+                    // in-memory queue, and nextFlushTime is not advanced, so the next pass retries right away.
                     Logger.Log(e);
                 }
                 finally
@@ -571,12 +605,12 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
         }
 
         /// <summary>
-        /// Only the Running state counts. A task that is created but not yet scheduled counts as
-        /// not running, so CanFlushToMsmq drops data in the moments right after a start.
+        /// A task that has not completed counts as running, including one that is created but not
+        /// yet scheduled, unless it has been asked to stop.
         /// </summary>
         public bool IsMsmqWorkerThreadRunning()
         {
-            return mMSMQWorkerCancellationTokenSource != null && mMSMQWorker != null && mMSMQWorker.Status == System.Threading.Tasks.TaskStatus.Running;
+            return mMSMQWorkerCancellationTokenSource != null && !mMSMQWorkerCancellationTokenSource.IsCancellationRequested && mMSMQWorker != null && !mMSMQWorker.IsCompleted;
         }
 
         /// <summary>
@@ -2280,8 +2314,9 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
                     cmd.Execute();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logger.Log(Level.Exception, "{0} {1}", ex.Message, ex.StackTrace);
 
             }
         }
