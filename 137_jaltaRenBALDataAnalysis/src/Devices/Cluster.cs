@@ -26,7 +26,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
         }
 
         /// <summary>
-        /// Always returns false, even when loading succeeded.
+        /// Returns true when loading succeeded, false otherwise.
         /// </summary>
         public override bool Load()
         {
@@ -52,6 +52,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
                         }
                     }
                 }
+                retVal = true;
             }
             catch (Exception e)
             {
