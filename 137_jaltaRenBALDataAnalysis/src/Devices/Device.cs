@@ -168,11 +168,11 @@ public class Device {
     /// <returns>True if all records were (up to date). False if some where un-processed.</returns>
     public virtual bool Flush() {
         // An agent created without a primary key on an agent node adopts the key and media server
-        // of a configured agent with the same ID on another media. The break only exits the inner
-        // agent loop, so later media can overwrite the match.
-        if ((MediaServer != null) && (MediaServer.NodeType == NodeTypes.Agent) && (PKey == Guid.Empty)) {
+        // of a configured agent with the same ID on another media. The first match found is
+        // kept.
+        if ((MediaServer != null) && (DeviceManager != null) && (MediaServer.NodeType == NodeTypes.Agent) && (PKey == Guid.Empty)) {
             foreach (MediaServer media in DeviceManager.Media.Values)
-                if (media.ID != MediaServer.ID)
+                if (media.ID != MediaServer.ID && PKey == Guid.Empty)
                     foreach (Agent agent in media.Agents.Values)
                         if (agent.ID == ID &&
                             agent.MediaServer != MediaServer &&
