@@ -472,8 +472,8 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
 
         /// <summary>
         /// Other media servers are tried only when they are voice media in the same cluster as the
-        /// preferred one. GetMedia(preferredMediaServer) must therefore be found if the first
-        /// lookup misses.
+        /// preferred one. When GetMedia(preferredMediaServer) finds nothing, no other media server
+        /// is tried.
         /// </summary>
         public Agent GetAgentByReportingDNAnyMediaServer(string preferredMediaServer, string iD)
         {
@@ -483,7 +483,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
         		MediaServer media = GetMedia(preferredMediaServer);
         		foreach (MediaServer mediaServer in Media.Values)
         		{
-        			if (MediaTypeHelper.IsVoiceMedia(mediaServer.NodeType) && mediaServer.ID != preferredMediaServer && mediaServer.Cluster == media.Cluster)
+        			if (media != null && MediaTypeHelper.IsVoiceMedia(mediaServer.NodeType) && mediaServer.ID != preferredMediaServer && mediaServer.Cluster == media.Cluster)
         			{
         				agent = GetAgentByReportingDN(mediaServer.ID, iD);
         			}
@@ -2032,7 +2032,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
                                 // For a row with no SIP value the endpoint is passed as empty, and
                                 // AddDeviceBySipEndpoint then stores nothing. The media server
                                 // itself is the device mapped for the endpoint.
-                                AddDeviceBySipEndpoint(mediaServer.FKSite, epRow.IsSipNull() ? string.Empty : epRow.LineUri, mediaServer);
+                                AddDeviceBySipEndpoint(mediaServer.FKSite, epRow.IsSipNull() || epRow.IsLineUriNull() ? string.Empty : epRow.LineUri, mediaServer);
                             }
                         }
                     }
@@ -2117,7 +2117,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
                 }
                 if (mediaServer.Agents.ContainsKey(oldId))
                 {
-                    mediaServer.Agents.Remove(agent.ID);
+                    mediaServer.Agents.Remove(oldId);
                 }
                 agent.IsValid = true;
             }
@@ -2801,7 +2801,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
                     // longer be available for this cleanup.
                     if (!aniDigits.IsValid)
                     {
-                        m_ANILookup.Remove(aniDigits.ID);
+                        m_ANILookup.Remove(aniDigits.ID.ToUpper());
                     }
                 }
                 catch (ArgumentOutOfRangeException ex)
@@ -3399,7 +3399,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
         protected Device AddAttendantConsole(Guid pkey, string mediaServer, string iD, string name)
         {
             Extn extn = AddExtn(pkey, mediaServer, iD, name);
-            if (extn != null)
+            if (extn != null && extn.MediaServer != null)
             {
                 extn.MediaServer.AddAttendantConsole(extn);
             }
@@ -3788,6 +3788,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
                     {
                         Logger.Log(Level.Warning, "Invalid IVR port registry value. IVR ports cannot be loaded", new object[0]);
                     }
+                    registryKey.Close();
                 }
                 else
                 {
