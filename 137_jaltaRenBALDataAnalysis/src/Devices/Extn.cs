@@ -216,6 +216,12 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
 
             try
             {
+                IsEmployee = false;
+                EmployeePKey = null;
+                EmployeeID = null;
+                IsSubscriber = false;
+                SubscriberID = null;
+
                 DataRow[] linkedEmployeeRows = Global.YoursiteDS.tblConfig_EmployeeExtensionMembers.Select(string.Format("FKExtension = '{0}'", PKey));
 
                 if (linkedEmployeeRows != null )
