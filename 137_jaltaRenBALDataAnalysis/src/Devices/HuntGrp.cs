@@ -31,7 +31,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
         }
 
         /// <summary>
-        /// Always returns true; failures are only logged.
+        /// Returns false when loading fails; failures are also logged.
         /// </summary>
         public override bool Load()
         {
@@ -60,6 +60,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
             catch (Exception e)
             {
                 Logger.Log(Level.Error, "{0} {1}", e.Message, e.StackTrace);
+                return false;
             }
 
             return true;
