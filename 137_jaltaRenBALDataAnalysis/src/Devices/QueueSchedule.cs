@@ -204,6 +204,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
         public void Load(System.Guid scheduleID)
         {
             m_nScheduleID = scheduleID;
+            m_htExclusionDays.Clear();
 
             // An empty ID means no stored schedule exists, and a 24/7 schedule is generated
             // instead. Either failure is raised as an exception rather than returned.
