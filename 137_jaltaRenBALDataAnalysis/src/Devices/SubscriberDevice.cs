@@ -179,7 +179,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
                         {
                             m_Subscribers.Add(sub.ID, sub);
                         }
-                        catch (ArgumentNullException ane)
+                        catch (ArgumentException ane)
                         {
                             Logger.Log(Level.Error, "{0} {1}", ane.Message, ane.StackTrace);
                         }
