@@ -629,7 +629,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
                 if (null == media)
                     continue;
 
-                if (media.NodeType.IsVoiceMedia())
+                if (media.NodeType.IsOffboardMedia())
                 {
                     var agentShift = agent.GetShiftByTime(time);
                     if (agentShift != null)
