@@ -977,14 +977,13 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 
 				if (null != qrParsed)
 				{
-					// Equal times compare as 1 rather than 0, so a sort does not keep the input
-					// order for records with the same second. Anything other than a parsed record
+					// Equal times compare as 0. Anything other than a parsed record
 					// compares as 0.
 					if (RecordGeneratedTime_HHMMSS_InSecs < qrParsed.RecordGeneratedTime_HHMMSS_InSecs)
 					{
 						iRet = -1;
 					}
-					else
+					else if (RecordGeneratedTime_HHMMSS_InSecs > qrParsed.RecordGeneratedTime_HHMMSS_InSecs)
 					{
 						iRet = 1;
 					}
@@ -1106,19 +1105,17 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 		{
 			// The fixed offsets only make sense if the header is five characters long; with a
 			// five-character header, the sequence number and the date field then place '/', '/'
-			// and ':' at these positions. The length guards are off by one: a record exactly 15,
-			// 18 or 24 characters long indexes past its end, and the exception is caught in Parse
-			// and reported as BadDataField.
-			if (false == m_Record.StartsWith(m_Header) || (m_Record.Length >= 14 && '/' != m_Record[14]) || (m_Record.Length >= 17 && '/' != m_Record[17]) || (m_Record.Length >= 23 && ':' != m_Record[23]))
+			// and ':' at these positions. A record too short to reach a position skips that
+			// check.
+			if (false == m_Record.StartsWith(m_Header) || (m_Record.Length > 14 && '/' != m_Record[14]) || (m_Record.Length > 17 && '/' != m_Record[17]) || (m_Record.Length > 23 && ':' != m_Record[23]))
 			{
 				m_LastError = ALVOTOParserErrors.NotMCCRecord;
 				return false;
 			}
 			
-			// At least three fields are required before the sequence number and the date are read,
-			// but ExtractHeaderInfo then reads field 3 (the function code) without a further
-			// check. A record with exactly three fields throws there and ends as BadDataField.
-			if (3 > m_SplitRecord.Length)
+			// At least four fields are required, because ExtractHeaderInfo reads the sequence
+			// number, the date and field 3 (the function code).
+			if (4 > m_SplitRecord.Length)
 			{
 				m_LastError = ALVOTOParserErrors.BadLength;
 				return false;
@@ -1569,7 +1566,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 		/// <returns>true if the record is extracted successfully.</returns>
 		private bool ExtractAgentParkInfo()
 		{
-			if (m_SplitRecord.Length < 8)
+			if (m_SplitRecord.Length < 9)
 			{
 				m_LastError = ALVOTOParserErrors.BadLength;
 				return false;
@@ -1577,8 +1574,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 
 			m_Queue = m_SplitRecord[5];
 			m_CaseID = m_SplitRecord[7];
-			// The length check guarantees indexes up to 7 only, so a record with exactly 8 fields
-			// throws on this read. Index 6 is skipped.
+			// Index 6 is skipped.
 			m_MsgID = m_SplitRecord[8];
 			
 			return true;
@@ -1660,7 +1656,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 		/// <returns>true if the record is extracted successfully.</returns>
 		private bool ExtractAgentCurrentEmailStatus()
 		{
-			if (m_SplitRecord.Length < 11)
+			if (m_SplitRecord.Length < 12)
 			{
 				m_LastError = ALVOTOParserErrors.BadLength;
 				return false;
@@ -1828,10 +1824,10 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
             m_AgentsAvailable = System.Convert.ToInt32(m_SplitRecord[6]);
 
             // This is the age of the oldest waiting message, measured as record time minus the
-            // date in field 7. An unparseable field gives MinValue, which makes the span huge, and
-            // Convert.ToInt32 then overflows and throws. Zero or negative spans leave the previous
-            // value untouched.
-            TimeSpan tsLongestWtg = (m_recordTime - ConvertDate(m_SplitRecord[7]));
+            // date in field 7. An empty or unparseable field gives MinValue and is taken as a zero
+            // span. Zero or negative spans leave the previous value untouched.
+            DateTime dtOldestWtg = ConvertDate(m_SplitRecord[7]);
+            TimeSpan tsLongestWtg = (DateTime.MinValue == dtOldestWtg) ? TimeSpan.Zero : (m_recordTime - dtOldestWtg);
             if(tsLongestWtg.TotalSeconds > 0)
             {
                 m_LongestWaiting = System.Convert.ToInt32(tsLongestWtg.TotalSeconds);
@@ -1855,7 +1851,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 			m_AnsweredTime = ConvertDate(m_SplitRecord[6]);
 
 			// Some records carry an extra field, either in the dialable or in the caller position.
-			if (this.m_SplitRecord.Length > 17 && string.IsNullOrEmpty(this.m_SplitRecord[10]))
+			if (this.m_SplitRecord.Length >= 17 && string.IsNullOrEmpty(this.m_SplitRecord[10]))
 			{
 				if (true == string.IsNullOrEmpty(this.m_SplitRecord[9]))
 				{
