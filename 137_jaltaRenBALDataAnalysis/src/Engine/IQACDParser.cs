@@ -143,11 +143,11 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                 return false;
             }
 
-            // The accepted length is 13 to 29 characters, where 29 is the path message length and
+            // The accepted length is 14 to 29 characters, where 29 is the path message length and
             // the longest layout. The header read below touches index 13, so at least 14
-            // characters are needed. A 13-character line would throw in Substring instead of
-            // returning false.
-            if (record.Length < 13 || record.Length > IQACD_PATH_MSG_LENGTH || !record.StartsWith("IQACD"))
+            // characters are needed. A shorter line returns false instead of throwing in
+            // Substring.
+            if (record.Length < 14 || record.Length > IQACD_PATH_MSG_LENGTH || !record.StartsWith("IQACD"))
             {
                 this.m_LastError = ACDParserReturnCodes.RecordNotACDRTFormat;
                 return false;
@@ -207,11 +207,11 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
         /// <returns></returns>
         private Boolean ExtractPathInfo()
         {
-            // A path line must be exactly 29 characters. Example: the queue is in columns 12-18,
+            // A path line must be exactly 29 characters. Example: the queue is in columns 14-19,
             // calls waiting in 20-22, and longest waiting in 23-28.
             if (this.m_Record.Length == IQACD_PATH_MSG_LENGTH)
             {
-                this.m_Queue = this.m_Record.Substring(12, 7).TrimEnd();
+                this.m_Queue = this.m_Record.Substring(14, 6).TrimEnd();
                 this.m_CW = ParserHelper.GetValidNumber(this.m_Record.Substring(20, 3));
                 this.m_LW = ParserHelper.GetValidNumber(this.m_Record.Substring(23, 6));
 
@@ -273,8 +273,8 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
         private Boolean ExtractNonIdleInfo()
         {
             // Unlike path and date lines, the agent layout accepts any length of 27 or more. Parse
-            // already caps records at 29, so the agent substring ending at column 27 is always in
-            // range.
+            // already caps records at 29, and the agent field is cut short when the record ends
+            // before column 27.
             if (this.m_Record.Length >= IQACD_NONIDLE_MSG_LENGTH)
             {
                 // For 'G' the 7-character field at column 14 is a queue, and for 'H' and 'J' it is
@@ -288,7 +288,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                     this.m_Extn = this.m_Record.Substring(14, 7).TrimEnd();
                 }
 
-                this.m_Agent = this.m_Record.Substring(21, 7).TrimEnd();
+                this.m_Agent = this.m_Record.Substring(21, System.Math.Min(7, this.m_Record.Length - 21)).TrimEnd();
                 return true;
             }
 
