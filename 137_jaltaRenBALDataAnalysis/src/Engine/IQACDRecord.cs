@@ -112,6 +112,10 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                 // Update ACD Time.
                 UpdateACDTime();
 
+                // Required to create devices. A date record names none, and CreditACD takes
+                // the ACD time only from a successful record, so the result does not gate it.
+                AnalyzeRecord();
+
                 // Processing went thru okay!
                 this.m_LastError = ACDRecordReturnCodes.Success;
 
