@@ -393,9 +393,8 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
         /// </summary>
         public bool DoesDigitsDialedContainQueueReporting
         {
-            // A single "P" would throw here, because index 1 is read after only the length > 0
-            // check.
-            get { return ((0 < DigitsDialed.Length) && (('P' == DigitsDialed[0]) && (char.IsDigit(DigitsDialed[1])))); }
+            // Index 1 is read only when the string holds at least two characters.
+            get { return ((1 < DigitsDialed.Length) && (('P' == DigitsDialed[0]) && (char.IsDigit(DigitsDialed[1])))); }
         }
 
 
@@ -534,9 +533,8 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                 }
                 else
                 {
-                    // For outbound calls, any non-empty duration counts as answered. The field is
-                    // a raw 10-character slice and is never empty after a successful parse.
-                    return (string.Empty != CallDuration);
+                    // For outbound calls, a duration above zero seconds counts as answered.
+                    return (0 < CallDurationTotalSecs);
                 }
             }
         }
@@ -697,6 +695,11 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                 m_DurHr = ParserHelper.GetValidNumber(m_Record.Substring(27, 4));
                 m_DurMin = ParserHelper.GetValidNumber(m_Record.Substring(32, 2));
                 m_DurSec = ParserHelper.GetValidNumber(m_Record.Substring(35, 2));
+                if (m_DurHr < 0 || m_DurMin < 0 || m_DurSec < 0)
+                {
+                    m_LastError = SMDRParserErrors.BadDataField;
+                    return false;
+                }
 
                 // Call Duration
                 m_CallDuration = m_Record.Substring(27, 10);
@@ -746,18 +749,18 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 
                 // Calculate the Record Times
                 m_RecordTime = new DateTime(m_Year, m_Month, m_Day, m_StartHr, m_StartMin, m_StartSec);
-                // Example: 0001:02:03 gives 3600 + 120 + 3 = 3723 seconds. A non-numeric part
-                // would give a wrong total, because GetValidNumber can return -1.
+                // Example: 0001:02:03 gives 3600 + 120 + 3 = 3723 seconds. Each part was
+                // checked above to be non-negative.
                 m_CallDurationTotalSecs = (m_DurHr * 3600) + (m_DurMin * 60) + m_DurSec;
                 m_RecordGeneratedTime = m_RecordTime.AddSeconds(m_CallDurationTotalSecs);
 
                 // For stats this is a critical time to calculate.
                 // Take away time to answer from the hangup time to
                 // get the time at which the call started to get rung.
-                m_RecordStartedTime = m_RecordTime.AddSeconds(-m_TTA);
+                m_RecordStartedTime = m_RecordTime.AddSeconds(-System.Math.Max(m_TTA, 0));
 
                 // All Digits Dialled
-                m_AllDigitsDialed = m_Record.Substring(51, 26);
+                m_AllDigitsDialed = m_Record.Substring((m_Record.StartsWith("IQ_IN->") && !Char.IsWhiteSpace(m_Record[45])) ? 52 : 51, 26);
 
                 // Clear the white space
                 m_AllDigitsDialed = m_AllDigitsDialed.TrimEnd();
@@ -831,10 +834,11 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
             {
                 Logger.Log(Level.Exception, "{0} {1}", e.Message, e.StackTrace);
                 this.m_LastError = SMDRParserErrors.BadDataField;
+                return false;
             }
 
-            // Parse always returns true, even after an error. Callers must check LastError or
-            // IsParsedSuccessfully.
+            // Parse returns true only when the record was parsed. Callers may also check
+            // LastError or IsParsedSuccessfully.
             return true;
         }
 
