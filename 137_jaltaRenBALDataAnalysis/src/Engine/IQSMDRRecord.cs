@@ -339,11 +339,14 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                     m_Port = m_DeviceMgr.GetIQPort(m_MediaServer.ID, m_Parser.CallingParty);
 
                     string digitsDialed = m_Parser.CalledParty;
-                    if (digitsDialed.StartsWith("P"))
+                    if (false == string.IsNullOrEmpty(digitsDialed))
                     {
-                        digitsDialed = digitsDialed.TrimStart('P');
+                        if (digitsDialed.StartsWith("P"))
+                        {
+                            digitsDialed = digitsDialed.TrimStart('P');
+                        }
+                        m_Layer = m_DeviceMgr.GetCreateIQLayer(m_MediaServer.ID, digitsDialed);
                     }
-                    m_Layer = m_DeviceMgr.GetCreateIQLayer(m_MediaServer.ID, digitsDialed);
                 }
             }
         }
