@@ -28,7 +28,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine.Oranda.DataStream.Acd
         /// ISO 8601 timestamp with optional milliseconds and an offset or Z. Fields after the
         /// timestamp do not affect the match.
         /// </summary>
-        private const string AcdHeaderPattern = "^(?<Seq>--|\\d{2})\\|(?<FunctionCode>[a-zA-Z_])+\\|\\d{4}-\\d{2}-\\d{2}T\\d{2}:\\d{2}:\\d{2}(\\.\\d{3})? [+-Z](\\d{2}:\\d{2})?";
+        private const string AcdHeaderPattern = "^(?<Seq>--|\\d{2})\\|(?<FunctionCode>[a-zA-Z_])+\\|\\d{4}-\\d{2}-\\d{2}T\\d{2}:\\d{2}:\\d{2}(\\.\\d{3})? [+\\-Z](\\d{2}:\\d{2})?";
         /// <summary>
         /// Anchored at both ends, so the record must finish with a two-digit line field after the
         /// SipID field.
