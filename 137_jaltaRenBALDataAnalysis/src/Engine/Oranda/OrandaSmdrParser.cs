@@ -231,9 +231,11 @@ namespace jaltaRen.BAL.DataAnalysis.Engine.Oranda
 
             m_calledParty = deserializer.CalledParty;
             // Indexing [0] throws on an empty field. InternalParse catches that and reports
-            // BadDataField.
+            // BadDataField. An empty transfer/conference field, as on an untransferred call,
+            // keeps the blank flag.
             m_callCompletionFlag = deserializer.CallCompletionFlag[0];
-            m_transConfFlag = deserializer.TransConfFlag[0];
+            var transConfFlag = deserializer.TransConfFlag;
+            m_transConfFlag = transConfFlag.Length == 0 ? ' ' : transConfFlag[0];
             DtmfDialed = deserializer.DtmfDialed;
             m_thirdParty = deserializer.ThirdParty;
             m_aNIDigits = deserializer.AniDigits;

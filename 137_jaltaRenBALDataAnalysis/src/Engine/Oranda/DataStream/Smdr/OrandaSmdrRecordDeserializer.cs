@@ -37,7 +37,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine.Oranda.DataStream.Smdr
         /// Only the first character is the flag. Any characters from the third position onwards are
         /// exposed as DtmfDialed.
         /// </summary>
-        public string TransConfFlag { get { return GetElement(OrandaSmdrFormat.TransConfFlag).Substring(0, 1); } }
+        public string TransConfFlag { get { var tc = GetElement(OrandaSmdrFormat.TransConfFlag); return tc.Length == 0 ? string.Empty : tc.Substring(0, 1); } }
         public string ThirdParty { get { return GetElement(OrandaSmdrFormat.ThirdParty); } }
         public string AniDigits { get { return GetElement(OrandaSmdrFormat.Ani); } }
         public string DnisDigits { get { return GetElement(OrandaSmdrFormat.Dnis); } }
