@@ -100,7 +100,11 @@ namespace jaltaRen.BAL.DataAnalysis.Engine.Oranda
                 // OAI Real and MiTAI Streams share the same Sequence and Function Code format, SSFYYY
                 var mitaiSeqFunc = _deserializer.MitaiSequenceFunction;
                 // Example: field 0 "12A103045" gives sequence "12", function 'A' and time
-                // "103045". A field shorter than 9 characters throws ArgumentOutOfRangeException.
+                // "103045". A field shorter than 9 characters is reported as BadDataField.
+                if (mitaiSeqFunc == null || mitaiSeqFunc.Length < 9)
+                {
+                    throw new OrandaAcdParserException(string.Format("Sequence/function field too short - Actual value:[{0}]", mitaiSeqFunc), ACDParserReturnCodes.BadDataField);
+                }
                 var sequenceNumber = mitaiSeqFunc.Substring(0,2);
                 var functionCode = mitaiSeqFunc.Substring(2,1);
                 var rawTimestamp = mitaiSeqFunc.Substring(3, 6);
