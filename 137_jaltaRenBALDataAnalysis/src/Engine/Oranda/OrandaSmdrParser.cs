@@ -44,7 +44,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine.Oranda
             get
             {
                 // Queue reporting numbers in digits dialed look like 'Q' followed by a digit.
-                return 0 < m_digitsDialed.Length && 'Q' == m_digitsDialed[0] && Char.IsDigit(m_digitsDialed[1]);
+                return 1 < m_digitsDialed.Length && 'Q' == m_digitsDialed[0] && Char.IsDigit(m_digitsDialed[1]);
             }
         }
 
