@@ -193,7 +193,10 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                         // (Char.Parse throws) leave the split at (char)0. A split of (char)0 turns
                         // DiscardUnnecessaryDigits into a no-op. The result is cached in a static
                         // field for the whole process, so a registry change needs a restart.
-                        s_Dialed_Split = Char.Parse( commonKey.GetValue( "DigitsDialedSplit", '\0' ).ToString() );
+                        using( commonKey )
+                        {
+                            s_Dialed_Split = Char.Parse( commonKey.GetValue( "DigitsDialedSplit", '\0' ).ToString() );
+                        }
                     }
                     catch
                     {
@@ -1824,7 +1827,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                     break;
                 case BAL.DeviceTypes.HotDeskUser:
                     ret = (device == CalledEmployee) ||
-                          ((ParserTypes.Aria == Parser.ParserType) && (device == CalledEmployee));
+                          ((ParserTypes.Aria == Parser.ParserType) && (device == ThirdEmployee));
                     pegCount = CalledPegCount;
                     break;
                 case BAL.DeviceTypes.Queue:
@@ -2067,9 +2070,10 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
             {
                 if (CalledAgent != null && ThirdAgent != null && device == ThirdAgent && Parser.IsCallingPartyTrunk)
                 {
-                    // The query object is never null when AssociatedCall is set, so this tests
-                    // only that the call exists, not that a record matched.
-                    return (PreviousInternalConferenceRecords(CalledAgent.ID, ThirdAgent.ID) != null);
+                    // Credited only when a matching internal conference record exists in the
+                    // associated call.
+                    var previousConfRecords = PreviousInternalConferenceRecords(CalledAgent.ID, ThirdAgent.ID);
+                    return (previousConfRecords != null && previousConfRecords.Any());
                 }
             }
 
