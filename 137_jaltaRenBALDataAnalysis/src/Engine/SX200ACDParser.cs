@@ -127,10 +127,9 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
         public bool IsParsedSuccessfully { get { return (ACDParserReturnCodes.NoError == m_LastError || ACDParserReturnCodes.SeqError == m_LastError); } }
         public int RecordGeneratedTime_HHMMSS_InSecs { get { if (0 <= m_Hours && 0 <= m_Minutes && 0 <= m_Seconds) { return m_Hours * 3600 + m_Minutes * 60 + m_Seconds; } else { return -1; } } }
         /// <summary>
-        /// Unlike the HHMMSS variant, this one uses ||. It can return a negative sum when only one
-        /// of hours and minutes is set, for example -3600 + 0 = -3600.
+        /// Like the HHMMSS variant, this one returns -1 unless both hours and minutes are set.
         /// </summary>
-        public int RecordGeneratedTime_HHMM_InSecs { get { if (0 <= m_Hours || 0 <= m_Minutes) { return m_Hours * 3600 + m_Minutes * 60; } else { return -1; } } }
+        public int RecordGeneratedTime_HHMM_InSecs { get { if (0 <= m_Hours && 0 <= m_Minutes) { return m_Hours * 3600 + m_Minutes * 60; } else { return -1; } } }
 
         /// <summary>
         /// The data file line no where this record is taken from, unused for now
