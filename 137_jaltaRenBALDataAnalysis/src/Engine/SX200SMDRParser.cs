@@ -339,14 +339,13 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
         /// </summary>
         /// <param name="obj">SX200SMDRParser</param>
         /// <returns>
-        ///     -1 if this record is earlier than the given one, 1 otherwise.
-        ///     Zero if this record was not parsed successfully or the given object is not SX200SMDRParser.
+        ///     -1 if this record is earlier than the given one, 1 if later.
+        ///     Zero if the times are equal, this record was not parsed successfully or the given object is not SX200SMDRParser.
         /// </returns>
         public int CompareTo(object obj)
         {
-            // The result is 0 when this record did not parse cleanly or the other object is not
-            // this type. Equal times return 1, never 0, so two equal records each compare as
-            // greater than the other.
+            // The result is 0 when this record did not parse cleanly, the other object is not
+            // this type, or both times are equal.
             int result = 0;
 
             if (SMDRParserErrors.NoError == m_LastError)
@@ -360,7 +359,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                     {
                         result = -1;
                     }
-                    else
+                    else if (RecordGeneratedTime_HHMMSS_InSecs > target.RecordGeneratedTime_HHMMSS_InSecs)
                     {
                         result = 1;
                     }
@@ -376,9 +375,12 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
         /// <returns>Clone of this object.</returns>
         public object Clone()
         {
-            // The clone carries only the year and the first-records flag. Parsed fields start from
-            // a new instance, and the clock format returns to the 24-hour default.
-            return new SX200SMDRParser(Year, m_FirstRecordsOfDay);
+            // The clone carries the year, the first-records flag, the clock format and the default
+            // ANI area code. Parsed fields start from a new instance.
+            SX200SMDRParser clone = new SX200SMDRParser(Year, m_FirstRecordsOfDay);
+            clone.m_Is24HourFormat = m_Is24HourFormat;
+            clone.m_defaultANIAreaCode = m_defaultANIAreaCode;
+            return clone;
         }
 
         /// <summary>
@@ -978,10 +980,10 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
         /// <param name="seconds">new call duration</param>
         public void SetCallDuration(int seconds)
         {
-            // Only the Hours part of the TimeSpan is kept, so 90000 seconds (25 h) is stored as
-            // 01:00:00. The day is lost, and m_durationTotalSecs is not updated.
+            // Whole hours include any days, so 90000 seconds (25 h) is stored as 25:00:00.
+            // m_durationTotalSecs is not updated.
             TimeSpan duration = TimeSpan.FromSeconds(seconds);
-            m_durationHour = duration.Hours;
+            m_durationHour = (int)duration.TotalHours;
             m_durationMin = duration.Minutes;
             m_durationSec = duration.Seconds;
         }
