@@ -49,7 +49,7 @@ namespace App.Pairs
 			string tmp = this.type.GetName().ToLower().Replace("-", "");
 			if(this.type.IsCustom())
 			{
-				context.SetOutput("website_customtype#", tmp);
+				context.SetOutput("website_customtype#", this.type.GetName().ToLower());
 				context.SetOutput("website_custom#", this.value);
 			}
 			else
