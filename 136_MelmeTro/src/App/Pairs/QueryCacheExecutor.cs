@@ -665,7 +665,7 @@ namespace App.Pairs
 			QueryContext2 previous = this.Database.ri;
 			this.Database.ri = new QueryContext2(parsedSql, parameters, this.Database);
 			int num = 0;
-			QueryResult result;
+			QueryResult result = null;
 			try
 			{
 				result = this.Engine.Y(num, parameters, counts);
@@ -712,6 +712,10 @@ namespace App.Pairs
 			finally
 			{
 				this.Database.ri = previous;
+				if (result != null)
+				{
+					result.I();
+				}
 			}
 			return new EmptyResult();
 		}
