@@ -35,7 +35,6 @@ namespace MelmeTro.GmailOps
 
             result.Append(COMMON);
             result.Append(CommonConstants.GetTemplate("imap"));
-            result.Append(CommonConstants.CONNECT_SSL);
             result.Append(UIDMODE);
 
             result.Append("<input name=mailbox         desc='The Gmail mailbox where the message is located.' default='Inbox' required=true />");
