@@ -15,6 +15,7 @@ namespace MelmeTro.GoogleOps
       if (ApiHelper.InMethodList())
       {
         ApiHelper.PopulateMethodList(ctx, null);
+        return;
       }
 
       Context = ctx;
