@@ -404,7 +404,7 @@ internal class Nql : Nqh, mG, EE {
         SplitValues(o, new string[] { "attachmentData" }, new string[] { "AttachmentData" });
 
         // Attachment names and data are paired by index, so their counts must match.
-        if (o.Ga("Attachments") != o.Ga("AttachmentData")) {
+        if (o.Ga("attachment") != o.Ga("attachmentData")) {
           throw NhG.E("MailMessages", "Attachments and AttachmentData must contain the same number of items when specifying attachment data.", new object[]{});
         }
       }
@@ -520,7 +520,7 @@ internal class Nql : Nqh, mG, EE {
       if (!GV.BO(o.QZ("AttachmentData"))) {
         SplitValues(o, new string[] { "attachmentData" }, new string[] { "AttachmentData" });
 
-        if (o.Ga("Attachments") != o.Ga("AttachmentData")) {
+        if (o.Ga("attachment") != o.Ga("attachmentData")) {
           throw NVh.g("MailMessages", "Attachments and AttachmentData must contain the same number of items when specifying attachment data.", new object[]{});
         }
       }
