@@ -30,7 +30,7 @@ namespace MelmeTro.GoogleOps
 		public static String IN_PASS_AUTH = "<input name=password         desc='The password used to authenticate with Google. ClientLogin required parameter.' source='google_password'/>";
 		public static String IN_MAXRESULTS = "<input name=maxresults       desc='The maximum number of results for the service to return request.'/>";
 		public static String IN_SHARE_AUTH_TOKEN = "<input name=shareauthtoken   desc='Whether or not to use the shared authentication token from a previous request, if one exists that matches the user name and password.' default='true' />";
-		public static String IN_API_KEY = "<input name=apikey           desc='The API key identifies your project and provides you with API access, quota, and reports. Obtain your project's API key from the APIs Console http://code.google.com/apis/console .'/>";
+		public static String IN_API_KEY = "<input name=apikey           desc='The API key identifies your project and provides you with API access, quota, and reports. Obtain your project&apos;s API key from the APIs Console http://code.google.com/apis/console .'/>";
 		public static String IN_CORE_COMMON = CommonConstants.DESC + CommonConstants.REQU + CommonConstants.DEFA + CommonConstants.PASS + CommonConstants.SOURCE;
 
 		public static String REQUEST_INSERT = "INSERT";
