@@ -72,7 +72,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
 
         /// <summary>
         /// These fields are static, so every instance shares them. Constructing a second writer
-        /// resets the mode flag, the pending queue and the worker for all existing instances.
+        /// resets the mode flag and the worker for all existing instances.
         /// </summary>
         static bool mUseMSMQ;
         static ConcurrentQueue<string> mConsolidatedQueue;
@@ -93,9 +93,10 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
         {
             mUseMSMQ = useMSMQ;
             m_Streams = new Dictionary<string, StatStream>();
-            // Replaces the shared in-memory queue. The worker reads the static field on each pass,
-            // so strings still sitting in the previous queue are no longer seen by it.
-            mConsolidatedQueue = new ConcurrentQueue<string>();
+            // Creates the shared in-memory queue once. Later instances keep it, so strings already
+            // queued are still sent by the worker.
+            if (mConsolidatedQueue == null)
+                mConsolidatedQueue = new ConcurrentQueue<string>();
             StartMSMQ();
         }
 
@@ -142,13 +143,14 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
             // Opening the queue through GetCreateMSMQ also purges it. Every stop, and therefore
             // every start, discards messages still waiting in the local MSMQ queue.
             GetCreateMSMQ(c_CONSOLIDATED_REPORTING_QUEUE);
-            if (IsMsmqWorkerThreadRunning())
+            // A worker that is still waiting to run is cancelled too.
+            if (mMSMQWorkerCancellationTokenSource != null && mMSMQWorker != null && !mMSMQWorker.IsCompleted)
             {
                 Logger.Log(Level.ERROR, "VoiceDeviceStatStream :: STOPPING MSMQ WORKER THREAD...");
                 mMSMQWorkerCancellationTokenSource.Cancel();
                 // The wait is capped at one second. The worker can be inside a sleep of up to 1000
                 // ms, so it may still be finishing its last pass when this returns.
-                mMSMQWorker.Wait(1000);
+                ((IAsyncResult)mMSMQWorker).AsyncWaitHandle.WaitOne(1000);
             }
 
             return true;
@@ -229,9 +231,10 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
                 finally { Thread.Sleep(sleepTime); }
             }
             //when leaving the thread check the queue for any records that have not yet been flushed
-            if (mConsolidatedQueue.Count > 0)
+            if (cancelToken == mMSMQWorkerCancellationTokenSource.Token && mConsolidatedQueue.Count > 0)
             {
-                // Anything still queued after cancellation is discarded below. Per the message
+                // Unless a newer worker has taken over, anything still queued after cancellation
+                // is discarded below. Per the message
                 // text, that day's statistics then need resummarizing.
                 Logger.Log(Level.ERROR, "VoiceDeviceStatStream :: The Consolidated Reporting Queue has been cancelled and there are still {0} items in the queue for real time filing. The day will have to be resummarized in order for reports to be accurate. Nightly maintenance will also correct the data.", mConsolidatedQueue.Count);
                 mConsolidatedQueue = new ConcurrentQueue<string>();
@@ -709,7 +712,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
                     IsWorktimerActive = rawEvent.IsWorktimerActive,
                     AcdAgentGroupNumber = GetStringValue(rawEvent.AcdAgentGroupNumber),
                     AcdAgentGroupName = GetStringValue(rawEvent.AcdAgentGroupNumber),
-                    QueueNumber = GetStringValue(QueueNumberResult),
+                    QueueNumber = QueueNumberResult,
                     QueueName = GetStringValue(rawEvent.QueueName),
                     GroupMember = GetStringValue(rawEvent.GroupMember),
                     HoldingDevice = GetStringValue(rawEvent.HoldingDevice),
@@ -900,20 +903,25 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
         /// <summary>
         /// Tables are loaded in a fixed order: interactions, queues, devices, customers,
         /// classifications, then raw events. ProcessBulkCopy rethrows on failure, so a failing
-        /// table stops the tables after it and Close below is skipped, leaving their files open.
+        /// table stops the tables after it; Close below still runs, closing their files.
         /// </summary>
         public void BulkCopy()
         {
             Logger.Log(Level.HIGH, " Starting Consolidated Reporting Bulk Copy: " + DateTime.Now.ToString());
             string msgs = "Consolidated Reporting Bulk Copy Summary:\r\n";
-            msgs += ProcessBulkCopy(m_InteractionFactsTable);
-            msgs += ProcessBulkCopy(m_QueueCallTable);
-            msgs += ProcessBulkCopy(m_DeviceCallTable);
-            msgs += ProcessBulkCopy(m_CustomerFactsTable);
-            msgs += ProcessBulkCopy(m_ClassificationFactsTable);
-            msgs += ProcessBulkCopy(m_DralelioRawReportingEventTable);
-            
-            Close();
+            try
+            {
+                msgs += ProcessBulkCopy(m_InteractionFactsTable);
+                msgs += ProcessBulkCopy(m_QueueCallTable);
+                msgs += ProcessBulkCopy(m_DeviceCallTable);
+                msgs += ProcessBulkCopy(m_CustomerFactsTable);
+                msgs += ProcessBulkCopy(m_ClassificationFactsTable);
+                msgs += ProcessBulkCopy(m_DralelioRawReportingEventTable);
+            }
+            finally
+            {
+                Close();
+            }
             Logger.Log(Level.HIGH, " Finished Consolidated Reporting Bulk Copy: {0} {1}", DateTime.Now, msgs);
         }
 
@@ -969,8 +977,14 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
                             BatchSize = 5000
                         };
 
-                        bulk.WriteToServer(reader);
-                        bulk.Close();
+                        try
+                        {
+                            bulk.WriteToServer(reader);
+                        }
+                        finally
+                        {
+                            bulk.Close();
+                        }
                     }
 
                     Logger.Log(Level.HIGH, "Successfully Bulk Copied Table: " + file);
@@ -1216,8 +1230,9 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
                 }
             }
 
-            // The queue number is escaped before truncation here, as in the direct path.
-            string QueueNumberResult = GetStringValue(rawEvent.QueueNumber);
+            // In the bulk path the queue number is not escaped. It is only cut to
+            // c_MAX_WRITABLE_QUEUE_NUMBER_LENGTH (320) characters.
+            string QueueNumberResult = rawEvent.QueueNumber;
             if (QueueNumberResult != null)
             {
                 if (QueueNumberResult.Length > c_MAX_WRITABLE_QUEUE_NUMBER_LENGTH)
