@@ -150,7 +150,7 @@ netSuiteScripts.E("UPLOADFILE.RSB", "<rsb:script xmlns:rsb=\"http://www.melmetro
       {
         // Upper-cased to match the form the keys were stored in. For example, "customFields.rsd"
         // becomes "CUSTOMFIELDS.RSD".
-        key = name.ToUpper();
+        key = name.ToUpperInvariant();
         // `found` is set to the negation of ContainsKey here, so the branch below runs only when
         // the key is present.
         found=!scripts.ContainsKey(key);
