@@ -1780,8 +1780,8 @@ namespace DalvoRia
 			string strEndScript = "')";
 
 			sbErrorMsg.Append(strStartScript);
-			sbErrorMsg.Append(Resources.ZENVAFENWebstrings._241);
-			sbErrorMsg.Append(Resources.ZENVAFENWebstrings._311);
+			sbErrorMsg.Append(HttpUtility.JavaScriptStringEncode(Resources.ZENVAFENWebstrings._241));
+			sbErrorMsg.Append(HttpUtility.JavaScriptStringEncode(Resources.ZENVAFENWebstrings._311));
 			sbErrorMsg.AppendLine(strEndScript);
 
 			// Both register the same startup script under one key: the first covers a full postback
