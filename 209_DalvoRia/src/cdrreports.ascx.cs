@@ -899,8 +899,8 @@ namespace DalvoRia
                 string alertDialogHead = "alert('";
                 string alertDialogTail = "')";
                 sb.Append(alertDialogHead);
-                sb.Append(Resources.ZENVAFENWebstrings._241);
-                sb.Append(Resources.ZENVAFENWebstrings._311);
+                sb.Append(HttpUtility.JavaScriptStringEncode(Resources.ZENVAFENWebstrings._241));
+                sb.Append(HttpUtility.JavaScriptStringEncode(Resources.ZENVAFENWebstrings._311));
                 sb.Append(alertDialogTail);
                 Page.ClientScript.RegisterStartupScript(typeof(Page), "CDRAlertMessage", sb.ToString(), true);
 
