@@ -402,8 +402,8 @@ namespace DalvoRia
                 const string startString = "alert('";
                 const string endString = "')";
                 sb.Append(startString);
-                sb.Append(Resources.ZENVAFENWebstrings._241);
-                sb.Append(Resources.ZENVAFENWebstrings._311);
+                sb.Append(HttpUtility.JavaScriptStringEncode(Resources.ZENVAFENWebstrings._241));
+                sb.Append(HttpUtility.JavaScriptStringEncode(Resources.ZENVAFENWebstrings._311));
                 sb.AppendLine(endString);
                 // Both calls register the same startup script under one key, so a full postback
                 // writes it once, and the ScriptManager call also covers partial postbacks inside
