@@ -136,14 +136,15 @@ namespace jaltaRen.Ivr.Common
 
 
 		/// <summary>
-		/// Ownership is granted only while no certificate is held. This method never adds to
-		/// m_certificates, so the list must be filled elsewhere for a second caller to be blocked.
+		/// Ownership is granted only while no certificate is held; the granted certificate is kept
+		/// in m_certificates, so a second caller is blocked until it is released.
 		/// </summary>
 		public ICertificate Acquire(ICertificate certificate)
 		{
 			if(m_certificates.Count == 0)
 			{
 				certificate.SetOwnership(this);
+				m_certificates.Add(certificate);
 			}
 			else
 			{
