@@ -584,8 +584,7 @@ namespace Elderix.Routing.Workflow.Common.Telephony
 
         public static List<eDigit> GetDigits(List<int> listDigits)
         {
-            // Casting an int to an enum never throws, so out-of-range ints pass through as
-            // undefined eDigit values. Only NOT_SET is filtered here.
+            // Ints with no eDigit member become NOT_SET in GetDigit and are filtered here.
             return listDigits.Select(GetDigit)
                              .Where(curEnumDigit => curEnumDigit != eDigit.NOT_SET)
                              .ToList();
@@ -651,7 +650,10 @@ namespace Elderix.Routing.Workflow.Common.Telephony
             eDigit enumDigit = eDigit.NOT_SET;
             try
             {
-                enumDigit = (eDigit)digit;
+                if (Enum.IsDefined(typeof(eDigit), digit))
+                {
+                    enumDigit = (eDigit)digit;
+                }
             }
             catch (Exception)
             {
