@@ -358,9 +358,11 @@ namespace jaltaRen.Ivr.Common
             eDigit temp = eDigit.NOT_SET;
             try
             {
-                // An enum cast never throws, so any integer is returned as-is, even one with no
-                // named eDigit member.
-                temp = (eDigit)digit;
+                // An integer with no named eDigit member stays NOT_SET.
+                if (Enum.IsDefined(typeof(eDigit), digit))
+                {
+                    temp = (eDigit)digit;
+                }
             }
             catch (Exception)
             {
