@@ -21,6 +21,10 @@ namespace jaltaRen.Ivr.Common
         /// SyncObject while other threads hold the old lock breaks mutual exclusion.
         /// </summary>
         private object m_syncObject = new object();
+        /// <summary>
+        /// Devices whose instances are still being set up and started, guarded by m_syncObject.
+        /// </summary>
+        private HashSet<IDeviceID> m_startingDevices = new HashSet<IDeviceID>();
 
         public DriverManager()
         {
@@ -56,8 +60,8 @@ namespace jaltaRen.Ivr.Common
 
         /// <summary>
         /// The instance is added to the dictionary under the lock, but it is set up and started
-        /// outside the lock. Between those steps, commands routed to this device can reach an
-        /// instance that is not yet initialized.
+        /// outside the lock. Until it has started, GetDriverInstance does not hand it out, so
+        /// commands routed to this device cannot reach an instance that is not yet initialized.
         /// </summary>
         public override void StartDevice(IDeviceID deviceID)
         {
@@ -83,12 +87,17 @@ namespace jaltaRen.Ivr.Common
 
                             // On new device only:
                             newInstance.Start();
+                            lock (m_syncObject)
+                            {
+                                m_startingDevices.Remove(deviceID);
+                            }
                         }
                         catch
                         {
                             lock (m_syncObject)
                             {
                                 m_driverInstanceList.Remove(deviceID);
+                                m_startingDevices.Remove(deviceID);
                             }
                             base.StopDevice(deviceID);
                             throw;
@@ -145,6 +154,7 @@ namespace jaltaRen.Ivr.Common
                     //create it
                     instance = new T();
                     m_driverInstanceList[deviceID] = instance;
+                    m_startingDevices.Add(deviceID);
                     created = true;
                 }
             }
@@ -273,14 +283,14 @@ namespace jaltaRen.Ivr.Common
 
         protected T GetDriverInstance(IDeviceID deviceID)
         {
-            // Returns null (the default of T) for an unknown device.
+            // Returns null (the default of T) for an unknown device or one still starting.
             T retVal = default(T);
             lock (m_syncObject)
             {
                 try
                 {
                     //locate the driver instance based upon the device id
-                    if (m_driverInstanceList.ContainsKey(deviceID))
+                    if (m_driverInstanceList.ContainsKey(deviceID) && !m_startingDevices.Contains(deviceID))
                     {
                         retVal = m_driverInstanceList[deviceID];
                     }
