@@ -1,4 +1,7 @@
+using System.Collections.Generic;
+using jaltaRen.Framework.Telephony;
 using jaltaRen.IQFramework;
+using jaltaRen.IQFramework.Ownership;
 using jaltaRen.IQInterfaces;
 using Xunit;
 
@@ -25,6 +28,33 @@ namespace jaltaRen.Tests.Framework.Telephony
             Assert.Equal(eLogLevel.Warning, logged.LogLevel);
             Assert.Equal("Auditing", logged.ClassMethod);
             Assert.Contains("Dropping record [second]", logged.Message);
+        }
+
+        private class TestPort : Port
+        {
+            public override void Start() { }
+            public override void Stop() { }
+            public override TelephonyResponse ExecuteCommand(TelephonyRequest request) { return null; }
+        }
+
+        [Fact]
+        public void APortHeldByOneCallerIsRefusedToTheNext()
+        {
+            Port port = new TestPort();
+
+            ICertificate first = port.Acquire(new Certificate());
+            ICertificate second = port.Acquire(new Certificate());
+
+            Assert.Equal(eAccessStatus.Acquired, first.AccessStatus);
+            Assert.Equal(eAccessStatus.Blocked, second.AccessStatus);
+        }
+
+        [Fact]
+        public void NumbersThatAreNoDigitAreLeftOutOfTheDigitList()
+        {
+            var digits = TelephonyEnums.GetDigits(new List<int> { 1, 12, 11 });
+
+            Assert.Equal(new List<eDigit> { eDigit.ONE, eDigit.POUND }, digits);
         }
     }
 }
