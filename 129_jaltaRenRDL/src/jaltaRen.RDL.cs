@@ -35,11 +35,10 @@ namespace jaltaRen.RDL {
         public int Count { get { return CodeModuleCollection.Count; }}
         public void Clear() { CodeModuleCollection.Clear(); }
         public string Remove(int index) {
-            // Looks up the element by position first, then removes by value, so if the same string
-            // appears earlier in the list, that earlier copy is the one removed; an out-of-range
-            // index throws before anything is removed.
+            // Looks up the element by position first, then removes that position, so only the
+            // entry at the index goes; an out-of-range index throws before anything is removed.
             string o = CodeModuleCollection[index];
-        	CodeModuleCollection.Remove(o);
+        	CodeModuleCollection.RemoveAt(index);
         	return o;
         }
         /// <summary>
