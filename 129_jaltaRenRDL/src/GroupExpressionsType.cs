@@ -67,12 +67,12 @@ namespace jaltaRen.RDL {
         }
         
         /// <summary>
-        /// Removal by value means equal strings are interchangeable: with two identical
-        /// expressions, the first one goes, whatever the index.
+        /// Removal is by position, so with two identical expressions only the one at the index
+        /// goes.
         /// </summary>
         public string Remove(int index) {
             string value = this.GroupExpressionCollection[index];
-            this.GroupExpressionCollection.Remove(value);
+            this.GroupExpressionCollection.RemoveAt(index);
             return value;
         }
         
