@@ -325,14 +325,16 @@ namespace jaltaRen.RDL
         public static string GetDataColumnName(string expression)
         {
             // "Fields!" is matched case-sensitively and ".value" in any case.
-            // "=Sum(Fields!Calls.Value)" gives "Calls". A missing ".value" makes the length
-            // negative, and Substring throws.
+            // "=Sum(Fields!Calls.Value)" gives "Calls". A missing ".value" after the marker gives
+            // an empty string.
             int start = expression.IndexOf("Fields!");
             
             if (start != -1)
             {
                 int end = expression.ToLower().IndexOf(".value");
                 start += "Fields!".Length;
+                if (end < start)
+                    return string.Empty;
                 return expression.Substring(start, end - start);
             }
 
