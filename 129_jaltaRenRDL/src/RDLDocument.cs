@@ -1362,7 +1362,7 @@ namespace jaltaRen.RDL
                     tBox.Style.FontSize = ctrol.Font.Size.ToString() + "pt";
                     tBox.Style.FontFamily = ctrol.Font.FontFamily.Name;
                     // "0" stands for not bold. createPageHeaderTextBoxStyle omits FontWeight for
-                    // "0", and GetFontStyleFromRDLFormat treats only "700" as bold.
+                    // "0", and GetFontStyleFromRDLFormat treats "700" as bold.
                     tBox.Style.FontWeight = ctrol.Font.Bold == true ? "700" : "0";
                     tBox.Style.FontStyle = ctrol.Font.Italic == true ? "Italic" : "Normal";
                     // Any control that is not a PictureBox or a Label is cast to TextBox, so other
@@ -1784,7 +1784,9 @@ namespace jaltaRen.RDL
         {
             FontStyle fs = FontStyle.Regular;
 
-            if (weigth == "700")
+            int numericWeight;
+            if (weigth != null && (weigth.Equals("Bold", StringComparison.OrdinalIgnoreCase)
+                || (int.TryParse(weigth, NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out numericWeight) && numericWeight >= 700)))
                 fs |= FontStyle.Bold;
 
             // style must not be null, because ToLower is called on it.
