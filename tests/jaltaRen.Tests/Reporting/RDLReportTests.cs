@@ -50,5 +50,29 @@ namespace jaltaRen.Tests.Reporting
 
             Assert.Equal("", parameter.GetRDLValue());
         }
+
+        [Fact]
+        public void A_flexible_report_run_reads_back_the_dates_it_was_given()
+        {
+            var document = new jaltaRen.RDL.RDLDocument();
+            document.Load(
+                "<Report xmlns=\"http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition\">" +
+                "<DataSets><DataSet Name=\"ReportData\"><Query><DataSourceName>DS</DataSourceName><CommandText>proc</CommandText>" +
+                "<QueryParameters><QueryParameter Name=\"@StartDate\"><Value>=Parameters!StartDate.Value</Value></QueryParameter>" +
+                "<QueryParameter Name=\"@EndDate\"><Value>=Parameters!EndDate.Value</Value></QueryParameter></QueryParameters>" +
+                "</Query></DataSet></DataSets><Body><Height>1in</Height></Body><Width>1in</Width></Report>",
+                jaltaRen.Lookup.Languages.English_UnitedStates);
+
+            document.UpdateQueryParameters("", new DateTime(2024, 3, 20), new DateTime(2024, 3, 27));
+
+            Assert.Equal(new DateTime(2024, 3, 20), document.StartDate);
+            Assert.Equal(new DateTime(2024, 3, 27), document.EndDate);
+        }
+
+        [Fact]
+        public void A_width_in_centimetres_converts_to_pixels_at_72_per_inch()
+        {
+            Assert.Equal(57, jaltaRen.RDL.Utility.ConvertCmToPixel("2cm"));
+        }
     }
 }
