@@ -377,13 +377,13 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 		}
 
 		/// <summary>
-		/// TimeSpan.Hours wraps at 24, so a duration of 90000 seconds keeps only 1 hour and the
-		/// total becomes 3600. Negative input produces negative parts.
+		/// Whole hours include any days, so a duration of 90000 seconds keeps 25 hours. Negative
+		/// input produces negative parts.
 		/// </summary>
 		public void SetCallDuration(int seconds)
 		{
 			TimeSpan ts = TimeSpan.FromSeconds(seconds);
-			this.m_durationHour = ts.Hours;
+			this.m_durationHour = (int)ts.TotalHours;
 			this.m_durationMin = ts.Minutes;
 			this.m_durationSec = ts.Seconds;
 
@@ -1608,8 +1608,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 		}
 
 		/// <summary>
-		/// Only a successfully parsed record compares as non-zero. Equal times return 1, never 0,
-		/// so this ordering is not symmetric.
+		/// Only a successfully parsed record compares as non-zero. Equal times return 0.
 		/// </summary>
 		public int CompareTo(Object obj)
 		{
@@ -1624,7 +1623,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 					{
 						iRetVal = -1;
 					}
-					else
+					else if(this.RecordGeneratedTime_HHMMSS_InSecs > toCompare.RecordGeneratedTime_HHMMSS_InSecs)
 					{
 						iRetVal = 1;
 					}
