@@ -805,8 +805,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
         public int CompareTo(object obj)
         {
             int compareResult = 0;
-            // Parsers that did not parse cleanly compare as equal (0). Otherwise, equal times
-            // return 1, never 0.
+            // Parsers that did not parse cleanly compare as equal (0), and so do equal times.
             if (ACDParserReturnCodes.NoError == m_LastError)
             {
                 SX200ACDParser parser = obj as SX200ACDParser;
@@ -816,7 +815,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                     {
                         compareResult = -1;
                     }
-                    else
+                    else if (this.RecordGeneratedTime_HHMMSS_InSecs > parser.RecordGeneratedTime_HHMMSS_InSecs)
                     {
                         compareResult = 1;
                     }  // if-else
