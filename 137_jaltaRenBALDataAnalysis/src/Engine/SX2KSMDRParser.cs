@@ -446,9 +446,8 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 		{
 			get
 			{
-				// The length test guards only index 0, so a single "P" throws on index 1. During
-				// parsing, that exception ends up as BadDataField through the catch.
-				return (0 < m_digitsDialed.Length) && (('P' == m_digitsDialed[0]) && char.IsDigit(m_digitsDialed[1]));
+				// Index 1 is read only when the string holds at least two characters.
+				return (1 < m_digitsDialed.Length) && (('P' == m_digitsDialed[0]) && char.IsDigit(m_digitsDialed[1]));
 			}
 		}
 
