@@ -355,7 +355,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallAccounting
                         this.EmployeeID = record.ThirdEmployee.ID;
                     }
                 }
-                else if ((record.IsOutboundCall && record.Parser.IsCallingPartyIPTrunk) && (record.Parser.IsCalledPartyTrunk && !record.CalledTrunk.IsIntraSwitch))
+                else if ((record.IsOutboundCall && record.Parser.IsCallingPartyIPTrunk) && (record.Parser.IsCalledPartyTrunk && record.CalledTrunk != null && !record.CalledTrunk.IsIntraSwitch))
                 {
                     this.ExtractCAInfoForExternalOutboundCallNotCreditedDevices(record, out callingAgent, out callingEmployee);
                 }
