@@ -39,6 +39,31 @@ namespace jaltaRen.Tests.DataAnalysis
         }
 
         [Fact]
+        public void InboundRecordWithAnEightCharacterCallingPartyReadsTheShiftedDialedDigits()
+        {
+            var parser = new IQSMDRParser();
+            string shifted = Inbound.Substring(0, 38) + "20011234 " + Inbound.Substring(46);
+
+            Assert.True(parser.Parse(shifted));
+            Assert.Equal("20011234", parser.CallingParty);
+            Assert.Equal(12, parser.TimeToAnswerSecs);
+            Assert.Equal("4100", parser.DigitsDialed);
+            Assert.Equal("4100", parser.SmartChoiceQueue);
+            Assert.Equal("3005", parser.CalledParty);
+        }
+
+        [Fact]
+        public void OutboundRecordWithNoDurationIsUnansweredAndStartsAtItsRecordTime()
+        {
+            var parser = new IQSMDRParser();
+
+            Assert.True(parser.Parse("IQOUT->2026/03/14 10:15:30 0000:00:00 2001         96135551234"));
+            Assert.False(parser.IsInboundCall);
+            Assert.False(parser.IsAnsweredCall);
+            Assert.Equal(new DateTime(2026, 3, 14, 10, 15, 30), parser.RecordStarted);
+        }
+
+        [Fact]
         public void BadRecordsAreRefusedWithTheirError()
         {
             var parser = new IQSMDRParser();
