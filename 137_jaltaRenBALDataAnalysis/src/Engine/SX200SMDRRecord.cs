@@ -510,9 +510,9 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 				!IsAnsweredACDCall &&
 				this.DigitsDialedQueue != null)
 			{
-				// Compares against the literal "P%s". String.Format does not expand %s, so this
-				// matches only a queue whose ID is exactly that text.
-				if (String.Format("P%s", DigitsDialedQueue.ID) == DigitsDialedQueue.ID)
+				// Compares the dialed digits against "P" followed by the queue ID, so the queue is
+				// cleared when the digits dialed are only the queue reporting token.
+				if (String.Format("P{0}", DigitsDialedQueue.ID) == Parser.DigitsDialed)
 				{
 					this.DigitsDialedQueue = null;
 				}
