@@ -165,11 +165,12 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
         #region Protected Methods
 
         /// <summary>
-        /// Init clears Agent, Extn and Queue but leaves AccountCode and ACDTime. ACDTime must carry
+        /// Init clears Agent, Extn, Queue and AccountCode but leaves ACDTime. ACDTime must carry
         /// over so UpdateACDTime can keep the date across records.
         /// </summary>
         protected void Init()
         {
+            this.AccountCode = null;
             this.Agent = null;
             this.Extn = null;
             this.Queue = null;
@@ -575,12 +576,13 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
             { 
                 try
                 {
-                    // A failed deserialisation is logged and swallowed. The previous
-                    // MiTaiCallControlEvent value is left as it was.
+                    // A failed deserialisation is logged and swallowed. The
+                    // MiTaiCallControlEvent value is cleared.
                     MiTaiCallControlEvent = jaltaRen.CallControl.Events.Formatters.PipeDelimitedFormatter.Deserialize(parserAEvent.CallControlEvent);
                 }
                 catch(Exception ex) 
                 { 
+                    MiTaiCallControlEvent = null;
                     Logger.Log(Level.ERROR, "SX2KSMDRRecord::SetMiTaiCallEvent - Parsing Error {0} {1}", ex, parserAEvent.CallControlEvent);
                 }
             }
