@@ -144,11 +144,11 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 			if( (m_hours >= 0) && (m_minutes >= 0) )
 			{
 				// Seconds are not summed here. A carry of one minute is added only when start
-				// seconds plus duration seconds exceed 60. For example, 10:15:40 with 0:01:25
+				// seconds plus duration seconds reach 60. For example, 10:15:40 with 0:01:25
 				// gives (10*3600)+(16*60)+60.
 				this.m_RecordGeneratedTime_HHMM_InSecs = ((m_hours + m_durationHour)*3600) + 
 					((m_minutes + m_durationMin)*60) + 
-					( ((m_seconds + m_durationSec)>60)?60:0 );
+					( ((m_seconds + m_durationSec)>=60)?60:0 );
 
 				if( m_seconds >= 0 )
 				{
@@ -1112,7 +1112,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 					{
 						m_SMDRFormat = SMDRFormat.Extended;
 					}
-					else if(' ' == m_Record[32] && ' ' != m_Record[38])
+					else if(' ' == m_Record[32] && ' ' != m_Record[33])
 					{
 						m_SMDRFormat = SMDRFormat.Regular;
 					}
@@ -1540,7 +1540,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 					m_aNIDigits = m_Record.Substring(91,10).TrimEnd();
 					m_dNISDigits = m_Record.Substring(102,10).TrimEnd();
 					m_callID = m_Record.Substring(113,8).TrimEnd();
-					m_callIDSeq = m_Record[122];
+					m_callIDSeq = m_Record[121];
 					m_assocCallID = m_Record.Substring(123,8).TrimEnd();
 				}
 
@@ -1677,6 +1677,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 			m_day = -1;
 			m_hours = -1;
 			m_minutes = -1;
+			m_seconds = 0;
 			m_aMPM = ' ';
 
 			m_durationHour = -1;
@@ -1708,6 +1709,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 			m_recordGenerated = DateTime.Now;
 
 			m_callDurationIsBlank = false;
+			m_recordIncludesSeconds = false;
 
 			m_SMDRFormat = SMDRFormat.Regular;
 			m_LastError = SMDRParserErrors.Unknown;
