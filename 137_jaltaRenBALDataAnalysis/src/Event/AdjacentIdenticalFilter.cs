@@ -88,7 +88,10 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 			{
 				// Any failure wipes the whole history, so events seen before the failure can pass
 				// again once.
-				this.m_queueItems.Clear();
+				lock (this.m_syncObject)
+				{
+					this.m_queueItems.Clear();
+				}
 				Logger.Log(Level.DEBUG, "Filter threw exception. Can be ignored.");
 				if (Logger.ShouldLog(Level.MAX))
 				{
