@@ -100,9 +100,11 @@ namespace jaltaRen.BAL.DataAnalysis.Event
         {
             get
             {
+                if (MyConversationEvent.ConnectionID == null)
+                    return null;
                 foreach (var dev in MyConversationEvent.DeviceIds)
                 {
-                    // ConnectionID is not null-checked here; the caller is the first device id
+                    // Without a connection id there is no caller; otherwise the caller is the first device id
                     // that differs from the connection's own device.
                     if (dev.Id != MyConversationEvent.ConnectionID.DeviceId)
                         return dev;
@@ -143,7 +145,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
             {
                 var deviceIdColl = MyConversationEvent.DeviceIds;
                 // A caller counts as valid as soon as any device id is present, whatever its type.
-                if (deviceIdColl.Count > 0)
+                if (deviceIdColl != null && deviceIdColl.Count > 0)
                     return true;
                 else
                     return false;
