@@ -601,7 +601,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 								// 95551212 => 5551212
 								while (deviceId.Id.StartsWith(Properties.Settings.Default.StripsLeadingDigitsExternalCalls))
 								{
-									deviceId.Id = deviceId.Id.Substring(vmd.PhoneRegionalSettings.OutboundDialingPrefix.Length);
+									deviceId.Id = deviceId.Id.Substring(Properties.Settings.Default.StripsLeadingDigitsExternalCalls.Length);
 									Logger.Log(this, Level.DEV1,
 										"Stripping [{0}] from [{1}] because its the outbound dialing digits and the first digits is 0",
 										vmd.PhoneRegionalSettings.OutboundDialingPrefix, deviceId.Id);
