@@ -52,11 +52,21 @@ namespace jaltaRen.BAL.DataAnalysis.Event
         public void Stop() {
             RunningLive = false;
             mMessageBuffer.Clear();
+            CloseRawDataFiles();
             if (mEarliestEventsPerNode != null) {
                 mEarliestEventsPerNode.Clear();
             }
             if (mEventBuffersPerNode != null) {
                 mEventBuffersPerNode.Clear();
+            }
+        }
+
+        private void CloseRawDataFiles() {
+            if (RawDataFiles != null) {
+                foreach (RawDataFile rawDataFile in RawDataFiles) {
+                    rawDataFile.Close();
+                }
+                RawDataFiles.Clear();
             }
         }
 
@@ -105,6 +115,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
             bool hasSuccess = true;
             bool hasRawDataFilesWithData = false;
             try {
+                CloseRawDataFiles();
                 RawDataFiles = new List<RawDataFile>();
                 var allOffboardMedia = DeviceMgr.Media.Values.Where(i => MediaTypeHelper.IsOffboardMedia(i.NodeType));
                 foreach (var media in allOffboardMedia) {
@@ -122,6 +133,9 @@ namespace jaltaRen.BAL.DataAnalysis.Event
             } catch (Exception e) {
                 Logger.Log(Level.Error, "Could not prepare for replay. Staying in live mode.");
                 Logger.Log(Level.Error, e);
+                CloseRawDataFiles();
+                mEarliestEventsPerNode?.Clear();
+                mEventBuffersPerNode?.Clear();
                 hasSuccess = false;
             }
             return hasSuccess && hasRawDataFilesWithData;
@@ -184,6 +198,12 @@ namespace jaltaRen.BAL.DataAnalysis.Event
                 if (nodeIndex != -1) {
                     LaunchEvent(next);
                     mEarliestEventsPerNode[nodeIndex] = GetNextEventFromFile(RawDataFiles[nodeIndex], mEventBuffersPerNode[nodeIndex]);
+                    if (mEarliestEventsPerNode[nodeIndex] == null) {
+                        RawDataFiles[nodeIndex].Close();
+                        RawDataFiles.RemoveAt(nodeIndex);
+                        mEarliestEventsPerNode.RemoveAt(nodeIndex);
+                        mEventBuffersPerNode.RemoveAt(nodeIndex);
+                    }
                 }
             }
 
@@ -349,7 +369,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
                 Level linkerTraceLevel = jaltaRen.BAL.DataAnalysis.Properties.Settings.Default.EnableLinkerTraceInfoLogging ? Level.Info : Level.Fine;
 
                 // Ignore native events since they are already processed by CTI Server.
-                if ((convEvent.IsNative && !Statistics.GlobalStats.StatisticGlobal.Settings.ProcessNativeCTIEvents) || convEvent == null){
+                if (convEvent == null || (convEvent.IsNative && !Statistics.GlobalStats.StatisticGlobal.Settings.ProcessNativeCTIEvents)){
                     return;
                 }
 
@@ -506,6 +526,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
                         // the call representative datatable record accordingly
                         cnv.CreditConvEvent(convEvent);
                     }
+                    ConvMetadata creditedCnv = cnv;
 
                     try {
                         // A normal CallCleared that affects only a queue may actually belong to a
@@ -601,7 +622,9 @@ namespace jaltaRen.BAL.DataAnalysis.Event
                         ClearIsHPiQFlag(cnv, convEvent);
                         // If a representative event concept could be introduced for the call, then that info could be used to update
                         // the call representative datatable record accordingly
-                        cnv.CreditConvEvent(convEvent);
+                        if (!ReferenceEquals(cnv, creditedCnv)) {
+                            cnv.CreditConvEvent(convEvent);
+                        }
                         // Check to see if this call is finished (all endpoints have ended) if so round up and launch
                         if (cnv.CallParticipants.Count == 0) {
                             bool isReportable = false;
@@ -667,6 +690,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
         private void OnTimerElapsed(object objArray) {
             string releasingDevice = string.Empty;
             var convMetadata = objArray as ConvMetadata;
+            Monitor.Enter(mLock);
             try {
                 if (convMetadata.EventsBuffer.Count == 0) {
                     return;
@@ -776,6 +800,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
                  (Level.Info, "ConferenceOnTimerElapsed - Event BufferTimer for ConvEvent with ANI: [{0}] - DNIS: [{1}] - [{2}] left the Conference.",
                  convMetadata.ANI, convMetadata.DNIS, releasingDevice);
                 StopBufferTimer(convMetadata);
+                Monitor.Exit(mLock);
             }
         }
 
