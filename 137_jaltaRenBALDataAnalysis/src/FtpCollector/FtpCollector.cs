@@ -185,7 +185,8 @@ namespace jaltaRen.BAL.DataAnalysis.FtpCollector
             int hour = 0;
             int secs = 0;
             int minute = 0;
-            // Parts shorter than 4 leave the year at 0, and the DateTime constructor then throws.
+            // Parts shorter than 4 leave the year at 0; such parts, and digits that do not form a
+            // valid date, give MinValue.
             if (part.Length >= 4)
             {
                 year = int.Parse(part.Substring(0, 4));
@@ -209,6 +210,12 @@ namespace jaltaRen.BAL.DataAnalysis.FtpCollector
             if (part.Length >= 14)
             {
                 secs = int.Parse(part.Substring(12, 2));
+            }
+
+            if (year < 1 || month < 1 || month > 12 || day < 1 || day > DateTime.DaysInMonth(year, month) ||
+                hour > 23 || minute > 59 || secs > 59)
+            {
+                return DateTime.MinValue;
             }
 
             // With 8 digits such as 20240115, the result is midnight of that day. With 12 digits
