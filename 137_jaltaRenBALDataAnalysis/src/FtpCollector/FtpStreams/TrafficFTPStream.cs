@@ -67,7 +67,7 @@ namespace jaltaRen.BAL.DataAnalysis.FtpCollector.FtpStreams
 
 		/// <summary>
 		/// Finds the first "hh:mm TO hh:mm" in a raw switch report. "08:00 TO 08:15" gives size 15.
-		/// An end earlier than the start gives a negative size. On no match the times stay
+		/// An end earlier than the start is taken to cross midnight. On no match the times stay
 		/// "UNKNOWN" and the size stays 0.
 		/// </summary>
 		protected static bool ParseTrafficForIntervalLength(string input, out string intervalStart, out string intervalEnd, out int intervalSize)
@@ -82,6 +82,8 @@ namespace jaltaRen.BAL.DataAnalysis.FtpCollector.FtpStreams
 				intervalStart = match.Groups["intervalStart"].Value;
 				intervalEnd = match.Groups["intervalEnd"].Value;
 				intervalSize = (int)(TimeSpan.Parse(intervalEnd) - TimeSpan.Parse(intervalStart)).TotalMinutes;
+				if(intervalSize < 0)
+					intervalSize += (int)TimeSpan.FromDays(1).TotalMinutes;
 			}
 
 			return match.Success;
@@ -207,10 +209,9 @@ namespace jaltaRen.BAL.DataAnalysis.FtpCollector.FtpStreams
 						{
                             if(ParseInfoRecord(infoRecord, out lastIntStart, out lastIntEnd, out intervalSize)) 
 							{
-                                // Every matching record adds its start to ReportDate, so offsets
-                                // accumulate when a file holds several INFO trailers. Only a
-                                // single trailer leaves ReportDate at the last interval's start.
-                                info.ReportDate = info.ReportDate.Add(lastIntStart);
+                                // Every matching record sets ReportDate from the day plus its
+                                // start, so ReportDate ends at the last interval's start.
+                                info.ReportDate = day.Add(lastIntStart);
                                 info.IntervalSize = intervalSize;
                             }
                         }
