@@ -185,7 +185,7 @@ namespace jaltaRen.BAL.DataAnalysis.FtpCollector
 				{
 					// Reads pairs until the end of the file. Ids for nodes that were not loaded
 					// are still consumed, so the pairs after them stay aligned.
-					while (reader.PeekChar() != -1)
+					while (reader.BaseStream.Position < reader.BaseStream.Length)
 					{
 						mediaid = reader.ReadInt32();
 						transferDate = new DateTime(reader.ReadInt64());
