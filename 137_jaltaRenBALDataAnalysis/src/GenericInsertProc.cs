@@ -31,9 +31,20 @@ namespace jaltaRen.BAL.DataAnalysis
             ProcName = procName;
             RecordsAffected = -1;
             ReturnValue = 0;
-            // A cached command is reused as is: cn stays null, so Execute on this instance works
-            // only if cn gets set elsewhere.
+            // A cached command is copied, so each instance gets its own parameters and connection.
             cmd = Cacher.Get<SqlCommand>(ProcName);
+            if (cmd != null)
+            {
+                cmd = cmd.Clone();
+                prmReturnValue = cmd.Parameters[mReturnValueParamName];
+                cmd.Connection = null;
+                if (!textOnly)
+                {
+                    ConnectionString = ConnectionUtilty.GetConnectionString();
+                    cn = new SqlConnection(ConnectionString);
+                    cmd.Connection = cn;
+                }
+            }
             if (cmd == null)
             {
                 // The cache check happens outside the lock, so two threads can both build a
@@ -64,9 +75,9 @@ namespace jaltaRen.BAL.DataAnalysis
                         prmReturnValue.Direction = ParameterDirection.ReturnValue;
                         cmd.Parameters.Insert(0, prmReturnValue);
                     }
-                    // The cached command is the same object later filled with values and disposed,
-                    // so instances sharing a procedure name share its state.
-                    Cacher.Add(ProcName, cmd);
+                    // A copy is cached, so the command later filled with values and disposed stays
+                    // private to this instance.
+                    Cacher.Add(ProcName, cmd.Clone());
                 }
             }
         }
