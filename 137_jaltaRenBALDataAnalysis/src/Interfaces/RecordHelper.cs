@@ -320,11 +320,12 @@ namespace jaltaRen.BAL.DataAnalysis.Interfaces
                 int offset = record.IndexOf('|')+1;
                 // Inserts e.g. "14:05:09.007|" (hour, minute, second, zero-padded millisecond)
                 // right after the first '|'.
+                DateTime now = DateTime.Now;
                 result = record.Insert(offset, string.Format("{0}:{1}:{2}.{3}|",
-                                                                DateTime.Now.Hour.ToString("00.##"),
-                                                                DateTime.Now.Minute.ToString("00.##"),
-                                                                DateTime.Now.Second.ToString("00.##"),
-                                                                DateTime.Now.Millisecond.ToString("000.###")
+                                                                now.Hour.ToString("00.##"),
+                                                                now.Minute.ToString("00.##"),
+                                                                now.Second.ToString("00.##"),
+                                                                now.Millisecond.ToString("000.###")
                                                              ));
             }
             catch (Exception ex)
