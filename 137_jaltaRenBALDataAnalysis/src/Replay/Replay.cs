@@ -251,6 +251,7 @@ namespace jaltaRen.BAL.DataAnalysis.Replay
 
                     if (RecordReceivedDelegate != null)
                     {
+                        streams.OnRecordReceived -= RecordReceivedDelegate;
                         streams.OnRecordReceived += RecordReceivedDelegate;
                     }
 
@@ -568,9 +569,14 @@ namespace jaltaRen.BAL.DataAnalysis.Replay
         /// </summary>
         public void Close()
         {
+            Thread processingThread = m_ProcessingThread;
             if (IsProcessingRecords)
             {
                 CancelProcessingOfRecords();
+                if (processingThread != null && processingThread != Thread.CurrentThread)
+                {
+                    processingThread.Join();
+                }
             }
             if (Streams != null )
             {
@@ -959,9 +965,8 @@ namespace jaltaRen.BAL.DataAnalysis.Replay
             catch (Exception e)
             {
                 Logger.Log(Level.Error, "{0} {1}", e.Message, e.StackTrace);
-                // The rethrow happens on the worker thread, so nothing above it catches it; the
-                // finally block still runs first.
-                throw;
+                // The error is not rethrown, since nothing above the worker thread would catch it;
+                // the finally block still reports completion.
             }
             finally
             {
