@@ -352,7 +352,7 @@ namespace jaltaRen.BAL.DataAnalysis.Sequencer
 			}
 			if (found != null)
 				return found;
-			return m_records[0];
+			return null;
 		}
 
 		private bool FirstRecord_MatchCallID(ISMDRRecord record)
@@ -405,7 +405,7 @@ namespace jaltaRen.BAL.DataAnalysis.Sequencer
 				}
 			}
 
-			// Fallback to a record sequence id greater than prev record with the highest sequence id
+			// Fallback to a record sequence id greater than prev record with the lowest sequence id
 			ISMDRRecord result = null;
 			foreach (var r in m_records)
 			{
@@ -414,8 +414,8 @@ namespace jaltaRen.BAL.DataAnalysis.Sequencer
 					var diff = r.Parser.CallIDSeq - prevrecord.Parser.CallIDSeq;
 					if (diff >= 1 && r.Parser.CallID == prevrecord.Parser.CallID)
 					{
-						// find the highest number
-						if (result == null || (result.Parser.CallIDSeq - r.Parser.CallIDSeq) <= -1)
+						// find the lowest number
+						if (result == null || (result.Parser.CallIDSeq - r.Parser.CallIDSeq) >= 1)
 							result = r;
 					}
 				}
