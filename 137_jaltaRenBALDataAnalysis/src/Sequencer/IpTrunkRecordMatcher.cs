@@ -46,6 +46,11 @@ namespace jaltaRen.BAL.DataAnalysis.Sequencer
 					// survives only while other stored records still share that CallID.
 					this.RemoveRecord(foundRecord);
 				}
+				else
+				{
+					this.RemoveRecord(foundRecord);
+					foundRecord = null;
+				}
 			}
 
 			// When the CallID lookup missed, or found a record with a higher CallIDSeq than the
