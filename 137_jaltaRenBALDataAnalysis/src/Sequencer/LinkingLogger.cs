@@ -61,8 +61,8 @@ namespace jaltaRen.BAL.DataAnalysis.Sequencer
 							//don't forget updating remaining keys
 							row.RecordKey = currentRecordKey;
 							row.PreviousRecordKey = previousRecordKey;
-							row.CurrentRecord = currentRecord;
-							row.PreviousRecord = previousRecord;
+							row.CurrentRecord = currentRecord.TrimEnd();
+							row.PreviousRecord = previousRecord.TrimEnd();
 
 							isSameLogged = true;
 							break;
