@@ -128,12 +128,26 @@ namespace jaltaRen.BAL.DataAnalysis.Sequencer
 
             source.Records.Clear();
             source.RemovedRecords.Clear();
-            // The source map replaces this call's map, so entries held only here are dropped.
-            DnisCreditingMap = source.DnisCreditingMap;
+            // The source map entries are added to this call's map, keeping entries held only here.
+            foreach (KeyValuePair<string, List<string>> entry in source.DnisCreditingMap)
+            {
+                if (!m_DnisCreditingMap.ContainsKey(entry.Key))
+                {
+                    m_DnisCreditingMap.Add(entry.Key, new List<string>());
+                }
+                foreach (string suffix in entry.Value)
+                {
+                    if (!m_DnisCreditingMap[entry.Key].Contains(suffix))
+                    {
+                        m_DnisCreditingMap[entry.Key].Add(suffix);
+                    }
+                }
+            }
 
-            // Reorders only the removed records, and sets IsSequenced although Records was changed
-            // by Add.
+            // Reorders only the removed records; Records was changed by Add, so it is marked for
+            // resequencing at the next removal.
             Sequence(ref RemovedRecords);
+            IsSequenced = false;
         }
 
         public void Add(ISMDRReorderBufferRecord @record)
@@ -414,7 +428,7 @@ namespace jaltaRen.BAL.DataAnalysis.Sequencer
                                 {
                                     if(records[k].CallID == previous.CallID)
                                     {
-                                        if (TargetRecord == null || TargetRecord.CallIDSeq - records[k].CallIDSeq < 0)
+                                        if (TargetRecord == null || TargetRecord.CallIDSeq - records[k].CallIDSeq > 0)
                                         {
                                             TargetRecord = records[k];
                                             index = k;
