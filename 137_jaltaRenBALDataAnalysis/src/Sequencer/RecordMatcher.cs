@@ -152,6 +152,8 @@ namespace jaltaRen.BAL.DataAnalysis.Sequencer
             if (recordMap.ContainsKey(hashKey))
             {
                 recordMap[hashKey].Remove(smdrRecord);
+                if (recordMap[hashKey].Count == 0)
+                    recordMap.Remove(hashKey);
             }
 
         }
@@ -219,15 +221,15 @@ namespace jaltaRen.BAL.DataAnalysis.Sequencer
                 // This counts how many of the current record's parties also appear in the previous
                 // record's set of parties.
                 int ctr = 0;
-                if (dic.ContainsKey(record2.Parser.CallingParty))
+                if (record2.Parser.CallingParty != null && dic.ContainsKey(record2.Parser.CallingParty))
                 {
                     ctr++;
                 }
-                if (dic.ContainsKey(record2.Parser.CalledParty))
+                if (record2.Parser.CalledParty != null && dic.ContainsKey(record2.Parser.CalledParty))
                 {
                     ctr++;
                 }
-                if (dic.ContainsKey(record2.Parser.ThirdParty))
+                if (record2.Parser.ThirdParty != null && dic.ContainsKey(record2.Parser.ThirdParty))
                 {
                     ctr++;
                 }
