@@ -332,11 +332,11 @@ namespace jaltaRen.BAL.DataAnalysis.Sequencer
                 {
                     if (extR.IsConferencedCall && RecordsShouldBeLinked(extR, smdr))
                     {
-                        LinkingLogger.LogLinking("SMDRReorderBuffer.AddInternalRecord", extR, smdr);
-                        // Points the external record back at this internal one, so the release
+                        LinkingLogger.LogLinking("SMDRReorderBuffer.AddInternalRecord", smdr, extR);
+                        // Points this internal record back at the external one, so the release
                         // loop can tell the internal record is still tied to a buffered external
                         // record.
-                        extR.PreviousRecord = smdr;
+                        smdr.PreviousRecord = extR;
 
                         break;
                     }
