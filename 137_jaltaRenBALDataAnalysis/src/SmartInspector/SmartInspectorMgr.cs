@@ -44,6 +44,7 @@ namespace jaltaRen.BAL.DataAnalysis.SmartInspector
         private bool m_IsComplete;
         private DateTime m_CurrentStreamTime;
         private StatisticMgr m_DeviceMgr = null;
+        private bool m_ListenersRegistered = false;
 
         #region Accessors
         /// <summary>
@@ -637,8 +638,9 @@ namespace jaltaRen.BAL.DataAnalysis.SmartInspector
                 // The inspector's stream kinds (ACD, SMDR, both) are the replay's ACD, SMDR, ACDandSMDR.
                 if (m_Replay.OpenSelectMedia(mediaIDs, dates, (jaltaRen.BAL.DataAnalysis.StreamTypes)((int)streamType + 1)))
                 {
-                    // These listeners are added each time an open succeeds. The handler
-                    // registrations are not removed anywhere in this class.
+                    // These listeners are added each time an open succeeds. The costing manager
+                    // keeps one registration per analyzed handler, and the replay's Close detaches
+                    // the others.
                     ile.ListenOnAnalyzedEvents(new RecordAnalyzed(this.OnRecordAnalyzed));
                     ile.ListenOnAgentStateChangedEvents(new AgentStateChanged(this.OnAgentStateChanged));
                     ile.ListenOnQueueStateChangedEvents(new QueueStateChanged(this.OnQueueStateChanged));
@@ -650,8 +652,14 @@ namespace jaltaRen.BAL.DataAnalysis.SmartInspector
                     // Keeps CurrentStreamTime current alongside the caller's own notification.
                     ile.ListenOnCurrentStreamTimeEvents(ReplayStreamTimeNotificationIntervalSecs, new ReplayCurrentStreamTime(this.OnReplayCurrentStreamTime));
 
-                    //Add this class as the listener of the 'OnReplayRecordProcessingCompleted' event, to determine if the processing specifically for this instance was complete.
-                    ile.OnReplayRecordProcessingCompleted += new ReplayRecordProcessingCompleted(this.OnReplayRecordProcessingCompleted);
+                    // The completion listener is not detached by the replay's Close, and the
+                    // replay is reused, so this class adds it on the first open only.
+                    if (!m_ListenersRegistered)
+                    {
+                        //Add this class as the listener of the 'OnReplayRecordProcessingCompleted' event, to determine if the processing specifically for this instance was complete.
+                        ile.OnReplayRecordProcessingCompleted += new ReplayRecordProcessingCompleted(this.OnReplayRecordProcessingCompleted);
+                        m_ListenersRegistered = true;
+                    }
 
                     // Also listen to ReplayRecordProcessingCompleted notifications defined in the argument...
                     ile.OnReplayRecordProcessingCompleted += OnReplayRecordProcessingCompleted;
@@ -1426,6 +1434,11 @@ namespace jaltaRen.BAL.DataAnalysis.SmartInspector
         /// </summary>
         private void PopulateParsedAgentMitaiEventInfo(string mediaServerID, IACDParser parser)
         {
+            if (DataAnalysisFilter.ACDParsedAgentEvents != (DataAnalysisFilter.ACDParsedAgentEvents & m_DatasetFilter))
+            {
+                return;
+            }
+
             IMiTAIFunctionCode miTAIParser = parser as IMiTAIFunctionCode;
             if ((null == miTAIParser) || !miTAIParser.IsPFMiTAIStreamEvent)
             {
@@ -2094,6 +2107,8 @@ namespace jaltaRen.BAL.DataAnalysis.SmartInspector
             {
                 if (true == parser.IsParsedSuccessfully)
                 {
+                    // Only an agent row sets the key again, so other kinds leave no current row.
+                    m_CurrentACDParsedPKey = -1;
                     BaseCallControlEvent ringgrpEvt = null;
                     // A call control event on a ring group takes precedence over the function-code
                     // routing below.
