@@ -67,8 +67,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.AccountCode
             // The interval manager must exist before Flush or any credit call, as neither checks
             // it for null.
             IntervalData = new VoiceAccCodeIntervalDataMgr(this);
-            // This field is forced to false whatever isClassificationCode was passed to the base.
-            m_isClassificationCode = false;
+            // This field follows the isClassificationCode value passed to the base.
+            m_isClassificationCode = isClassificationCode;
         }
         #endregion Constructors    
 
