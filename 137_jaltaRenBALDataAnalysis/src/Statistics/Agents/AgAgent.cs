@@ -150,10 +150,10 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                                     ((cEvent.EventCause == EventCause.CallRejected) || (cEvent.EventCause == EventCause.callForward) || (cEvent.EventCause == EventCause.CallRefer) || (cEvent.EventCause == EventCause.blocked)) &&
                                     !cEvent.IsNative;
 
-            // For a plain reject the earlier value is replaced: the call is treated as rejected
+            // For a plain reject that passed the checks above, the call is treated as rejected
             // only if it never reached EstablishConnection on this agent's internal device, so a
             // call that was answered and then rejected is not counted as a rejection.
-            if (cEvent.EventCause == EventCause.CallRejected)
+            if (callRejected && cEvent.EventCause == EventCause.CallRejected && cEvent.ConversationMetadata != null)
             {
                 callRejected = !HasCallBeenEstablished(cEvent, this.Employee);
             }
