@@ -506,14 +506,19 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
         private void SetLoggedInNotPresent(AgentGrp group)
         {
+            bool removed = false;
             foreach (Queue queue in group.Queues.Values)
             {
-                // SetPresence and the delta Remove item run once for each matching queue, so a
-                // group with several such queues gets duplicate Remove items.
+                // SetPresence and the delta Remove item run once for the group, on the first
+                // matching queue.
                 if (this.m_agent.MediaServer.NodeType == queue.MediaServer.NodeType && queue != null)
                 {
-                    SetPresence(group, false);
-                    this.m_delta.Items.Add(new PresenceDataItem(group.PKey, PresenceItemActionTypes.Remove));
+                    if (!removed)
+                    {
+                        SetPresence(group, false);
+                        this.m_delta.Items.Add(new PresenceDataItem(group.PKey, PresenceItemActionTypes.Remove));
+                        removed = true;
+                    }
                     queue.QueueNow.SetLoggedInNotPresent(this.m_agent);
                 }
             }
