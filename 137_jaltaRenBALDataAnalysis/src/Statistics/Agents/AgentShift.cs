@@ -122,7 +122,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 			// distort it.
 			get
 			{
-			    int.TryParse((this.Logout.ToUniversalTime() - this.Login.ToUniversalTime()).TotalSeconds.ToString(), out var val);
+			    var val = (int)(this.Logout.ToUniversalTime() - this.Login.ToUniversalTime()).TotalSeconds;
                 return val;
 			}
 		}
@@ -504,7 +504,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 if (Agent.AssocQueue != null && Shifts.GetAgentRecallReceived(Agent.AssocQueue.ID))
                 {
                     pegCount = false;
-                    PegCountTracker.SetACDPegCount(line.LineNumber, false);
+                    if (line != null) PegCountTracker.SetACDPegCount(line.LineNumber, false);
                 }
                 else
                 {
@@ -696,7 +696,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 {
                     // Outbound time is credited only if the media server credits unanswered
                     // outbound calls, or if the line has its duration peg set.
-                    if ((Agent.MediaServer.CreditNonAnsweredOutboundCalls) || PegCountTracker.GetOutPegDuration(line.LineNumber))
+                    if ((Agent.MediaServer.CreditNonAnsweredOutboundCalls) || (line != null && PegCountTracker.GetOutPegDuration(line.LineNumber)))
                     {
                         this.OutDuration += duration;
                         interval.OutDuration += offset;
@@ -710,7 +710,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
                         var intervalShift = System.Math.Min(intervalDuration, duration);
 
-                        if ((Agent.MediaServer.CreditNonAnsweredOutboundCalls) || PegCountTracker.GetOutPegDuration(line.LineNumber))
+                        if ((Agent.MediaServer.CreditNonAnsweredOutboundCalls) || (line != null && PegCountTracker.GetOutPegDuration(line.LineNumber)))
                         {
                             interval.OutDuration += intervalShift;
                         }
