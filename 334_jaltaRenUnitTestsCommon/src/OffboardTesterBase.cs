@@ -975,9 +975,9 @@ namespace jaltaRen.UnitTests.Common
             // Shift totals keep talk and hold apart, whereas the agent-by-queue data and intervals
             // expect their sum as ACD duration.
             Assert.AreEqual(talkTime, a.ShiftStats.ShiftDayTotals.ACDDuration);
-            // Division by one guards the zero-answered case; the integer division truncates, e.g.
-            // 61 seconds over 2 calls expects 30.
-            Assert.AreEqual(talkTime / (acdCount == 0 ? 1 : acdCount), a.ShiftStats.ShiftDayTotals.AvgACDDuration);
+            // Division by one guards the zero-answered case; the fraction is kept, e.g. 61 seconds
+            // over 2 calls expects 30.5.
+            Assert.AreEqual((double)talkTime / (acdCount == 0 ? 1 : acdCount), a.ShiftStats.ShiftDayTotals.AvgACDDuration);
             Assert.AreEqual(holdCount, a.ShiftStats.ShiftDayTotals.HoldACDCount);
             Assert.AreEqual(holdTime, a.ShiftStats.ShiftDayTotals.HoldACDDuration);
             Assert.AreEqual(ringCount, a.ShiftStats.ShiftDayTotals.RingingACDCount);

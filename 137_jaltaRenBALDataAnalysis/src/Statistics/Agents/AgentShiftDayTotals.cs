@@ -496,7 +496,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         numerator += WTDuration;
                     }
 
-                    averageAcdDurationInSeconds = numerator / ACDCount;
+                    averageAcdDurationInSeconds = (double)numerator / ACDCount;
                 }
                 return averageAcdDurationInSeconds;
             }
@@ -773,7 +773,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         m_ACDCount++;
                         if (EmployeeShiftDay != null) EmployeeShiftDay.ACDCountVoice++;
                     }
-                    else
+                    else if (lineInfo != null)
                     {
                         // Assign Duration to the last call if the talk time was not credited with the call but to a different line.
                         transConfExtendedCalculations.AddToLastACDCallInList(lineInfo.StartTimeOfCall, duration, Convert.ToInt32(lineInfo.AccumulatedTalkTime + lineInfo.AccumulatedHoldTime));
@@ -793,7 +793,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         m_HoldACDCount++;
                     }
                     // Assign Duration to the last call if the talk time was not credited with the call but to a different line.
-                    transConfExtendedCalculations.AddToLastACDCallInList(lineInfo.StartTimeOfCall, duration, Convert.ToInt32(lineInfo.AccumulatedTalkTime + lineInfo.AccumulatedHoldTime));
+                    if (lineInfo != null) transConfExtendedCalculations.AddToLastACDCallInList(lineInfo.StartTimeOfCall, duration, Convert.ToInt32(lineInfo.AccumulatedTalkTime + lineInfo.AccumulatedHoldTime));
                     m_HoldACDDuration += duration;
                     break;
 
@@ -847,7 +847,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                     lineInfo = Shifts.OverridingLine;
 
                     // Also exclude the Silent Monitoring line
-                    if (!lineInfo.IsSilentMonitoringLine && !Agent.IsSilentMonitoring)
+                    if ((lineInfo == null || !lineInfo.IsSilentMonitoringLine) && !Agent.IsSilentMonitoring)
                     {
                         pegCount = (lineInfo != null) && (m_AgentShifts.ShiftPegCountTracker.GetOutPegCount(lineInfo.LineNumber));
 
@@ -858,12 +858,12 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         // Outbound time is credited either when the media server credits
                         // unanswered outbound calls or when the tracker allows duration for this
                         // line. Otherwise the call may still be counted but its seconds are not.
-                        if (Agent.MediaServer.CreditNonAnsweredOutboundCalls || m_AgentShifts.ShiftPegCountTracker.GetOutPegDuration(lineInfo.LineNumber))
+                        if (Agent.MediaServer.CreditNonAnsweredOutboundCalls || (lineInfo != null && m_AgentShifts.ShiftPegCountTracker.GetOutPegDuration(lineInfo.LineNumber)))
                         {
                             m_OutDuration += duration;
                         }
                         // The entry is placed at the call start minus the credited span.
-                        transConfExtendedCalculations.AddToOutboundCalls((lineInfo.StartTimeOfCall).AddSeconds(-duration), duration);
+                        if (lineInfo != null) transConfExtendedCalculations.AddToOutboundCalls((lineInfo.StartTimeOfCall).AddSeconds(-duration), duration);
                     }
                     break;
 
@@ -878,7 +878,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         m_HoldOutCount++;
                     }
                     m_HoldOutDuration += duration;
-                    transConfExtendedCalculations.AddToOutboundCalls(lineInfo.StartTimeOfCall, duration);
+                    if (lineInfo != null) transConfExtendedCalculations.AddToOutboundCalls(lineInfo.StartTimeOfCall, duration);
                     break;
 
                 case AgentStates.DND:
