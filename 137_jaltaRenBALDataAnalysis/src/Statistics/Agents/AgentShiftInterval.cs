@@ -195,7 +195,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             // Stats are sent only when something changed and the totals pass the plausibility
             // check; Dirty is cleared only if the stream accepts the update, so a rejected or
             // failed send is retried on the next flush with the totals still accumulated.
-            if (Dirty && IsValidToFlush && Device.StatisticManager.VoiceDeviceStatStream.UpdateAgentShiftStats(this))
+            if (Dirty && IsValidToFlush && Device.StatisticManager != null && Device.StatisticManager.VoiceDeviceStatStream.UpdateAgentShiftStats(this))
             {
                 Dirty = false;
             }
