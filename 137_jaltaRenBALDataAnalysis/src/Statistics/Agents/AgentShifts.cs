@@ -297,8 +297,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                     break;
                 case LineStates.Worktimer:
                     // Agent should be in worktimer.  Turn off all peg counts.
-                    SetACDPegCount(0, false);
-                    SetHoldPegCount(0, false);
+                    SetACDPegCount(line.LineNumber, false);
+                    SetHoldPegCount(line.LineNumber, false);
                     break;
             }
         }
