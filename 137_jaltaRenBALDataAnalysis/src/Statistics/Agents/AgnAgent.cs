@@ -956,9 +956,13 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             this.PreviousOveridingState = this.GetOverridingState();
             this.LoggedIn = false;            
             this.LoggedInLoggedOutTime = time;
-            // The overriding line is cleared without a null check, which assumes a line exists. A
-            // logged-in agent that never received a call could have none.
-            this.GetOverridingLine().ClearLine(time, false, StatisticGlobal.Settings.LogoutClearLinesThreshold);
+            // The overriding line is cleared only when one exists. A logged-in agent that never
+            // received a call could have none.
+            LineInfo overridingLine = this.GetOverridingLine();
+            if (overridingLine != null)
+            {
+                overridingLine.ClearLine(time, false, StatisticGlobal.Settings.LogoutClearLinesThreshold);
+            }
             this.ShiftStats.Logout(time);
 
             Employee employee = this.GetAssocEmployee();
