@@ -46,9 +46,12 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             // check if pfUniqueID is already mapped to inbox item
             if (cEvent.ConversationMetadata != null)
             {
-                // TryGetValue sets agentInboxItemId to null on a miss, which discards the passed
-                // id. In that case nothing below runs.
-                mPfUniqueIdToInboxId.TryGetValue(cEvent.ConversationMetadata.UniqueID, out agentInboxItemId);
+                // On a miss the passed id is kept.
+                string mappedId;
+                if (mPfUniqueIdToInboxId.TryGetValue(cEvent.ConversationMetadata.UniqueID, out mappedId))
+                {
+                    agentInboxItemId = mappedId;
+                }
             }
 
             if (!string.IsNullOrEmpty(agentInboxItemId) && this.Contains(agentInboxItemId))
@@ -64,16 +67,19 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         // A new Delivery item replaces the SelectedDelivery one under the same
                         // message id.
                         AgentInboxItem item = new AgentInboxItem(agentInboxItemId, InboxItemState.Delivery);
-                        item.MediaSpecificInfo = cEvent.ConversationMetadata.GetLinkedIDListString();
+                        if (cEvent.ConversationMetadata != null)
+                        {
+                            item.MediaSpecificInfo = cEvent.ConversationMetadata.GetLinkedIDListString();
 
 
-                        PopulateItemInfo(item, cEvent.ConversationMetadata
-                                        , "PFCOLLECTEDINFO"
-                                        , "PFANI"
-                                        , "PFCALLERNAME"
-                                        , "ToAddress"
-                                        , "ToName"
-                                        , null);
+                            PopulateItemInfo(item, cEvent.ConversationMetadata
+                                            , "PFCOLLECTEDINFO"
+                                            , "PFANI"
+                                            , "PFCALLERNAME"
+                                            , "ToAddress"
+                                            , "ToName"
+                                            , null);
+                        }
 
                         //add a copy of inbox item to this agent inbox with 'delivery' state
                         AddInboxItem(item);
