@@ -125,7 +125,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents {
 										&& !(calledDeviceObj is StatisticsEmployee)
 									   )
 									{
-										Logger.Log(Level.Trace, "{0} Ignoring populating Agent [{0}] because of the line being Idle and is Ringing", this, ID);
+										Logger.Log(Level.Trace, "{0} Ignoring populating Agent [{1}] because of the line being Idle and is Ringing", this, ID);
 									}
 									else
 									{
@@ -236,7 +236,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents {
 								// OtherLegId takes the call id of the leg on the side this agent
 								// is on, and the inbox is refreshed at once because this path
 								// never sets considerMyInbox.
-								if (calledC_me || callingC_me) {
+								if ((calledC_me || callingC_me) && CurrentCredittingLine != null) {
 									if (callingC_me)
 										CurrentCredittingLine.OtherLegId = myUri.DeviceCallid;
 									else if (calledC_me)
