@@ -205,7 +205,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         // Caller and called details are filled only when this agent is neither
                         // monitoring nor being monitored on the call, so monitoring legs do not
                         // overwrite the real parties.
-                        if (!cEvent.ConversationMetadata.MonitoringDevices.Contains(Employee.LineUri) &&
+                        if (cEvent.ConversationMetadata != null &&
+                            !cEvent.ConversationMetadata.MonitoringDevices.Contains(Employee.LineUri) &&
                             !cEvent.ConversationMetadata.MonitoredDevices.Contains(Employee.LineUri))
                         {
                             // When the caller is the line that performed a native transfer, the
@@ -294,7 +295,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             || cEvent.Media.PBXType == PbxType.XMob25
                             || cEvent.Media.PBXType == PbxType.CXAvaya )
                         {
-                            if(cEvent.ConversationMetadata.IsConference && cEvent.ConversationMetadata.IsNativeConference )
+                            if(cEvent.ConversationMetadata != null && cEvent.ConversationMetadata.IsConference && cEvent.ConversationMetadata.IsNativeConference )
                             {
                                 if (cEvent.ConversationMetadata.ConferenceIdsByDeviceIds.ContainsKey(Employee.PKey.ToString()))
                                 {
