@@ -569,9 +569,10 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 bool isEmployeeASubscriber = Employee.Equals(cEvent.GetDeviceByType(DeviceType.VoiceLine));
                 bool isEmployeeASipEndpoint = Employee.Equals(cEvent.GetDeviceByType(DeviceType.MainLine));
 
-                // The lookup result is not used, and it needs a voice-line device on the event, as
-                // GetDeviceIdByType(...).Id is taken directly.
-                DeviceManager.GetDeviceBySipEndpoint(cEvent.Media.FKSite, cEvent.GetDeviceIdByType(DeviceType.VoiceLine).Id);
+                // The lookup result is not used, and it runs only when the event carries a
+                // voice-line device.
+                if (cEvent.GetDeviceIdByType(DeviceType.VoiceLine) != null)
+                    DeviceManager.GetDeviceBySipEndpoint(cEvent.Media.FKSite, cEvent.GetDeviceIdByType(DeviceType.VoiceLine).Id);
 
                 if (isEmployeeASubscriber || isEmployeeASipEndpoint)
                 {
