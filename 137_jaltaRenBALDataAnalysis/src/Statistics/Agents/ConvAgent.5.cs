@@ -1042,7 +1042,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                     {
                         // The calling employee records this agent as a called device, so both
                         // sides of the call are linked.
-                        convEmp.AddCalledDevice(convEvent, this.PKey.ToString(), convEvent.PrimaryDeviceId.DeviceId);
+                        convEmp.AddCalledDevice(convEvent, this.PKey.ToString(), convEvent.PrimaryDeviceId?.DeviceId);
                     }
                 }
             }
