@@ -531,7 +531,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
                             // An ACD call on a line that is not ACD had its queue dropped during
                             // hold, so the queue is restored here.
-                            if (cEvent.ConversationMetadata.IsACD && !line.IsACD)
+                            if (line != null && cEvent.ConversationMetadata.IsACD && !line.IsACD)
                             {
                                 // Restore the queue after the ACD hold
                                 cEvent.ConversationMetadata.SetQueueForDevice(this);
@@ -717,9 +717,9 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 // Clear all the transfer initiator's for the active lines.
                 foreach (AgnLineInfo aline in LinesEnumerable)
                 {
-                    // Initiators are cleared on the other lines only. This assumes each of those
-                    // lines has metadata.
-                    if (aline != line)
+                    // Initiators are cleared on the other lines only. Lines without metadata are
+                    // skipped.
+                    if (aline != line && aline.CurrentcallMetadata != null)
                     {
                         aline.CurrentcallMetadata.ClearAllTransferInitiators();
                     }
