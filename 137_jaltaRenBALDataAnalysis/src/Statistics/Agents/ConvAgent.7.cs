@@ -372,7 +372,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 return;
             }
             var conversationMetadata = cEvent.ConversationMetadata;
-            Queue queue = DeviceManager.GetQueue(cEvent.Media.ID, cEvent.GetDeviceIdByType(DeviceType.Caller).Id);
+            Queue queue = cEvent.GetDeviceIdByType(DeviceType.Caller) != null ? DeviceManager.GetQueue(cEvent.Media.ID, cEvent.GetDeviceIdByType(DeviceType.Caller).Id) : null;
             line.CurrentCall = conversationMetadata.OriginalGlobalCallId;
 
             //credit outpeg on call initiation
@@ -614,7 +614,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             try
             {
                 #region Ignore ClearConnection events in case of Silent Monitoring
-                string device = cEvent.GetDeviceIdByType(DeviceType.Monitored).Id;
+                string device = cEvent.GetDeviceIdByType(DeviceType.Monitored)?.Id;
                 // These PBX types are excluded from the silent-monitoring clear-connection check.
                 if (cEvent.PrimaryDevice != null && !string.IsNullOrEmpty(device) && cEvent.Media.PBXType != PbxType.CiscoRoutingPeripheral
                     && cEvent.Media.PBXType != PbxType.Avaya232 && cEvent.Media.PBXType != PbxType.GenericSipServer 
