@@ -49,7 +49,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 res = LinesEnumerable.Any(line => (line.LineKey != HeldLine.LineKey &&
                                                    (line.IsHold() || 
                                                     line.IsTalkState() || line.IsWorktimer) && 
-                                                    (!string.IsNullOrEmpty(line.CurrentCall) || !string.IsNullOrEmpty(HeldLine.CurrentCall))));
+                                                    (!string.IsNullOrEmpty(line.CurrentCall))));
                 // When a consultation is detected, every line is dumped at debug level so the line
                 // states behind the decision can be traced.
                 if (res)
