@@ -974,14 +974,14 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             }
 
             // A logout record for an agent not logged in implies an earlier login; LogIn runs only
-            // when the guessed time has a zero time of day, meaning a midnight (day-start) login.
+            // when a login time could be guessed.
             if (parser.IsAgentLogoutEvent && !LoggedIn)
             {
                 DateTime time = ShiftStats.GuessTimeOfImpliedLogin(record);
 
-                // Compare the guessed time's time-of-day against zero; any non-midnight guess is
-                // not used for an implied login.
-                if (time.TimeOfDay == TimeSpan.Zero)
+                // A minimum-value guess means no login time is known and is not used for an
+                // implied login.
+                if (time != DateTime.MinValue)
                     LogIn(time);
             }
             else if (parser.IsPBXEvent && !parser.IsAgentLoginEvent && !parser.IsAgentLogoutEvent)
