@@ -724,9 +724,13 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                                                 displayName = dev.Name;
                                             }
                                         }
-                                        if (dev != null && call.CurrentMedia != null)
+                                        if (dev == null && call.CurrentMedia != null)
                                         {
                                             dev = m_agent.StatisticManager.GetAgentByReportingDN(call.CurrentMedia.ID, dnis);
+                                            if (dev != null)
+                                            {
+                                                displayName = dev.Name;
+                                            }
                                         }
                                     }
 
@@ -1147,6 +1151,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         if (deliveredEvent != null)
                         {
                             if ((deliveredEvent.EventCause == CallDeliveredCause.CallForwardedBusy)
+                                || (deliveredEvent.EventCause == CallDeliveredCause.CallForwardedNoAnswer)
                                 || (deliveredEvent.EventCause == CallDeliveredCause.CallForwardedAll))
                             {
                                 inboxItem.State = InboxItemState.Outbound;
@@ -1298,7 +1303,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                                         // by UpdateSupervisorMonitoring. The coacher DN tracks who
                                         // is whispering and is cleared on barge or supervisor
                                         // clear by the same DN.
-                                        bool agentAddress = agent.CoacherDN.Equals(callActionee);
+                                        bool agentAddress = callActionee.Equals(agent.CoacherDN);
                                         switch (bridgeEvent.BridgeStatus)
                                         {
                                             case BridgeStatus.SilentMonitor:
