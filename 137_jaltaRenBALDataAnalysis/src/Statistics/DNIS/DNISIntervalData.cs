@@ -1069,25 +1069,25 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DNIS
             if (call.IsTerminatingAgent)
             {
                 if (!call.CoreRecord.CreditACDAbandonned(Device, ref PegCount, ref ACDTime))
-                    m_terminatingAgent++;
+                    TerminatingAgent++;
             }
 
             if (call.IsTerminatingAutoAtt)
             {
                 if (!call.CoreRecord.CreditACDAbandonned(Device, ref PegCount, ref ACDTime))
-                    m_terminatingAutoAtt++;
+                    TerminatingAutoAtt++;
             }
 
             if (call.IsTerminatingExtension)
             {
                 if (!call.CoreRecord.CreditACDAbandonned(Device, ref PegCount, ref ACDTime))
-                    m_terminatingExtension++;
+                    TerminatingExtension++;
             }
 
             if (call.IsTerminatingVoiceMail)
             {
                 if (!call.CoreRecord.CreditACDAbandonned(Device, ref PegCount, ref ACDTime))
-                    m_terminatingVoiceMail++;
+                    TerminatingVoiceMail++;
             }
 
 
