@@ -624,9 +624,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DNIS
                     DateTime prevRecordDt = workingSMDRRecord.RecordGenerated;
 
                     // Both stamps are converted to UTC so that local-time offsets do not distort
-                    // the gap. The gap can be negative, and any negative gap passes the
-                    // less-than-5 test.
-                    double delta = prevRecordDt.ToUniversalTime().Subtract(SMDRRecord.RecordGenerated.ToUniversalTime()).TotalSeconds;
+                    // the gap. The gap is measured from the earlier record to this one.
+                    double delta = SMDRRecord.RecordGenerated.ToUniversalTime().Subtract(prevRecordDt.ToUniversalTime()).TotalSeconds;
 
                     //if there is a search key, It must have already been counted by the ReportingCallAttribute class
                     if ((delta < 5) && (null == workingSMDRRecord.DNISDigits))
@@ -768,22 +767,22 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DNIS
             // call can add to several of these counts if it sets several flags.
             if (call.IsTerminatingAgent && (false == call.CoreRecord.CreditACDAbandonned(this.Device, ref isSuccessful, ref ringingSeconds)))
             {
-                m_terminatingAgent++;
+                TerminatingAgent++;
             }
 
             if (call.IsTerminatingAutoAtt && (false == call.CoreRecord.CreditACDAbandonned(this.Device, ref isSuccessful, ref ringingSeconds)))
             {
-                m_terminatingAutoAtt++;
+                TerminatingAutoAtt++;
             }
 
             if (call.IsTerminatingExtension && (false == call.CoreRecord.CreditACDAbandonned(this.Device, ref isSuccessful, ref ringingSeconds)))
             {
-                m_terminatingExtension++;
+                TerminatingExtension++;
             }
 
             if (call.IsTerminatingVoiceMail && (false == call.CoreRecord.CreditACDAbandonned(this.Device, ref isSuccessful, ref ringingSeconds)))
             {
-                m_terminatingVoiceMail++;
+                TerminatingVoiceMail++;
             }
 
             return isProcessed;
