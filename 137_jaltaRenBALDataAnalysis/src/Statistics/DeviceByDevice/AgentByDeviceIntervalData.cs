@@ -374,9 +374,9 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
             }
             else if (!smdr.CreditAccountCode(ParentDevice) && smdr.CreditRequeued(ParentDevice, ref isAcdCall))
             {
-                // Requeues count only when the device is an agent; for other device types the
+                // Requeues count only when the parent device is an agent; for other device types the
                 // record goes uncredited.
-                if (Device.Type == DeviceTypes.Agent)
+                if (ParentDevice.Type == DeviceTypes.Agent)
                 {
                     RequeueCount++;
                     hasCredited = true;
