@@ -176,12 +176,10 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
                     var extn = agent.AssocExtn as VoiceExtn;
                     if (queue != null && queue.IncludeWorkTimer)
                     {
-                        if (extn != null && extn.LastAcdCallType != AcdCallType.Acd)
+                        if (extn == null || extn.LastAcdCallType == AcdCallType.Acd)
                         {
-                            return true;
+                            ACDDuration += intervalArgs.StateDuration;
                         }
-
-                        ACDDuration += intervalArgs.StateDuration;
                     }
                 }
                 // The midnight start date moves to the interval's date even when no time was
