@@ -300,14 +300,13 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
         private DateTime GetMidnight( ConvMetadata convMetadata )
         {
             // Uses the date the call was offered to this device. If that is unset, it falls back
-            // to the system offer time, which is returned as-is with its time of day and not cut
-            // to midnight.
+            // to the date of the system offer time.
             if( DateTime.MinValue < convMetadata.GetTimeOfferedTodevice( Device ).Date )
             {
                 return convMetadata.GetTimeOfferedTodevice( Device ).Date;
             }
 
-            return convMetadata.TimeOfferedToSystem;
+            return convMetadata.TimeOfferedToSystem.Date;
         }
 
         /// <summary>
