@@ -36,11 +36,11 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
             }
         }
         /// <summary>
-        /// Reports QueueByDNIS as its type, the same value QueueByDNISData uses.
+        /// Reports QueueByANIByDNIS as its type.
         /// </summary>
         public override DataTypes Type
         {
-            get { return DataTypes.QueueByDNIS; }
+            get { return DataTypes.QueueByANIByDNIS; }
         }
         public int ACDCount
         {
