@@ -1457,8 +1457,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
             RecoverStates(AgentStates.IntalkExtn, data.NonACDDuration, data.NonACDCount);
             RecoverStates(AgentStates.OnholdExtern, data.NonACDHoldDuration, data.NonACDHoldCount);
             RecoverStates(AgentStates.IntalkExterr, data.OutboundDuration, data.OutboundCount);
-            // The outbound-hold entry is restored with OutboundCount, not OutHoldCount.
-            RecoverStates(AgentStates.OnholdExterr, data.OutHoldDuration, data.OutboundCount);
+            // The outbound-hold entry is restored with OutHoldCount.
+            RecoverStates(AgentStates.OnholdExterr, data.OutHoldDuration, data.OutHoldCount);
             Dirty = true;
         }
 
