@@ -54,7 +54,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
         {
             if (IsNoLineCMD(cEvent))
             {
-                ExtensionNow.CreditState(GetOverridingState(), cEvent.EventTime, AgentStates.Unknown);
+                ExtensionNow.CreditState(AssocAgent != null ? GetOverridingState() : AgentStates.Unknown, cEvent.EventTime, AgentStates.Unknown);
             }
         }
 
