@@ -316,7 +316,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
             {
 
                 double totaldur = System.Math.Round((LastEventReceived - FirstEventReceived).TotalSeconds);
-                UnavailablePercent = (int)((DNDDuration * 100) / totaldur);
+                UnavailablePercent = totaldur > 0 ? (int)((DNDDuration * 100) / totaldur) : 0;
             }
             else
             {
