@@ -285,11 +285,10 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
 
         public void RetrieveHold(DateTime time, bool isConference = false, bool isMIVB = false, bool IsTransferRecallNoAnswerReceived = false)
         {
-            // This uses the local clock instead of the event time when no answer time was ever
-            // recorded.
+            // This uses the event time when no answer time was ever recorded.
             if (this.AnswerTimeOfCall == DateTime.MinValue)
             {
-                this.AnswerTimeOfCall = DateTime.Now;
+                this.AnswerTimeOfCall = time;
             }
             // An outbound line that still holds a queue came from ACD hold (see MakeOutbound), so
             // retrieving it goes back to ACD talk.
@@ -525,7 +524,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
             else if (LineStateHelper.IsOutbound(CurrentLineState))
             {
                 result = LineStateHelper.IsOutboundHold(lineState) ||
-                         LineStateHelper.IsIdle(lineState);
+                         LineStateHelper.IsIdle(lineState) ||
+                         (m_Queue != null && LineStateHelper.IsACD(lineState));
             }
             else if (LineStateHelper.IsOutboundHold(CurrentLineState))
             {
