@@ -1012,9 +1012,10 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                     // A DND period that spans a date change is split in the same way: it closes at
                     // 23:59:59 and reopens at the following midnight with the same DND code.
                     DateTime time = new DateTime(DNDStart.Year, DNDStart.Month, DNDStart.Day, 23, 59, 59);
+                    DNDCode dndCode = DNDCode;
                     RemoveDND(time);
                     DNDStart = time.AddSeconds(1);
-                    SetDND(DNDStart, DNDCode);
+                    SetDND(DNDStart, dndCode);
                 }
             }
 
@@ -1355,8 +1356,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                     Guid monitoredPKey = Guid.Empty;
                     bool isRequestHelp = false;
                     string featureAccessCode = (MediaServer as VoiceMediaServer).SilentMonitorFeatureAccessCode;
-                    // When a silent monitor has no called device, this line throws.
-                    string dialedDigits = callDeliveredEvent.CalledDevice.DialedDigits;
+                    // A silent monitor without a called device gives no dialed digits.
+                    string dialedDigits = callDeliveredEvent.CalledDevice?.DialedDigits;
 
                     // When no digits were dialed, the call was placed as a request for help rather
                     // than a monitor. The called DN then identifies the target, and the call's
@@ -1364,7 +1365,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                     if (string.IsNullOrEmpty(dialedDigits))
                     {
                         isRequestHelp = true;
-                        dialedDigits = callDeliveredEvent.CalledDevice.Dn;
+                        dialedDigits = callDeliveredEvent.CalledDevice?.Dn ?? string.Empty;
                     }
 
                     // The silent-monitor feature access code is removed from the front, so the
@@ -1915,9 +1916,9 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                 else
                 {
                     // This uses the same fallback as the silent-monitor delivery lookup. Keys are
-                    // compared from the fourth character on, and the first match of any agent type
+                    // compared from the fourth character on, and the first voice agent that matches
                     // is used.
-                    KeyValuePair<string, Agent> match = DeviceManager.Agents.FirstOrDefault(dev => dev.Key.Substring(3) == callEvent.CallingDevice.Dn);
+                    KeyValuePair<string, Agent> match = DeviceManager.Agents.FirstOrDefault(dev => dev.Key.Substring(3) == callEvent.CallingDevice.Dn && dev.Value is VoiceAgent);
                     if (match.Value != null)
                     {
                         requesterAgent = match.Value as VoiceAgent;
@@ -3849,7 +3850,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
             {
                 // When the same code was stored earlier, the make-busy start goes back to the time
                 // it was stored.
-                if (AssocAgent.StoredCode != null && AssocAgent.StoredCode.ID == newMkbCode.ID && AssocAgent.StoredCodeSetTime != DateTime.MinValue)
+                if (AssocAgent.StoredCode != null && newMkbCode != null && AssocAgent.StoredCode.ID == newMkbCode.ID && AssocAgent.StoredCodeSetTime != DateTime.MinValue)
                 {
                     workingMkbStart = AssocAgent.StoredCodeSetTime;
                 }
