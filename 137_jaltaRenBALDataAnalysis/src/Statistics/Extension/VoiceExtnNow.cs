@@ -208,9 +208,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
 
                 if (!string.IsNullOrEmpty(data.GlobalCallID))
                 {
-                    // GlobalCallID is split on ';'. The first part creates the ID object from the
-                    // whole string, and the second and third parts set the primary and secondary
-                    // IDs.
+                    // GlobalCallID is split on ';'. The first part creates the ID object, and the
+                    // second and third parts set the primary and secondary IDs.
                     string[] idArray = data.GlobalCallID.Split(new char[] { ';' });
                     for (int i = 0; i < idArray.Length; i++)
                     {
@@ -218,7 +217,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                         {
                             if (i == 0)
                             {
-                                voiceExtn.LastGlobalCallId = new MiTAIGlobalCallId(data.GlobalCallID, string.Empty, string.Empty);
+                                voiceExtn.LastGlobalCallId = new MiTAIGlobalCallId(idArray[i], string.Empty, string.Empty);
                             }
 
                             if (i == 1)
