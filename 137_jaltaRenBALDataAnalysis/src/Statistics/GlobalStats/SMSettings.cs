@@ -460,7 +460,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats
                     if (DailyResetTimeOfDay >= TimeSpan.FromDays(1))
                     {
                         Logger.Log(Level.Warning, "DailyResetTimeOfDayThe Maximum value is 1 day. Default 0 minutes is used instead.");
-                        DailyResetTimeOfDay = TimeSpan.MinValue;
+                        DailyResetTimeOfDay = TimeSpan.Zero;
                     }
                     Logger.Log(Level.Info, "Name: DailyResetTimeOfDay Value: " + DailyResetTimeOfDay);
 
