@@ -163,13 +163,25 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.IQ.Port
         }
 
         /// <summary>
-        /// Dirty is cleared before writing, so a failed base flush or stream update leaves the
-        /// interval marked clean.
+        /// Dirty is cleared before writing and set again if the base flush or stream update
+        /// fails.
         /// </summary>
         public override bool Flush()
         {
             Dirty = false;
-            return base.Flush() && Device.StatisticManager.VoiceDeviceStatStream.UpdateIQPortByPeriodStats(this);
+            bool flushed = false;
+            try
+            {
+                flushed = base.Flush() && Device.StatisticManager.VoiceDeviceStatStream.UpdateIQPortByPeriodStats(this);
+            }
+            finally
+            {
+                if (!flushed)
+                {
+                    Dirty = true;
+                }
+            }
+            return flushed;
         }
     }
 }
