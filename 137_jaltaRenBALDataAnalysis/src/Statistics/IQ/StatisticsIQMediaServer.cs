@@ -85,9 +85,9 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.IQ
                     orgACDTime.Month != ACDTime.Month ||
                     orgACDTime.Day != ACDTime.Day)
                 {
-                    // A new day resets the record counter, and it resets the audited interval only
-                    // if ACDDateChanged does so.
+                    // A new day resets the record counter and the audited interval.
                     m_RecordsProcessedSinceLastAudit = 0;
+                    m_LastAuditedInterval = 0;
                     ACDDateChanged();
                 }
             }
