@@ -60,10 +60,14 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
 		}
 		public override bool Flush(System.DateTime time)
 		{
-			// Dirty is cleared before writing, so a failed write still leaves the data marked
-			// clean.
+			// Dirty is cleared before writing and set again if the write fails.
 			base.Dirty = false;
-			return base.Flush(time) && base.Device.StatisticManager.VoiceDeviceStatStream.UpdateAccountCodeByAgent(this);
+			bool result = base.Flush(time) && base.Device.StatisticManager.VoiceDeviceStatStream.UpdateAccountCodeByAgent(this);
+			if (!result)
+			{
+				base.Dirty = true;
+			}
+			return result;
 		}
 		private bool CreditSMDR(jaltaRen.BAL.DataAnalysis.Interfaces.IRecord record)
 		{
