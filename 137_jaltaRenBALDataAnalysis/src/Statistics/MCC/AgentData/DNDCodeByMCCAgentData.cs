@@ -53,13 +53,18 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
 			}
 		}
 		/// <summary>
-		/// Dirty is cleared before writing, so a failed base flush or stream update still leaves
-		/// the data marked clean.
+		/// Dirty is cleared before writing and set again if the base flush or stream update fails,
+		/// so the data is retried on a later flush.
 		/// </summary>
 		public override bool Flush(System.DateTime time)
 		{
 			base.Dirty = false;
-			return base.Flush(time) && base.Device.StatisticManager.VoiceDeviceStatStream.UpdateDNDCodeByAgent(this);
+			bool flushed = base.Flush(time) && base.Device.StatisticManager.VoiceDeviceStatStream.UpdateDNDCodeByAgent(this);
+			if (!flushed)
+			{
+				base.Dirty = true;
+			}
+			return flushed;
 		}
 	}
 }
