@@ -377,6 +377,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             {
                 if (m_numDeltaWarnings < 100)
                 {
+                    m_numDeltaWarnings++;
                     jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.WARN, "TotalSeconds since last state change < 0: " + elapsedTime.TotalSeconds.ToString());
                 }
                 ResetAgentState(time, agentState);
