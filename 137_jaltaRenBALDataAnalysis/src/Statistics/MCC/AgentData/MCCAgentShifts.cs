@@ -411,7 +411,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             if (MCCCurrentShift != null)
                 MCCCurrentShift.Flush();
 
-            DateTime currentTime = this.Agent.StatisticManager.GetACDTimeByMedia(m_Agent.MediaServer.ID);
+            DateTime currentTime = this.Agent.StatisticManager != null ? this.Agent.StatisticManager.GetACDTimeByMedia(m_Agent.MediaServer.ID) : DateTime.MinValue;
 
             List<AgentShift> tmpShifts = new List<AgentShift>();
             foreach (AgentShift shift in this.Shifts)
