@@ -53,13 +53,17 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
 			}
 		}
 		/// <summary>
-		/// Dirty is cleared before writing, so a failed base flush or stream update still leaves
-		/// the data marked clean.
+		/// Dirty is cleared before writing and set again if the base flush or stream update fails.
 		/// </summary>
 		public override bool Flush(System.DateTime time)
 		{
 			base.Dirty = false;
-			return base.Flush(time) && base.Device.StatisticManager.VoiceDeviceStatStream.UpdateMakeBusyCodeByAgent(this);
+			bool result = base.Flush(time) && base.Device.StatisticManager.VoiceDeviceStatStream.UpdateMakeBusyCodeByAgent(this);
+			if (!result)
+			{
+				base.Dirty = true;
+			}
+			return result;
 		}
 	}
 }
