@@ -407,8 +407,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
 
                 Agent.GetCompletedDurationWithoutLoggedOutParkTime(mccrecord.Parser.AnsweredTime, mccrecord.Parser.MessageID, ref duration, mccrecord.Parser.CaseHandledStatus);
 
-                // The duration and short-handled checks below run even when pegCount is false, so
-                // a record can add time without adding to the count.
+                // The duration below is added even when pegCount is false, so a record can add
+                // time without adding to the count.
                 if (pegCount)
                 {
                     this.CompletedCount++;
@@ -426,7 +426,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
 
                 // Strictly less than: with a threshold of 20, a 19 s message counts as short and a
                 // 20 s message does not.
-                if (shortACDTalk > duration)
+                if (pegCount && shortACDTalk > duration)
                 {
                     ShortHandledCount++;
                 }
