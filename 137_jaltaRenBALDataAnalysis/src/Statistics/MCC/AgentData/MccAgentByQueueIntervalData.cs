@@ -137,7 +137,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
         }
 
         /// <summary>
-        /// Junk, NoReplyNeeded and Hold do not set Dirty, so a change to one of these alone is not
+        /// Junk and NoReplyNeeded do not set Dirty, so a change to one of these alone is not
         /// flushed until some other counter changes.
         /// </summary>
         public int Junk
@@ -165,7 +165,11 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
         public int Hold
         {
             get { return m_HoldCount; }
-            set { m_HoldCount = value; }
+            set
+            {
+                Dirty = true;
+                m_HoldCount = value;
+            }
         }
 
         public int AccountCodes
