@@ -464,8 +464,9 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
 
             bool createInterval = false;
 
-            // completedCount is compared with the short-talk threshold below as if it were a talk
-            // time. The threshold defaults to 20 seconds when the agent has no MCC queue.
+            // CreditComplete fills completedCount with the message duration and durationSecs with
+            // the time to answer, so completedCount is compared with the short-talk threshold
+            // below. The threshold defaults to 20 seconds when the agent has no MCC queue.
             if (pfr.CreditComplete(Agent, ref transferIn, ref completedCount, ref durationSecs))
             {
                 // A completion only adds to CompletedCount when it came in by transfer.
@@ -679,11 +680,10 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             if (Logger.ShouldLog(Level.DEBUG))
                 Logger.Log(Level.DEBUG, "MccAgentShift.CreditShift:  shift duration: " + shiftDurationSecs.ToString());
 
-            // Only the local copy is clamped; TotalShiftDurationSecs is set from the unclamped
-            // span and can be negative.
+            // A negative span is clamped, so TotalShiftDurationSecs is never negative.
             if (0 > shiftDurationSecs)
                 shiftDurationSecs = 0;
-            TotalShiftDurationSecs = Convert.ToInt32(shift.TotalSeconds);
+            TotalShiftDurationSecs = shiftDurationSecs;
             if (Logger.ShouldLog(Level.DEBUG))
                 Logger.Log(Level.DEBUG, "MccAgentShift.CreditShift:  totalshiftdurationsecs: " + TotalShiftDurationSecs.ToString());
             MCCAgentByPeriodData shiftInterval = m_AgentShifts.MCCShiftIntervalData.GetCreateShiftInterval(time);
@@ -704,6 +704,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
 
             // This must run before OverridingState is overwritten below, because the switch inside
             // credits the state the agent is leaving.
+            int creditedDurationSecs = stateDurationSecs;
             CreditPreviousAgentState(time, shiftInterval, currentIntervalStateDurationSecs, ref stateDurationSecs);
 
 
@@ -714,7 +715,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             // from LastCreditedTime.
             Logout = time;
             LastCreditedTime = time;
-            LastCreditedDuration = stateDurationSecs;
+            LastCreditedDuration = creditedDurationSecs;
             if (Logger.ShouldLog(Level.DEBUG))
             {
                 Logger.Log(Level.DEBUG, "MccAgentShift.CreditShift:  LastCreditedTime: " + LastCreditedTime.ToString());
@@ -847,8 +848,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                 FireAgentShiftIntervalChanged(shiftInterval, AgentStates.Ringing, false, tempStateDurationSecs);
             }
             // The loop runs until the remainder reaches zero or below. The returned value is
-            // therefore zero or negative, not the credited duration, and CreditShift stores it as
-            // LastCreditedDuration. For example, 2,000 seconds with 440 in the current interval
+            // therefore zero or negative, not the credited duration. For example, 2,000 seconds with 440 in the current interval
             // ends at 1,560 - 900 - 900 = -240.
             return stateDurationSecs;
         }
