@@ -759,6 +759,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
             }
 
             Employee employee = null;
+            AgentStates stateBeforeLogout = this.GetOverridingState();
 
             // Every message except HOLD is dropped. Held or parked items survive logout so their
             // time can be tracked while the agent is away. The shift is updated only when there
@@ -789,9 +790,9 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
             RemoveMKB();
             RemoveDND();
 
-            // The snapshot is taken before LoggedIn becomes false, so the change is recorded as
+            // The snapshot is taken before any message is dropped, so the change is recorded as
             // old state to LOGGEDOUT.
-            this.OnAgentMsgStateChanging();
+            this.PreviousOveridingState = stateBeforeLogout;
             this.LoggedIn = false;
             this.LoggedInLoggedOutTime = time;
             this.HasPendingLogout = false;
@@ -1297,7 +1298,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
             FireAgentStateChangeEvent(); // remove when server events are available
 
             // Open items restart their state timing at login. Items parked at logout get the
-            // logged-out gap, e.g. logout 09:00 and login 09:15 give 900 s. Fractions of a second
+            // logged-out gap added, e.g. logout 09:00 and login 09:15 add 900 s. Fractions of a second
             // are truncated.
             foreach (var item in this.Inbox.Items)
             {
@@ -1311,7 +1312,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
                 ConvMetadata call = this.StatisticManager.CallTracking.GetCall(item.MessageID);
                 if (call != null && call.LastLoggedOutTime != DateTime.MinValue)
                 {
-                    call.LoggedOutParkDuration = (int)(time - call.LastLoggedOutTime).TotalSeconds;
+                    call.LoggedOutParkDuration += (int)(time - call.LastLoggedOutTime).TotalSeconds;
                 }
             }
         }
