@@ -135,7 +135,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
 						jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats.StatisticGlobal.Settings.DailyResetTimeOfDay
 					});
 				}
-				this.m_RecordsProcessedSinceLastAudit = 0;
+				this.ResetStats();
 				this.ACDDateChanged();
 			}
 			// Must be set after the new-day test, which reads the previous record's time.
