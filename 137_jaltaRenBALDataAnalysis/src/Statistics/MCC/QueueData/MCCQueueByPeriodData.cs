@@ -170,7 +170,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
         #region Public Methods
 
         /// <summary>
-        /// Clears every counter, then lets the base class clear its own; Junk and
+        /// Clears every counter, then lets the base class clear its own;
         /// ShortDuration-style totals held by the base are not reset here.
         /// </summary>
         public override void ResetStats()
@@ -206,6 +206,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
             RepliedToCount = 0;
             NoReply = 0;
             ContinuingFromAnExistingCase = 0;
+            Junk = 0;
             ReadingTimeToAnswerSecs = 0;
             MessageIDofLastAbandonPegged = null;
             base.ResetStats();
