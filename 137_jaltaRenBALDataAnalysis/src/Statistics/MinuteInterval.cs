@@ -153,10 +153,10 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
             int Minute = 0;
 
             // When the window is a whole number of hours, the minute stays 0; otherwise the minute
-            // rounds down to a multiple of (window % 60), e.g. 47 becomes 45 for a 15-minute
+            // is the slot start's minute past the hour, e.g. 47 becomes 45 for a 15-minute
             // window.
             if ((m_WindowSize % 60) > 0)
-                Minute = TimeNow.Minute - TimeNow.Minute % (m_WindowSize % 60);
+                Minute = (Convert.ToInt32(TotalMinutes / m_WindowSize) * m_WindowSize) % 60;
 
             // Seconds and smaller units are dropped, so every time within one slot maps to the
             // same key.
