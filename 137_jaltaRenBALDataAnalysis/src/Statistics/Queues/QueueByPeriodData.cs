@@ -847,7 +847,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
             this.CallbackTotalTalkTime = cloneMe.CallbackTotalTalkTime;
             this.m_callbackOffered = cloneMe.m_callbackOffered;
             this.m_callbackShortAbandoned = cloneMe.m_callbackShortAbandoned;
-            // CallbackNew and CallbackHandled are neither copied here nor summed in Plus.
+            // CallbackNew and CallbackHandled are not copied here.
             this.m_callbackMaxRetriesExceeded = cloneMe.m_callbackMaxRetriesExceeded;
             this.m_callbackRejected = cloneMe.m_callbackRejected;
         }
@@ -880,6 +880,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
             m_AbandonCount = 0;
             m_ShortAbandonCount = 0;
             m_InterflowCount = 0;
+            m_InterflowDuration = 0;
             m_RequeueCount = 0;
             m_MKBCount = 0;
             m_MKBDuration = 0;
@@ -936,6 +937,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
             this.m_callbackShortAbandoned = 0;
             this.m_callbackMaxRetriesExceeded = 0;
             this.m_callbackRejected = 0;
+            this.m_callbackHandled = 0;
+            this.m_callbackNew = 0;
             // Wraps the reset counter before it can overflow. The value -1 plus the increment
             // below gives 0.
             if (long.MaxValue == this.rtDirtyCount)
@@ -1212,11 +1215,11 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                     }
 
                     // Counts, answer buckets and service level are taken from the first segment
-                    // with talk time. Later segments add only durations, so one answered call is
+                    // that is counted. Later segments add only durations, so one answered call is
                     // counted once.
                     if (answerflag == false)
                     {
-                        answerflag = segment.acdTime > 0 ? true : answerflag ;
+                        answerflag = (segment.acdTime > 0 || this.m_Queue.MediaServer.NodeType != NodeTypes.MicrosoftTAPIwithICS) ? true : answerflag ;
 
                         // These two counters are not totalled against all other records anywhere - They are used specifically for RT reporting to flag shortcall for the reports
                         //  This allows for this event to be counted even in the case of pegging the status within calls answering delay from this Queue and another one straight after.
@@ -1774,6 +1777,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
             result.m_AbandonCount = c1.m_AbandonCount + c2.m_AbandonCount;
             result.m_ShortAbandonCount = c1.m_ShortAbandonCount + c2.m_ShortAbandonCount;
             result.m_InterflowCount = c1.m_InterflowCount + c2.m_InterflowCount;
+            result.m_InterflowDuration = c1.m_InterflowDuration + c2.m_InterflowDuration;
             result.m_RequeueCount = c1.m_RequeueCount + c2.m_RequeueCount;
             result.m_MKBCount = c1.m_MKBCount + c2.m_MKBCount;
             result.m_MKBDuration = c1.m_MKBDuration + c2.m_MKBDuration;
@@ -1790,15 +1794,13 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
             result.m_TotalTTInt = c1.m_TotalTTInt + c2.m_TotalTTInt;
             result.m_ServiceCount = c1.m_ServiceCount + c2.m_ServiceCount;
 
-            // Plus adds the peak and minimum values just as it adds the counters. The sum of two
-            // intervals with MaxCW 3 and 5 is 8, not 5. Two unset MinAgents values of -1 add up to
-            // -2, which the MinAgents getter still reports as 0.
-            result.m_MaxCW = c1.m_MaxCW + c2.m_MaxCW;
-            result.m_MaxLW = c1.m_MaxLW + c2.m_MaxLW;
-            // An unset MinAgents is -1. One unset side therefore takes one off the other side's
-            // minimum: -1 + 4 gives 3.
-            result.m_MinAgents = c1.m_MinAgents + c2.m_MinAgents;
-            result.m_MaxAgents = c1.m_MaxAgents + c2.m_MaxAgents;
+            // Peak values take the larger of the two sides. Two intervals with MaxCW 3 and 5
+            // give 5.
+            result.m_MaxCW = System.Math.Max(c1.m_MaxCW, c2.m_MaxCW);
+            result.m_MaxLW = System.Math.Max(c1.m_MaxLW, c2.m_MaxLW);
+            // An unset MinAgents is -1. An unset side is skipped, otherwise the smaller is kept.
+            result.m_MinAgents = c1.m_MinAgents < 0 ? c2.m_MinAgents : (c2.m_MinAgents < 0 ? c1.m_MinAgents : System.Math.Min(c1.m_MinAgents, c2.m_MinAgents));
+            result.m_MaxAgents = System.Math.Max(c1.m_MaxAgents, c2.m_MaxAgents);
 
             result.ShortTalkCount = c1.ShortTalkCount + c2.ShortTalkCount;
 
@@ -1824,6 +1826,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
             result.m_callbackShortAbandoned = c1.m_callbackShortAbandoned + c2.m_callbackShortAbandoned;
             result.m_callbackMaxRetriesExceeded = c1.m_callbackMaxRetriesExceeded + c2.m_callbackMaxRetriesExceeded;
             result.m_callbackRejected = c1.m_callbackRejected + c2.m_callbackRejected;
+            result.m_callbackHandled = c1.m_callbackHandled + c2.m_callbackHandled;
+            result.m_callbackNew = c1.m_callbackNew + c2.m_callbackNew;
         }
 
         /// <summary>
