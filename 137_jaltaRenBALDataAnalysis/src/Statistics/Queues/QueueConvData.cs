@@ -570,7 +570,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                 // The setting is a number of hours and may be fractional. Example: "0.5" gives 30
                 // minutes. A missing or non-numeric value, or a negative one, falls back to 24
                 // hours. Zero is kept and turns off holding.
-                m_abandonedCallsTTL = TimeSpan.FromHours(Convert.ToDouble(crrtVal));
+                m_abandonedCallsTTL = TimeSpan.FromHours(double.Parse(crrtVal));
                 Logger.Log(Level.Debug, "AbandonedCallsIVQTimeToLive = {0}", m_abandonedCallsTTL);
                 if (m_abandonedCallsTTL < TimeSpan.Zero) m_abandonedCallsTTL = TimeSpan.FromHours(24);
             }
