@@ -366,14 +366,14 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
 						jaltaRen.BAL.DataAnalysis.Devices.Queue q = m_Queue as jaltaRen.BAL.DataAnalysis.Devices.Queue;
 						if (q != null)
 						{
-							// Dirty takes the bucket's result, so a later call that reports no
-							// change clears a Dirty flag set earlier.
-							this.Dirty = qData.CreditConversation(call, q);
+							// Dirty is set when the bucket reports a change and otherwise keeps
+							// its earlier value.
+							this.Dirty |= qData.CreditConversation(call, q);
 							this.m_Totals.CreditConversation(call, q);
 						}
 						else
 						{
-							this.Dirty = qData.CreditConversation(call);
+							this.Dirty |= qData.CreditConversation(call);
 							this.m_Totals.CreditConversation(call);
 						}
 					}
@@ -391,9 +391,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
 		public bool Credit(IRecord record, Queue queue)
 		{
 			this.Queue = queue;
-			// Returns true even when the inner Credit refuses or fails.
-			this.Credit(record);
-			return true;
+			// Returns the result of the inner Credit.
+			return this.Credit(record);
 		}
 
 		public bool Credit(IRecord record)
@@ -443,7 +442,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
 							m_Data.Add(mediaTime, new DataInfo(mediaID, qData));
 						}
 
-						this.Dirty = qData.CreditInterval(record);
+						this.Dirty |= qData.CreditInterval(record);
 						this.m_Totals.CreditInterval(record);
 					}
 				}
@@ -467,8 +466,11 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
 		/// </summary>
 		public void ResetStats()
 		{
-			m_Totals.ResetStats();
-			m_Data.Clear();
+			lock (m_CollectionLock)
+			{
+				m_Totals.ResetStats();
+				m_Data.Clear();
+			}
 		}
 
 		/// <summary>
@@ -477,7 +479,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
 		/// <returns>return true if changed from previous result</returns>
 		public bool Audit()
 		{
-			return RecalculateStats(false);
+			return RecalculateStats(true);
 		}
 
 		/// <summary>
@@ -743,8 +745,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
 			m_Totals.UnavailableCount = unavailable;
 			m_Totals.InterflowCount = interflowed;
 			m_Totals.AbandonCount = abandoned;
-			// The total answer time is rebuilt as the whole-second time times the answered count.
-			m_Totals.TotalTTAns = (int)timeToAnswer.TotalSeconds * answered;
+			// The total answer time is restored from the stored whole-second total.
+			m_Totals.TotalTTAns = (int)timeToAnswer.TotalSeconds;
 		}
 
 		protected class DataInfo
