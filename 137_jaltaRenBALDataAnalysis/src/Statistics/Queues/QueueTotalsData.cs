@@ -1107,7 +1107,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                 ||
                 runningAverage <= 00)
             {
-                m_iAns4Perc = 0;
+                m_iAns4Perc = runningAverage <= 0 ? GetSafePercent(Ans4Count, Answered) : 0;
                 Dirty = true;
                 return;
             }
