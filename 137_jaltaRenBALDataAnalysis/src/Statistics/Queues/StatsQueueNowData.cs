@@ -1392,9 +1392,17 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
             // so it resets to MinValue when the list is empty.
             if (this.CW > 0)
             {
-                var call = this.MyDevice.StatisticManager.CallTracking.GetCallById(globalCallId);
+                var callTracking = this.MyDevice.StatisticManager.CallTracking;
+                var call = callTracking != null ? callTracking.GetCallById(globalCallId) : null;
 
-                this.RemoveWaitingCall(call, eventTime);
+                if (call != null)
+                {
+                    this.RemoveWaitingCall(call, eventTime);
+                }
+                else
+                {
+                    this.RemoveUntrackedWaitingCall(globalCallId, eventTime);
+                }
             }
 
             RefreshLWStartedTimeCallsWaiting();
@@ -1479,6 +1487,32 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                     this.Dirty = true;
                 }
             }
+        }
+
+        private void RemoveUntrackedWaitingCall(string globalCallId, DateTime eventTime)
+        {
+            CallWaiting foundCall = this.m_WaitingCalls.FirstOrDefault(w => w.GlobalCallId == globalCallId);
+            if (foundCall == null)
+            {
+                return;
+            }
+
+            this.m_WaitingCalls.Remove(foundCall);
+            this.CW = this.m_WaitingCalls.Count;
+            if (this.CW > 0)
+            {
+                CallWaiting firstWaitingCall = m_WaitingCalls.FirstOrDefault();
+                if (firstWaitingCall != null && firstWaitingCall.WaitStartTime != DateTime.MinValue)
+                {
+                    m_LongestWaiting = (eventTime - firstWaitingCall.WaitStartTime).TotalSeconds;
+                }
+            }
+            else
+            {
+                m_LongestWaiting = -1;
+            }
+            this.UpdateEstimatedWaitTime();
+            this.Dirty = true;
         }
 
         private void RefreshLWStartedTimeCallsWaiting()
