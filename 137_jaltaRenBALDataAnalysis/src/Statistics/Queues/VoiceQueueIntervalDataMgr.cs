@@ -225,7 +225,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                     m_LastCreditedQueueEventInterval = time;
                 }
             }
-            else
+            else if (DateTime.MinValue == base.m_LastCreditedQueueEventInterval)
             {
                 // Set the time of the first credited interval
                 m_LastCreditedQueueEventInterval = time;
