@@ -208,7 +208,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                     {
                         // With the setting on, only external outbound calls are traced, and only
                         // when answered or when the media credits unanswered outbound calls.
-                        if (smdrRecord.IsExternalOutboundCall && (smdrRecord.IsAnsweredOutboundCall || smdrRecord.Media.CreditNonAnsweredOutboundCalls) &&
+                        if (smdrRecord.IsExternalOutboundCall && (smdrRecord.IsAnsweredOutboundCall || (smdrRecord.Media != null && smdrRecord.Media.CreditNonAnsweredOutboundCalls)) &&
                                 smdrRecord.CallingAgent != null && !smdrRecord.CallingAgent.IsCreatedFromStream &&
                                 smdrRecord.CallingAgent.StatisticManager != null)
                         {
@@ -459,8 +459,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                         if (((QueueGrp)d).Queues.ContainsValue((Queue)relatedDeviceCallData.DeviceToCredit as StatisticsQueue))
                         {
                             // One copy is added for each queue group in the conference that holds
-                            // this queue, still keyed by the queue itself.
-                            DeviceCallData deviceCallData = new DeviceCallData(device, relatedDeviceCallData.StartTime, relatedDeviceCallData.EndTime,
+                            // this queue, keyed by that queue group.
+                            DeviceCallData deviceCallData = new DeviceCallData(d, relatedDeviceCallData.StartTime, relatedDeviceCallData.EndTime,
                                                                                relatedDeviceCallData.SourceSMDRRecord);
                             deviceCallDataForQueues.Add(deviceCallData);
                         }
