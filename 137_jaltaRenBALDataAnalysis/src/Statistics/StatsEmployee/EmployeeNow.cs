@@ -59,6 +59,10 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsEmployee
                     snapshot.Add(currentAgent);
 
                 currentState = AgentStates.Unknown;
+                if (this.GetOverriding(container.SIPAgents, ref currentAgent, ref currentState))
+                    snapshot.Add(currentAgent);
+
+                currentState = AgentStates.Unknown;
                 if (this.GetOverriding(container.EmailAgents, ref currentAgent, ref currentState))
                     snapshot.Add(currentAgent);
 
@@ -70,6 +74,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsEmployee
                 if (this.GetOverriding(container.ChatAgents, ref currentAgent, ref currentState))
                     snapshot.Add(currentAgent);
 
+                currentState = AgentStates.Unknown;
                 if (this.GetOverriding(container.SMSAgents, ref currentAgent, ref currentState))
                     snapshot.Add(currentAgent);
 
