@@ -32,66 +32,75 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsEmployee
 
         public DateTime Login
         {
-            get { return mLogin; }
-            private set { this.mLogin = value; this.Dirty = true; }
+            get { return this.IsFromEarlierDay ? DateTime.MinValue : mLogin; }
+            private set { this.Dirty = true; this.mLogin = value; }
         }
 
         public DateTime Logout
         {
-            get { return mLogout; }
-            private set { this.mLogout = value; this.Dirty = true; }
+            get { return this.IsFromEarlierDay ? DateTime.MinValue : mLogout; }
+            private set { this.Dirty = true; this.mLogout = value; }
         }
 
         public int ACDCountVoice
         {
-            get { return mACDCountVoice; }
+            get { return this.IsFromEarlierDay ? 0 : mACDCountVoice; }
             set
             {
-                this.mACDCountVoice = value;
                 this.Dirty = true;
+                this.mACDCountVoice = value;
             }
         }
 
         public int ACDCountEmail
         {
-            get { return mACDCountEmail; }
+            get { return this.IsFromEarlierDay ? 0 : mACDCountEmail; }
             set
             {
-                this.mACDCountEmail = value;
                 this.Dirty = true;
+                this.mACDCountEmail = value;
             }
         }
 
         public int ACDCountChat
         {
-            get { return mACDCountChat; }
+            get { return this.IsFromEarlierDay ? 0 : mACDCountChat; }
             set
             {
-                this.mACDCountChat = value;
                 this.Dirty = true;
+                this.mACDCountChat = value;
 
             }
         }
 
         public int ACDCountOpenMedia
         {
-            get { return mACDCountOpenMedia; }
+            get { return this.IsFromEarlierDay ? 0 : mACDCountOpenMedia; }
             set
             {
-                this.mACDCountOpenMedia = value;
                 this.Dirty = true;
+                this.mACDCountOpenMedia = value;
 
             }
         }
 
         public int ACDCountSMS
         {
-            get { return mACDCountSMS; }
+            get { return this.IsFromEarlierDay ? 0 : mACDCountSMS; }
             set
             {
-                this.mACDCountSMS = value;
                 this.Dirty = true;
+                this.mACDCountSMS = value;
             }
+        }
+
+        /// <summary>
+        /// True when the values were last changed on an earlier calendar day. They then read as
+        /// cleared, since the next change resets them before the new value is stored.
+        /// </summary>
+        private bool IsFromEarlierDay
+        {
+            get { return this.mLastDirtyTime != DateTime.MinValue && DateTime.Now.Date != this.mLastDirtyTime.Date; }
         }
 
         /// <summary>
