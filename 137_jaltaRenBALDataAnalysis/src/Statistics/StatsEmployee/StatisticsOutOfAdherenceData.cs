@@ -77,14 +77,17 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsEmployee {
         #region delta write threading syncing
         private ManualResetEvent deltaBeingWritten = new ManualResetEvent(true);
         private ManualResetEvent deltaBeingSent = new ManualResetEvent(true);
+        private readonly object deltaSyncLock = new object();
 
         /// <summary>
         /// Called by the sender before it reads Delta; once it returns, Credit blocks at its first
         /// line until ResetDelta is called.
         /// </summary>
         public void WaitOnDeltaWriteAndSuspendDeltaWrites() {
-            deltaBeingWritten.WaitOne();//wait until an existing delta write is finished
-            deltaBeingSent.Reset();//suspend delta write until is sending complete.
+            lock (deltaSyncLock) {
+                deltaBeingWritten.WaitOne();//wait until an existing delta write is finished
+                deltaBeingSent.Reset();//suspend delta write until is sending complete.
+            }
         }
 
         /// <summary>
@@ -123,8 +126,10 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsEmployee {
         {
 			// Blocks while a send is in progress; deltaBeingWritten is then reset so the sender
 			// waits for this call to finish.
-			deltaBeingSent.WaitOne();//only write delta while no delta is being sent.
-			deltaBeingWritten.Reset();
+			lock (deltaSyncLock) {
+				deltaBeingSent.WaitOne();//only write delta while no delta is being sent.
+				deltaBeingWritten.Reset();
+			}
 
             OutOfAdherenceData data;
 
