@@ -87,7 +87,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsQueueGrp
             get
             {
                 // The group is valid only while mValid is true and none of the member data reports
-                // Valid as true.
+                // Valid as false.
                 bool valid = true;
                 if (!mValid)
                     valid = false;
@@ -95,7 +95,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsQueueGrp
                 {
                     foreach (QueueConvData queue in mPkeyQueueMap.Values)
                     {
-                        if (queue.Valid)
+                        if (!queue.Valid)
                             valid = false;
                     }
                 }
