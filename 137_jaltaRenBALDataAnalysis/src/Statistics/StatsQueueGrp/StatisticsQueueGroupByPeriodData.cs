@@ -72,7 +72,10 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsQueueGrp
             else if (RecordHelper.IsMCC(record))
             {
                 var mccRecord = record as ALVOTORecord;
-                bCredited = CreditIntervalMCC(mccRecord);
+                if (mccRecord != null && mccRecord.Queue != null && m_QueueGrp.Queues.ContainsKey(mccRecord.Queue.MakeKey()))
+                {
+                    bCredited = CreditIntervalMCC(mccRecord);
+                }
             }
             return bCredited;
         }
