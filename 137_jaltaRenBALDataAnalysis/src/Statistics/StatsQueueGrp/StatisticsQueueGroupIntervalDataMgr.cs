@@ -78,7 +78,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsQueueGrp
                                 m_LastCreditedQueueEventInterval = interval.IntervalTime;
                             }
                         }
-                        else
+                        else if (interval.IntervalTime > m_LastCreditedQueueEventInterval)
                         {
                            m_LastCreditedQueueEventInterval = interval.IntervalTime;
                         }
@@ -121,7 +121,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsQueueGrp
             if (oldStateStartTime == DateTime.MinValue || newStateStartTime == DateTime.MinValue) return;
 
             //get the duration from the old to new state
-            var nTmpDuration = (int)(newStateStartTime.TimeOfDay.TotalSeconds - oldStateStartTime.TimeOfDay.TotalSeconds);
+            var nTmpDuration = (int)(newStateStartTime - oldStateStartTime).TotalSeconds;
 
             //extension state durations should never be negative to the database
             if (nTmpDuration < 0)
