@@ -412,12 +412,12 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsQueueGrp
         private void CalculateIsGroupIVRState()
         {
             QueueGrp thisQueueGroup = m_QueueGroup;
-            // For a group that is not virtual, the average is over all queues, yet MCC queues add
-            // nothing to the sum, which lowers the result. Example: waits of 30 s and 60 s plus
-            // one MCC queue give 90 / 3 = 30 s.
+            // For a group that is not virtual, the average is over the non-MCC queues only.
+            // Example: waits of 30 s and 60 s plus one MCC queue give 90 / 2 = 45 s.
             if (!thisQueueGroup.IsVirtual)
             {
                 double totalTicks = 0;
+                int countedQueues = 0;
 
                 foreach (Queue queue in thisQueueGroup.Queues.Values)
                 {
@@ -428,12 +428,13 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsQueueGrp
 
                     StatsQueueNowData stats = queue.QueueNow;
                     totalTicks += stats.EstimatedWaitTime.TotalSeconds;
+                    countedQueues++;
                 }
 
                 double averageSeconds = 0;
-                if (thisQueueGroup.Queues.Count > 0)
+                if (countedQueues > 0)
                 {
-                    averageSeconds = totalTicks / thisQueueGroup.Queues.Count;
+                    averageSeconds = totalTicks / countedQueues;
                 }
 
                 EstimatedWaitTime = TimeSpan.FromSeconds(averageSeconds);
