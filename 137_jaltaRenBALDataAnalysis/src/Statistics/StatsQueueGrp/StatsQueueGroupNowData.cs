@@ -542,6 +542,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsQueueGrp
             if (!qsbt.IsVirtual)
             {
                 double totalWaitTime = 0.0;
+                int waitQueueCount = 0;
 
                 // iterate through queues
                 foreach (Queue queue in qsbt.Queues.Values)
@@ -557,16 +558,16 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsQueueGrp
                     }
 
                     totalWaitTime += queue.QueueNow.EstimatedWaitTime.TotalSeconds;
+                    waitQueueCount++;
                 }//foreach (Queue queue in qsbt.Queues.Values)
 
                 double ewt = 0.0;
 
-                // The average divides by all member queues, MCC ones included, although they added
-                // nothing to the total. With two non-MCC queues at 60 s and 30 s plus one MCC
-                // queue, the EWT is 90 / 3 = 30 s, not 45 s. With zero queues the EWT is 0, which
-                // avoids a division by zero.
-                if (qsbt.Queues.Count > 0)
-                    ewt = totalWaitTime / qsbt.Queues.Count;
+                // The average divides by the non-MCC member queues only, matching the total. With
+                // two non-MCC queues at 60 s and 30 s plus one MCC queue, the EWT is 90 / 2 = 45 s.
+                // With zero such queues the EWT is 0, which avoids a division by zero.
+                if (waitQueueCount > 0)
+                    ewt = totalWaitTime / waitQueueCount;
                 
                 // assign Estimated Wait Time to queue object
                 TimeSpan ts = EstimatedWaitTime;
