@@ -143,7 +143,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Trunks
         internal SMDRRecord GetTrunkConfRecord(int index)
         {
             //Not enough records found
-            if (m_ConfRecordList.Count - 1 <= index)
+            if (m_ConfRecordList.Count <= index)
                 return null;
 
             return m_ConfRecordList[index];
