@@ -409,9 +409,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.VisualQueue
 
         private void AppendCollectionToStringBuilder(IEnumerable<string> callList, ref StringBuilder builder)
         {
-            // Unlike the flat collection, nulls are not filtered here, so a call missing from
-            // tracking makes item null when its fields are read.
-            foreach (var item in callList.Select(callID => GetBaseRecordFromCall(callID)))
+            // As in the flat collection, calls that cannot be resolved from tracking are skipped.
+            foreach (var item in callList.Select(callID => GetBaseRecordFromCall(callID)).Where(record => record != null))
             {
                 builder.AppendFormat("GlobalId:[{0}] Priority:[{1}-R] State:[{2}] CallerName:[{3}] CallerNumber:[{4}]\r\n",
                     item.MiTAIGlobalId,
