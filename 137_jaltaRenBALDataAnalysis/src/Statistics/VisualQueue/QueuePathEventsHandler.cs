@@ -147,8 +147,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.VisualQueue
                 "Visual Queue init",
                 @"Stale call threshold:[{0} hrs] Requeue Window:[{1} min]  Abandon Window:[{2} min]",
                 s_staleCallTimeout.TotalHours, 
-                s_requeueWindow.Minutes, 
-                s_abandonWindow.Minutes);
+                s_requeueWindow.TotalMinutes, 
+                s_abandonWindow.TotalMinutes);
         }
 
         public byte Priority
@@ -820,7 +820,6 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.VisualQueue
 
                                 this.OnSnapShotChanged(newGlobalID, queuedCallData, SnapShotChangeType.ItemEnqueued);
 
-                                m_collectionLock.ReleaseWriterLock();
                             }
                         }
                         else
@@ -1164,22 +1163,22 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.VisualQueue
         {
             this.m_collectionLock.AcquireWriterLock(mLockTimeout);
 
-            PathRequeueRequestEvent pathRequeueEvent = pathEvent as PathRequeueRequestEvent;
-
-            var record = this.UpdateCall(pathEvent);
-            PendingCallRecord pendingRecord;
-            // A call delivered within the requeue window and now requeued keeps its earlier
-            // priority and its time offered to the system. Its wait time therefore runs on from
-            // the first offer.
-            if (this.m_deliveredCallMap.TryGetValue(pathRequeueEvent.GlobalCallId.GetFirstCallID(), out pendingRecord))
-            {
-                this.m_deliveredCallMap.Remove(record.MiTAIGlobalId);
-                record.Priority = pendingRecord.PendingCall.Priority;
-                record.TimeOfferedToSystem = pendingRecord.PendingCall.TimeOfferedToSystem;
-            }
-
             try
             {
+                PathRequeueRequestEvent pathRequeueEvent = pathEvent as PathRequeueRequestEvent;
+
+                var record = this.UpdateCall(pathEvent);
+                PendingCallRecord pendingRecord;
+                // A call delivered within the requeue window and now requeued keeps its earlier
+                // priority and its time offered to the system. Its wait time therefore runs on from
+                // the first offer.
+                if (this.m_deliveredCallMap.TryGetValue(pathRequeueEvent.GlobalCallId.GetFirstCallID(), out pendingRecord))
+                {
+                    this.m_deliveredCallMap.Remove(record.MiTAIGlobalId);
+                    record.Priority = pendingRecord.PendingCall.Priority;
+                    record.TimeOfferedToSystem = pendingRecord.PendingCall.TimeOfferedToSystem;
+                }
+
                 LoggerUtil.LogComment("QueuePathEventsHandler - HandleCallRequeued", string.Format("Requeuing call to ACD Queue - Path:[{0}] MiTAIGlobalId:[{1}]", Dialable, record.MiTAIGlobalId));
 
                 string queueCallID = this.m_snapShotProvider.GetGlobalDInQueuedCalls(record.MiTAIGlobalId) ?? record.MiTAIGlobalId;
@@ -1494,7 +1493,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.VisualQueue
 
                     // When no caller number is known, the name and number are filled from call
                     // tracking data (PFCALLERNAME and PFANI).
-                    if (string.IsNullOrEmpty(record.CallerInfo.Dn))
+                    if (callInfo != null && string.IsNullOrEmpty(record.CallerInfo.Dn))
                     {
                         record.CallerInfo.Name = callInfo.GetData("PFCALLERNAME");
                         record.CallerInfo.Dn = callInfo.GetData("PFANI");
@@ -1682,7 +1681,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.VisualQueue
                 // Always release the lock, but only if we have it.
                 if (this.m_collectionLock.IsWriterLockHeld)
                 {
-                    this.m_collectionLock.ReleaseLock();
+                    this.m_collectionLock.ReleaseWriterLock();
                 }
             }
             
