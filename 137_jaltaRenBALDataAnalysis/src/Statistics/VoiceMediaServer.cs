@@ -1588,9 +1588,11 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
 
             CallReceivedEvent cre = evt as CallReceivedEvent;
             if (cre != null && cre.EventCause == CallReceivedCause.VMUnretrievedCall
-                && StatisticManager.CallTracking != null)
+                && StatisticManager.CallTracking != null && cre.GlobalCallId != null)
             {
-                StatisticManager.CallTracking.GetCall(cre.GlobalCallId).IsMitaiRequestHelpCall = true;
+                var vmCall = StatisticManager.CallTracking.GetCall(cre.GlobalCallId);
+                if (vmCall != null)
+                    vmCall.IsMitaiRequestHelpCall = true;
             }
 
             // Caller id is set for every event that passes the checks above. Call accounting
@@ -1634,7 +1636,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 // to the agent's queue.
                 if (evt.EventType == EventType.CallClearedEvent)
                 {
-                    if (evt.GlobalCallId != null)
+                    if (evt.GlobalCallId != null && agent.StatisticManager.CallTracking != null)
                     {
                         var call = agent.StatisticManager.CallTracking.GetCallById(evt.GlobalCallId.GetFirstCallID()) as LinkedCall;
                         if (call != null)
@@ -2710,10 +2712,9 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 int currentInterval = (int)(ACDTime.TimeOfDay.TotalSeconds / 900);
 
 
-                // After midnight the slot drops back to low numbers, so no full audit happens
-                // until ResetStats or a later slot exceeds the stored one. The day-change path
-                // resets only the record count, not m_LastAuditedInterval.
-                if (m_LastAuditedInterval < currentInterval)
+                // Any change of slot, including the drop back to low numbers after midnight,
+                // allows a new full audit. The day-change path resets only the record count.
+                if (m_LastAuditedInterval != currentInterval)
                 {
                     if (Logger.ShouldLog(Level.Debug))
                         Logger.Log(Level.Debug, "VoiceMediaServer - CreditACD - Auditing triggered on media {0} lastAudit interval: {1} , currentInterval {2}", this.ID, m_LastAuditedInterval, currentInterval);
@@ -3349,9 +3350,9 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
         static bool DoesRecordContainSecondLine(IACDRecord record)
         {
             bool isOutboundAlerting = (record.Parser.IsAgentOutboundEvent || record.Parser.IsAgentAnsACDEvent || record.Parser.IsAgentAnsNonACDEvent);
-            // Secondary line means line is not 0 on outbound or answer events for an extension.
-            // Line -1 also counts here.
-            return (record.Extn != null && record.Parser.Line != 0 && isOutboundAlerting);
+            // Secondary line means line is not 0 or -1 on outbound or answer events for an
+            // extension. Line -1 is treated as primary, as in crediting.
+            return (record.Extn != null && record.Parser.Line != 0 && record.Parser.Line != -1 && isOutboundAlerting);
         }
 
         internal void RaiseResiliencyInEffectAlarm(string deviceID)
