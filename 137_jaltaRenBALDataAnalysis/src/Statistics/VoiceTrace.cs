@@ -118,7 +118,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                             m_Stats.VoiceDeviceStatStream.UpdateOutboundTrace(smdrRecord, false);
                         }
                     }
-                    else if (smdrRecord.IsAnsweredNonACDCall || smdrRecord.IsAnsweredACDCall)
+                    if (smdrRecord.IsAnsweredNonACDCall || smdrRecord.IsAnsweredACDCall)
                     {
                         if ((smdrRecord.CalledAgent != null && !smdrRecord.CalledAgent.IsCreatedFromStream) || (smdrRecord.CalledExtn != null && !smdrRecord.CalledExtn.IsCreatedFromStream))
                         {
