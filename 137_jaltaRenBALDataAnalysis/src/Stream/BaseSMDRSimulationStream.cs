@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 
@@ -267,7 +268,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
         {
             // "t" gives only the first AM/PM letter, so 14:30 becomes "02:30P", which fills the
             // 6-character field exactly.
-            return dt.ToString("hh:mmt");
+            return dt.ToString("hh:mmt", CultureInfo.InvariantCulture);
         }
 
         protected string GetRecordTimeStringLongFormat(DateTime dt)
