@@ -282,9 +282,9 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
         {
             IParser last = m_RecordBuffer.GetLast();
             if (last != null && p.IsParsedSuccessfully && last.IsParsedSuccessfully
-                && p.RecordGeneratedTime_HHMMSS_InSecs - last.RecordGeneratedTime_HHMM_InSecs > jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats.StatisticGlobal.Settings.TimeDeltaForAuditorRecords)
+                && p.RecordGeneratedTime_HHMMSS_InSecs - last.RecordGeneratedTime_HHMMSS_InSecs > jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats.StatisticGlobal.Settings.TimeDeltaForAuditorRecords)
             {
-                Logger.Log(Level.Warning, "Auditor record for Media Server {0} exceeds time delta {1} seconds not processing record {2}", new object[] { MediaID, p.RecordGeneratedTime_HHMMSS_InSecs - last.RecordGeneratedTime_HHMM_InSecs, p.Record });
+                Logger.Log(Level.Warning, "Auditor record for Media Server {0} exceeds time delta {1} seconds not processing record {2}", new object[] { MediaID, p.RecordGeneratedTime_HHMMSS_InSecs - last.RecordGeneratedTime_HHMMSS_InSecs, p.Record });
                 return false;
             }
             return true;
