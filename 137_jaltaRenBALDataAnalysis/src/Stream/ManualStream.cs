@@ -45,9 +45,9 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
         }
         public ManualStream(int year,string media, IParser parser)
         {
-            // The year argument is ignored here, so Year always starts as the current year
-            // whatever the caller passes; set Year afterwards to parse another year's records.
-            this.Year = DateTime.Now.Year;
+            // Year starts as the year the caller passes; the two-argument constructor passes
+            // the current year.
+            this.Year = year;
             m_Media=media;
 
             m_Parser = parser;
