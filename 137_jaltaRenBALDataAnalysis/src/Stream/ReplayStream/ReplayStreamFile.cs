@@ -329,8 +329,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream.ReplayStream
                 /// </summary>
                 public bool ProcessNextRecord()
                 {
-                        // This always returns false, so callers cannot use the result to tell
-                        // whether a record was delivered.
+                        // Returns true only when a record was delivered.
                         bool success = false;
 
                         FileStream fileStream = PeakNextStream();
@@ -343,6 +342,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream.ReplayStream
 
                                 if (parser != null)
                                 {
+                                        success = true;
                                         m_RecordsProcessed++;
 
                                         if (OnRecordReceived != null)
