@@ -436,10 +436,10 @@ namespace jaltaRen.BAL.DataAnalysis.Stream.ReplayStream
                                 m_LastPulseSent = tender.AddSeconds(-5); // take five seconds back to accurately record that last pulse sent
                                 // in order to continue pulsing at regular intervals based.  Without this, the last pusle sent is always 5 seconds past the current time.
                             }
-                            // This moves the pulse base up to the record time, so the next gap is
-                            // measured from the current record and not from the last five-second
-                            // step.
-                            if (m_CurrentTime > m_LastPulseSent)
+                            // This moves the pulse base up to the record time only when a gap of
+                            // more than five seconds was left unpulsed, as in the midnight case,
+                            // so the five-second steps otherwise stay aligned.
+                            if (m_CurrentTime > m_LastPulseSent.AddSeconds(5))
                                 m_LastPulseSent = m_CurrentTime;
                         }
                         else
