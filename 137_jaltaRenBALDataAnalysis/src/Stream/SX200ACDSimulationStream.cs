@@ -46,9 +46,9 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
              }
              else
              {
-                 // For paths under 6 characters without a 'P', the last character is dropped. An
+                 // For paths under 6 characters, all characters after any leading 'P' are taken. An
                  // empty path throws on sPath[0].
-                 iLength = sPath.Length - 1;
+                 iLength = sPath.Length - iBegin;
              }
 
              result = sPath.Substring(iBegin, iLength);
