@@ -230,6 +230,8 @@ namespace jaltaRen.BAL.DataAnalysis
                 foreach (Guid pKey in mediaIDs)
                 {
                     DSYourSite.tblEnterpriseConfig_NodeRow nodeRow = Global.YoursiteDS.tblEnterpriseConfig_Node.FindByPkey(pKey);
+                    if (nodeRow == null)
+                        continue;
                     BAL.NodeTypes nodeType = (BAL.NodeTypes)nodeRow.FKNodeType;
                     if (ShouldSummarizeMediaServer(nodeRow, SummaryTag))
                     {
@@ -461,7 +463,7 @@ namespace jaltaRen.BAL.DataAnalysis
                     st.SummarizeData(allNodes);
                 }
 
-                if (advancedStatsEngine != null) advancedStatsEngine.Close();
+                if (unloadobjectLinkerMgr && advancedStatsEngine != null) advancedStatsEngine.Close();
                 SendStatusUpdate(Stage.Finished);
                 // The block loop passes null here, so only a direct caller of this overload gets a
                 // completion event from this point.
@@ -883,10 +885,17 @@ namespace jaltaRen.BAL.DataAnalysis
                         ++numberOfErrors;
                         missingDates.AddRange(ex.DateRange);
                         Logger.Log(Level.Warning, "{0} {1}", ex.Message, ex.StackTrace);
+                        if (unloadobjectLinkerMgr)
+                        {
+                            objectLinkerMgr.StatisticManager.Dispose();
+                            objectLinkerMgr.Unload();
+                            if (advancedStatsEngine != null) advancedStatsEngine.Close();
+                        }
                     }
                     catch (Xceed.Zip.ZipException ex)
                     {
                         Logger.Log(Level.Error, "{0} {1}", ex.Message, ex.StackTrace);
+                        res = false;
                     }
                     // Later blocks must reuse the manager built by the first block rather than
                     // create a new one.
@@ -896,6 +905,12 @@ namespace jaltaRen.BAL.DataAnalysis
                 // first.
                 if (cancelSummarize)
                 {
+                    if (block < totalBlocks - 1)
+                    {
+                        objectLinkerMgr.StatisticManager.Dispose();
+                        objectLinkerMgr.Unload();
+                        if (advancedStatsEngine != null) advancedStatsEngine.Close();
+                    }
                     break;
                 }
             }
