@@ -207,8 +207,8 @@ namespace jaltaRen.BAL.DataAnalysis.Traffic
         protected override string GetBulkOutputString(Match mRegexMatch)
         {
             // Abandoned and average wait go into different columns than the console report's
-            // occupancy and service. Average wait is re-emitted with the current culture's
-            // ToString, so the decimal separator can differ from the input.
+            // occupancy and service. Average wait is re-emitted with en-US formatting, so the
+            // decimal separator is always '.'.
             return string.Format(
                 "{0}|{1}|{2}|{3}|{4}|{5}|||{6}|{7}|{8}||||||||{9}||||||||{10}||||||",
                 (int)this.m_eFKDeviceType,
@@ -219,7 +219,7 @@ namespace jaltaRen.BAL.DataAnalysis.Traffic
                 m_strAnswered.Trim(),                
                 m_strBusyPeg.Trim(),
                 m_strAbandoned.Trim(),
-                Convert.ToDecimal(m_strAvgWait.Trim(), new CultureInfo("en-US").NumberFormat).ToString(),
+                Convert.ToDecimal(m_strAvgWait.Trim(), new CultureInfo("en-US").NumberFormat).ToString(new CultureInfo("en-US").NumberFormat),
 				this.m_iBusyTime,
                 ((int)this.m_dtDate.DayOfWeek) + 1
             );
