@@ -220,6 +220,10 @@ namespace jaltaRen.BAL.DataAnalysis.Traffic
 			{
 				iIndex = this.GetFieldFromEnd(C_STR_SPACE, strLine, ref this.m_strLogout);
 			}
+			else
+			{
+				this.m_strLogout = String.Empty;
+			}
 
 			// We have the login colon.
 			if (iColonPosition > -1)
