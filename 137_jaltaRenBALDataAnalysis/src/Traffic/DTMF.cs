@@ -114,7 +114,7 @@ namespace jaltaRen.BAL.DataAnalysis.Traffic
 			}
 
 			// Checks to see if a possible header record exists.  Obviously we do not want to write this out.
-			if ( strLine.IndexOf("Outgoing Trk") > 0)
+			if ( strLine.IndexOf("Outgoing Trk") > -1)
 			{
 				return false;
 			}
