@@ -22,7 +22,7 @@ namespace jaltaRen.BAL.DataAnalysis.Traffic
 		/// <summary>
 		/// The regular expression that is used to break apart the start and end times of an interval, such as 00:00 TO 00:15.
 		/// </summary>
-		private const string C_STR_INTERVAL= @"^\ *(\d{2}:{1}\d{2}) TO (\d{2}:{1}\d{2}) *";
+		private const string C_STR_INTERVAL= @"(\d{2}:{1}\d{2}) (?i:TO) (\d{2}:{1}\d{2}) *";
 
 			
 		/// <summary>
@@ -143,7 +143,7 @@ namespace jaltaRen.BAL.DataAnalysis.Traffic
 					this.m_bDateInitialized = true;
 				}
 			}
-			else if (Regex.IsMatch( strLine, C_STR_INTERVAL) )
+			if (this.m_bDateInitialized && Regex.IsMatch( strLine, C_STR_INTERVAL) )
 			{
 				Match intervalRegexMatch = Regex.Match( strLine, C_STR_INTERVAL);
 				this.m_strInterval = string.Format( "{0} - {1}", intervalRegexMatch.Groups[1], intervalRegexMatch.Groups[2]);
