@@ -340,9 +340,8 @@ namespace jaltaRen.BAL.DataAnalysis.Traffic
 		/// Returns true when the line is a duplicate. The key is the first five pipe-separated
 		/// fields, each followed by a pipe; for example "1|7|srv|date|3|..." gives the key
 		/// "1|7|srv|date|3|". In the layout written by the device parsers these are the device
-		/// type, reporting number, media server, date and interval. The match is a substring test,
-		/// so the key may also be found in the middle of a stored line. Lines that are not
-		/// duplicates are stored.
+		/// type, reporting number, media server, date and interval. The key must match the start
+		/// of a stored line. Lines that are not duplicates are stored.
 		/// </summary>
 		private bool AddtoAllFileDataCollection(string newLine)
 		{
@@ -366,7 +365,7 @@ namespace jaltaRen.BAL.DataAnalysis.Traffic
 			// the number of lines.
 			foreach(string strLine in this.m_scAllFileData)
 			{
-				if(strLine.Contains(sbNewLine.ToString()))
+				if(strLine.StartsWith(sbNewLine.ToString(), StringComparison.Ordinal))
 				{
 					return true;
 				}
