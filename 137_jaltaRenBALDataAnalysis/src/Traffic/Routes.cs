@@ -84,7 +84,7 @@ namespace jaltaRen.BAL.DataAnalysis.Traffic
 				mRegexMatch.Groups[C_I_DATA_FIELD_REPORTING],
 
 				m_CurrentMediaServer,
-				m_dtDate.ToString("MM/dd/yyyy hh:mm:ss"),
+				m_dtDate.ToString("MM/dd/yyyy HH:mm:ss"),
 				m_iFKInterval,
 
 				mRegexMatch.Groups[C_I_DATA_FIELD_BUSYHOUR_PEG],
