@@ -144,11 +144,12 @@ namespace jaltaRen.BAL.DataAnalysis.Traffic
             catch(Exception Error)
             {
                Logger.Log(Level.Error, new Token("SummarizeTraffic.SummarizeDataForDates"), "The summarize component could not load the traffic media servers. {0}", Error);
+               throw;
             }
 
             // The null check comes second, but ValidateProcessing already returns false for a null
-            // table. A failed server load above is only logged, so in that case no data is
-            // produced for any day.
+            // table. A failed server load above is logged and rethrown, so the caller is not told
+            // the summary completed.
             if(ValidateProcessing(dates, trafficMediaNodes) && trafficMediaNodes != null)
             {
                for(int iDay = 0; iDay < dates.Length; iDay++)
