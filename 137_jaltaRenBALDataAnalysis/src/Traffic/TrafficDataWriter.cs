@@ -123,9 +123,10 @@ namespace jaltaRen.BAL.DataAnalysis.Traffic
 			try
 			{
 				// Empty the staging table before the new data is inserted.
+				using (SqlConnection connTrunc = new SqlConnection(this.m_strDBConn))
 				using (SqlCommand cmdTrunc = new SqlCommand())
 				{
-					cmdTrunc.Connection = new SqlConnection(this.m_strDBConn);
+					cmdTrunc.Connection = connTrunc;
 					// Truncating first keeps rows from an earlier run from being merged a second
 					// time.
 					cmdTrunc.CommandText = "Truncate table tblData_TrafficAnalysis_StagingZone";
@@ -144,8 +145,14 @@ namespace jaltaRen.BAL.DataAnalysis.Traffic
 				using (bulk)
 				{
 					PFDataReader dataReader = PFDataReader.CreateDataReader(string.Empty, bulk.DestinationTableName, this.m_strDataFile);
-					bulk.WriteToServer(dataReader);
-					dataReader.Close();
+					try
+					{
+						bulk.WriteToServer(dataReader);
+					}
+					finally
+					{
+						dataReader.Close();
+					}
 				}
 				this.OnTrafficStatusEvent(new TrafficStatusEventEventArgs(string.Format("Data rows were inserted via the bulk insert."), "TrafficDataWriter.SyncWithSql"));
 				Logger.Log(Level.Info, new Framework.Common.Logging.Token("SyncDataWithSql"), "Traffic bulk insert complete.");
