@@ -109,7 +109,8 @@ namespace jaltaRen.BAL.DataAnalysis.Traffic
 				{
 					// The connection is closed here even when Fill threw, because the command was
 					// already created.
-					objCommand.Connection.Close();
+					if (objCommand.Connection != null)
+						objCommand.Connection.Close();
 					objCommand.Dispose();
 				}
 			}
