@@ -137,7 +137,7 @@ namespace jaltaRen.BAL.DataAnalysis.Traffic
 				(int)this.m_eFKDeviceType,
 				m_strReporting,
 				m_CurrentMediaServer,
-				this.m_dtDate.ToString("MM/dd/yyyy hh:mm:ss"),
+				this.m_dtDate.ToString("MM/dd/yyyy HH:mm:ss"),
 				this.m_iFKInterval,
 				m_strPeg.Trim(),
 				Convert.ToDecimal(m_strUsage.Trim(), new CultureInfo("en-US").NumberFormat),
