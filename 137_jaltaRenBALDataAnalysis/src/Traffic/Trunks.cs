@@ -166,7 +166,7 @@ namespace jaltaRen.BAL.DataAnalysis.Traffic
 				(int)this.m_eFKDeviceType,//0
 				m_strReporting,
 				m_CurrentMediaServer,
-				this.m_dtDate.ToString("MM/dd/yyyy hh:mm:ss"),
+				this.m_dtDate.ToString("MM/dd/yyyy HH:mm:ss"),
 				this.m_iFKInterval,
 				m_strName.Trim(),//5
 				m_strPegIn.Trim(),
