@@ -1015,7 +1015,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 						}
 						else
 						{
-								sb.Append(string.Format(@" '{0}',", EscapeSql(this.Agent)));
+								sb.Append(string.Format(@" N'{0}',", EscapeSql(this.Agent)));
 						}
 						if (this.FKExtension.IsNull)
 						{
@@ -1031,7 +1031,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 						}
 						else
 						{
-								sb.Append(string.Format(@" '{0}',", EscapeSql(this.Extension)));
+								sb.Append(string.Format(@" N'{0}',", EscapeSql(this.Extension)));
 						}
 						if (this.FKEmployee.IsNull)
 						{
@@ -1047,7 +1047,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 						}
 						else
 						{
-								sb.Append(string.Format(@" '{0}',", EscapeSql(this.Employee)));
+								sb.Append(string.Format(@" N'{0}',", EscapeSql(this.Employee)));
 						}
 						if (this.FKTrunk.IsNull)
 						{
@@ -1063,7 +1063,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 						}
 						else
 						{
-								sb.Append(string.Format(@" '{0}',", EscapeSql(this.Trunk)));
+								sb.Append(string.Format(@" N'{0}',", EscapeSql(this.Trunk)));
 						}
 						if (this.FKQueue.IsNull)
 						{
@@ -1079,7 +1079,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 						}
 						else
 						{
-								sb.Append(string.Format(@" '{0}',", EscapeSql(this.Queue)));
+								sb.Append(string.Format(@" N'{0}',", EscapeSql(this.Queue)));
 						}
 						if (this.FKAnsweringAgentGroup.IsNull)
 						{
@@ -1095,7 +1095,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 						}
 						else
 						{
-								sb.Append(string.Format(@" '{0}',", EscapeSql(this.AnsweringAgentGroup)));
+								sb.Append(string.Format(@" N'{0}',", EscapeSql(this.AnsweringAgentGroup)));
 						}
 						if (this.FKDNIS.IsNull)
 						{
@@ -1111,7 +1111,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 						}
 						else
 						{
-								sb.Append(string.Format(@" '{0}',", EscapeSql(this.DNIS)));
+								sb.Append(string.Format(@" N'{0}',", EscapeSql(this.DNIS)));
 						}
 						if (this.FKAccountCode.IsNull)
 						{
@@ -1127,7 +1127,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 						}
 						else
 						{
-								sb.Append(string.Format(@" '{0}',", EscapeSql(this.AccountCode)));
+								sb.Append(string.Format(@" N'{0}',", EscapeSql(this.AccountCode)));
 						}
 						if (this.FKANI.IsNull)
 						{
@@ -1143,7 +1143,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 						}
 						else
 						{
-								sb.Append(string.Format(@" '{0}',", EscapeSql(this.ANI)));
+								sb.Append(string.Format(@" N'{0}',", EscapeSql(this.ANI)));
 						}
 						if (this.MidnightStartDate.IsNull)
 						{
@@ -1177,7 +1177,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 						}
 						else
 						{
-								sb.Append(string.Format(@" '{0}',", EscapeSql(this.DigitsDialed)));
+								sb.Append(string.Format(@" N'{0}',", EscapeSql(this.DigitsDialed)));
 						}
 						if (this.RoutingDigits.IsNull)
 						{
@@ -1185,7 +1185,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 						}
 						else
 						{
-								sb.Append(string.Format(@" '{0}',", EscapeSql(this.RoutingDigits)));
+								sb.Append(string.Format(@" N'{0}',", EscapeSql(this.RoutingDigits)));
 						}
 						if (this.CallID.IsNull)
 						{
@@ -1193,7 +1193,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 						}
 						else
 						{
-								sb.Append(string.Format(@" '{0}',", EscapeSql(this.CallID)));
+								sb.Append(string.Format(@" N'{0}',", EscapeSql(this.CallID)));
 						}
 						if (this.CallIDSeq.IsNull)
 						{
@@ -1201,7 +1201,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 						}
 						else
 						{
-								sb.Append(string.Format(@" '{0}',", EscapeSql(this.CallIDSeq)));
+								sb.Append(string.Format(@" N'{0}',", EscapeSql(this.CallIDSeq)));
 						}
 						if (this.AccocCallID.IsNull)
 						{
@@ -1209,7 +1209,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 						}
 						else
 						{
-								sb.Append(string.Format(@" '{0}',", EscapeSql(this.AccocCallID)));
+								sb.Append(string.Format(@" N'{0}',", EscapeSql(this.AccocCallID)));
 						}
 						if (this.FKTransferConf.IsNull)
 						{
@@ -1308,7 +1308,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 						}
 						else
 						{
-								sb.Append(string.Format(@" '{0}',", EscapeSql(this.ThirdParty)));
+								sb.Append(string.Format(@" N'{0}',", EscapeSql(this.ThirdParty)));
 						}
 						if (this.FKThirdParty.IsNull)
 						{
@@ -1373,14 +1373,14 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 						}
 						else
 						{
-								sb.Append(string.Format(@" '{0}',", EscapeSql(this.CallerID)));
+								sb.Append(string.Format(@" N'{0}',", EscapeSql(this.CallerID)));
 						}
 						// Location is the last argument, so it has no trailing comma. Any field
 						// added after it must move the comma here.
 						if (this.Location.IsNull)
 								sb.Append(@" null ");
 						else
-								sb.AppendFormat(@" '{0}'", EscapeSql(this.Location));
+								sb.AppendFormat(@" N'{0}'", EscapeSql(this.Location));
 
 						return sb.ToString();
 				}
