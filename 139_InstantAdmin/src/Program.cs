@@ -127,11 +127,11 @@ namespace InstantAdmin
         static string GetWindowsUserName(IList<string> args)
         {
             string userName;
-            // With two or more arguments the first two non-silent ones are the username and
+            // With two or more non-silent arguments the first two are the username and
             // password, so "/silent" may appear in any position.
-            if (args.Count >= 2)
+            var nonSilentArgs = args.Where(arg => !Regex.IsMatch(arg, Regex.Escape("/silent"))).ToList();
+            if (nonSilentArgs.Count >= 2)
             {
-                var nonSilentArgs = args.Where(arg => !Regex.IsMatch(arg, Regex.Escape("/silent"))).ToList();
                 userName = NTAccountManager.NormalizeUserName(nonSilentArgs[0]);
                 if (!NTAccountManager.AreCredentialsValid(userName, nonSilentArgs[1]))
                 {
