@@ -64,6 +64,7 @@ namespace jaltaRen.Client.CallControl
             catch (Exception ex)
             {
                 Logger.Log(Level.Error, "CallControlClient constructor {0} {1}", ex.Message, ex.StackTrace);
+                Dispose();
                 // Any failure in creating or initializing the provider surfaces to the caller only
                 // as this exception, with the original kept as the inner exception.
                 throw new ApplicationException("can't create CallControlClient", ex);
