@@ -84,8 +84,10 @@ namespace jaltaRen.Client.CallControl.Mitai
             {
                 m_connectionState = CallControlConnectionState.Offline;
                 m_mitaiEngine.Close();
-                m_dnToMonitorDeviceMap.Clear();
-                m_tagToPendingOperationMap.Clear();
+                m_CollectionLock.AcquireWriterLock(Timeout.Infinite);
+                try { m_dnToMonitorDeviceMap.Clear(); } finally { m_CollectionLock.ReleaseLock(); }
+                m_workItemCollectionLock.AcquireWriterLock(Timeout.Infinite);
+                try { m_tagToPendingOperationMap.Clear(); } finally { m_workItemCollectionLock.ReleaseLock(); }
             }
         }
 
@@ -1000,7 +1002,18 @@ namespace jaltaRen.Client.CallControl.Mitai
         /// </summary>
         private void WaitOnPendingWorkItem(PendingWorkItem<IMiTAIReturn> workItem, int timeoutSeconds)
         {
-            workItem.WaitOne(DefaultTimeoutLengthSecs);
+            try
+            {
+                workItem.WaitOne(DefaultTimeoutLengthSecs);
+            }
+            finally
+            {
+                // WaitOne throws when the wait times out, so the entry is dropped here.
+                if (workItem.ReturnValue == null)
+                {
+                    RemovePendingWorkItem(workItem);
+                }
+            }
             if (!VerifyWorkItemReturn(workItem))
             {
                 // A missing return, where nothing completed within the wait, is reported as code
@@ -1049,6 +1062,29 @@ namespace jaltaRen.Client.CallControl.Mitai
                 m_workItemCollectionLock.AcquireWriterLock(Timeout.Infinite);
                 m_tagToPendingOperationMap.Add(tag, workItem);
                 return tag;
+            }
+            finally
+            {
+                if (m_workItemCollectionLock.IsWriterLockHeld)
+                {
+                    m_workItemCollectionLock.ReleaseLock();
+                }
+            }
+        }
+
+        private void RemovePendingWorkItem(PendingWorkItem<IMiTAIReturn> workItem)
+        {
+            try
+            {
+                m_workItemCollectionLock.AcquireWriterLock(Timeout.Infinite);
+                foreach (KeyValuePair<Guid, PendingWorkItem<IMiTAIReturn>> entry in m_tagToPendingOperationMap)
+                {
+                    if (entry.Value == workItem)
+                    {
+                        m_tagToPendingOperationMap.Remove(entry.Key);
+                        break;
+                    }
+                }
             }
             finally
             {
@@ -1176,7 +1212,10 @@ namespace jaltaRen.Client.CallControl.Mitai
             
             // Devices are told they are offline but stay in the map, so ConnectionOpened can tell
             // the same devices they are online after a reconnect.
-            foreach (DirectMitaiMonitoredDevice device in m_dnToMonitorDeviceMap.Values)
+            List<DirectMitaiMonitoredDevice> devices;
+            m_CollectionLock.AcquireReaderLock(Timeout.Infinite);
+            try { devices = m_dnToMonitorDeviceMap.Values.ToList(); } finally { m_CollectionLock.ReleaseLock(); }
+            foreach (DirectMitaiMonitoredDevice device in devices)
             {
                 try
                 {
@@ -1195,8 +1234,7 @@ namespace jaltaRen.Client.CallControl.Mitai
             // Close sets the state to Offline before closing the engine, so a drop seen while
             // Offline counts as a deliberate close. Only an unexpected drop starts the reconnect
             // loop.
-            if (m_connectionState != CallControlConnectionState.Offline &&
-                m_connectionStatusChanged != null)
+            if (m_connectionState != CallControlConnectionState.Offline)
             {
                 if (handler != null)
                 {
@@ -1243,7 +1281,10 @@ namespace jaltaRen.Client.CallControl.Mitai
             m_connectionState = CallControlConnectionState.Online;
 
             //Tell our monitored devices
-            foreach (DirectMitaiMonitoredDevice device in m_dnToMonitorDeviceMap.Values)
+            List<DirectMitaiMonitoredDevice> devices;
+            m_CollectionLock.AcquireReaderLock(Timeout.Infinite);
+            try { devices = m_dnToMonitorDeviceMap.Values.ToList(); } finally { m_CollectionLock.ReleaseLock(); }
+            foreach (DirectMitaiMonitoredDevice device in devices)
             {
                 try
                 {
