@@ -36,14 +36,14 @@ namespace jaltaRen.Client.CallControl.Mitai
             set { m_name = value; }
         }
 
-        private AutoResetEvent m_completionSignal;
+        private ManualResetEvent m_completionSignal;
 
         public PendingWorkItem(string name)
         {
             m_startTime = DateTime.Now;
-            // An AutoResetEvent wakes a single waiter and then resets. A second WaitOne after
-            // completion blocks again, or times out and throws.
-            m_completionSignal = new AutoResetEvent(false);
+            // A ManualResetEvent stays set once signalled, so every waiter is released, including
+            // any WaitOne made after completion.
+            m_completionSignal = new ManualResetEvent(false);
             m_name = name;
         }
 
