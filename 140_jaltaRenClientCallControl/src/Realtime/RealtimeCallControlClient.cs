@@ -130,7 +130,6 @@ namespace jaltaRen.Client.CallControl.Realtime
         /// </summary>
         public void Initialize(object initializationParameters)
         {
-            m_connectionState = CallControlConnectionState.Offline;
             if (initializationParameters is string)
             {
                 string[] parameters = ((string)initializationParameters).Split(new char[] { '|' });
@@ -161,6 +160,8 @@ namespace jaltaRen.Client.CallControl.Realtime
                 }
 
                 InitializeRTClient(host, port);
+                m_connectionState = CallControlConnectionState.Offline;
+                m_loginSignal.Reset();
                 m_rtClient.Connect();
 
                 // Waits up to 10 seconds for HandleLoginAck. A TimeoutException here leaves the
@@ -1557,18 +1558,6 @@ namespace jaltaRen.Client.CallControl.Realtime
 
                 string key = BuildKey(DNnumber, ackNodeID);
 
-                // The writer lock stays held through the GetExtensionInfo round trip below, so a
-                // second add for the same key waits and then sees the entry.
-                m_deviceMapLock.AcquireWriterLock(-1);
-
-                // A second monitor on the same DN and node is rejected with
-                // InvalidOperationException.
-                if (m_dnToMonitorDeviceMap.ContainsKey(key))
-                {
-                    string msg = string.Format("Device is already monitored - DN:[{0}] NodeID:[{1}]", DNnumber, ackNodeID);
-                    throw new InvalidOperationException(msg);
-                }
-
                 RealtimeMonitoredDevice mdevice = new RealtimeMonitoredDevice(ackNodeID);
                 mdevice.Lines = ackMessage.Lines;
                 if (mdevice.Lines.Length > 0)
@@ -1589,6 +1578,19 @@ namespace jaltaRen.Client.CallControl.Realtime
                 {
                     GetExtensionInfo(mdevice);
                 }
+
+                // The writer lock is taken only after the GetExtensionInfo round trip, so server
+                // messages can still reach monitored devices while it runs.
+                m_deviceMapLock.AcquireWriterLock(-1);
+
+                // A second monitor on the same DN and node is rejected with
+                // InvalidOperationException.
+                if (m_dnToMonitorDeviceMap.ContainsKey(key))
+                {
+                    string msg = string.Format("Device is already monitored - DN:[{0}] NodeID:[{1}]", DNnumber, ackNodeID);
+                    throw new InvalidOperationException(msg);
+                }
+
                 m_dnToMonitorDeviceMap.Add(key, mdevice);
                     
 
@@ -1626,18 +1628,11 @@ namespace jaltaRen.Client.CallControl.Realtime
 
                 string key = BuildKey( DNnumber, ackNodeID );
 
-                m_queueMapLock.AcquireWriterLock( -1 );
-
-                if ( m_dnToMonitorQueueMap.ContainsKey( key ) )
-                {
-                    string msg = string.Format( "Queue is already monitored - DN:[{0}] NodeID:[{1}]", DNnumber, ackNodeID );
-                    throw new InvalidOperationException( msg );
-                }
-
                 RealtimeMonitoredQueue monitoredQueue = new RealtimeMonitoredQueue( ackNodeID );
-                // The queue DN is taken from the first line in the acknowledgement, and
-                // ResetMonitors later re-adds the queue under this value.
-                monitoredQueue.QueueDN = ackMessage.Lines[0].Key;
+                // The queue DN is taken from the first line in the acknowledgement, or the
+                // requested DN when it lists none, and ResetMonitors later re-adds the queue under
+                // this value.
+                monitoredQueue.QueueDN = ackMessage.Lines.Length > 0 ? ackMessage.Lines[0].Key : DNnumber;
 
                 Logger.Log(Level.INFORM, "MitaiProxy server successfully added Queue monitor on DN:[{0}] NodeID:[{1}]", DNnumber, ackNodeID);
 
@@ -1647,6 +1642,16 @@ namespace jaltaRen.Client.CallControl.Realtime
                 if ( getQueueInfo )
                 {
                     GetQueueInfo( monitoredQueue );
+                }
+
+                // As for phone monitors, the writer lock is taken only after the GetQueueInfo
+                // round trip, so server messages can still reach monitored queues while it runs.
+                m_queueMapLock.AcquireWriterLock( -1 );
+
+                if ( m_dnToMonitorQueueMap.ContainsKey( key ) )
+                {
+                    string msg = string.Format( "Queue is already monitored - DN:[{0}] NodeID:[{1}]", DNnumber, ackNodeID );
+                    throw new InvalidOperationException( msg );
                 }
 
                 m_dnToMonitorQueueMap.Add( key, monitoredQueue );
@@ -2198,8 +2203,8 @@ namespace jaltaRen.Client.CallControl.Realtime
             m_dnToMonitorQueueMap.Clear();
             ReleaseWriterLock( m_queueMapLock );
 
-            // The pending map is emptied here without completing its items.
-            m_clientMessageToWorkItemMap.Clear();
+            // Pending items are completed and the pending map is emptied under its lock.
+            ClearAllWorkItems();
         }
         /// <summary>
         /// Completes every outstanding request with a null result and empties the map. Threads
