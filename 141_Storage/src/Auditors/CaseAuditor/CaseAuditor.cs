@@ -64,6 +64,7 @@ namespace Storage.Auditors.CaseAuditor
         {
             // LongRunning gives the loop its own thread, so it does not hold a thread-pool worker
             // for the life of the service.
+            mRunning = true;
             Task.Factory.StartNew(InternalStart, TaskCreationOptions.LongRunning);
         }
 
@@ -83,9 +84,8 @@ namespace Storage.Auditors.CaseAuditor
         {
             Logger.Log(this, Level.INFO, "CaseAuditor has started...");
 
-            // Set here rather than in Start, so a Stop called before this thread runs is
-            // overwritten and the loop still starts.
-            mRunning = true;
+            // Set in Start rather than here, so a Stop called before this thread runs is
+            // kept and the loop does not start.
 
             while (mRunning)
             {
@@ -96,13 +96,20 @@ namespace Storage.Auditors.CaseAuditor
                     // close query.
                     foreach (var site in mConfigProvider.GetSites().ToSafeList().ToList())
                     {
-                        ResolveCasesWaitingForCustomerInputAfterQuietPeriod(site);
-                        CloseResolvedCasesAfterQuietPeriod(site);
+                        try
+                        {
+                            ResolveCasesWaitingForCustomerInputAfterQuietPeriod(site);
+                            CloseResolvedCasesAfterQuietPeriod(site);
+                        }
+                        catch (Exception ex)
+                        {
+                            Logger.Log(this, ex);
+                        }
                     }
                 }
                 catch (Exception ex)
                 {
-                    // An exception from one site ends the pass for all remaining sites, but the
+                    // An exception from one site ends only that site's work for the pass; the
                     // loop survives and retries on the next pulse.
                     Logger.Log(this, ex);
                 }
@@ -116,9 +123,9 @@ namespace Storage.Auditors.CaseAuditor
         {
             try
             {
-                // Local time is used for the cutoff while the updates below stamp UTC, so the
-                // cutoff is shifted by the server's UTC offset. Example: 7 days configured at
-                // 10:00 local gives a cutoff of 10:00 local seven days earlier.
+                // Local time is used for the cutoff: the search's date parser reads a date
+                // without an offset as server-local time and converts it to UTC. Example: 7 days
+                // configured at 10:00 local gives a cutoff of 10:00 local seven days earlier.
                 var earliestDateResolved = DateTime.Now.Subtract(TimeSpan.FromDays(site.DaysBeforeResolvingCasesWaitingForCustomerInput));
 
                 const int maximumCasesToHandle = 3000; //Since we are still using elasticsearch for the following search, we need to place a maximum number of cases that can be returned in a single search
@@ -157,7 +164,7 @@ namespace Storage.Auditors.CaseAuditor
             catch (Exception ex)
             {
                 Logger.Log(this, ex);
-                // Rethrown after logging, so the site loop in InternalStart stops for this pass.
+                // Rethrown after logging, so the site loop in InternalStart skips the rest of this site.
                 throw;
             }
         }
