@@ -208,9 +208,10 @@ namespace Storage.Auditors.EmailAuditor
                     Logger.Log(this, Level.Verbose, "Found {0} mail items that need to be re-rung.", emailsToReRingItems.Count());
 
                     mCts = new CancellationTokenSource();
+                    var token = mCts.Token;
                     Task.Run(()=>
                     {
-                        this.ReRingEmailItems(emailsToReRingItems, this.mCts.Token);
+                        this.ReRingEmailItems(emailsToReRingItems, token);
                     });
                 }
             }
@@ -480,11 +481,18 @@ namespace Storage.Auditors.EmailAuditor
                     continue;
                 }
 
-                ReRingItem(searchResultItem);
+                try
+                {
+                    ReRingItem(searchResultItem);
+                }
+                catch (Exception e)
+                {
+                    Logger.Log(this, e);
+                }
 
                 // This compares the RingAttempts value read from the search, not the value that
                 // ReRingItem just incremented.
-                if (searchResultItem.RingAttempts > mEmailerAuditorConfiguration.ReRingMaxAttempts)
+                if (searchResultItem.RingAttempts >= mEmailerAuditorConfiguration.ReRingMaxAttempts)
                 {
                     var mageRecord = new MessageConversation(searchResultItem.Id, mMessageIndexController, mConfigProvider);
                     mageRecord.UpdateProperty(PropertyName.Folder, FolderNames.FailedRoute.ToString());
@@ -499,7 +507,7 @@ namespace Storage.Auditors.EmailAuditor
 
             // The count is taken over the whole list, including items not reached when the loop
             // was cancelled.
-            var itemsWithMaxRingAttempts = emailsToReRingItems.Where(f => f.RingAttempts > mEmailerAuditorConfiguration.ReRingMaxAttempts)
+            var itemsWithMaxRingAttempts = emailsToReRingItems.Where(f => f.RingAttempts >= mEmailerAuditorConfiguration.ReRingMaxAttempts)
                 .ToList();
 
             if (itemsWithMaxRingAttempts.Any())
