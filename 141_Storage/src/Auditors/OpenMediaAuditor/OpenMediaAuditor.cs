@@ -130,9 +130,8 @@ namespace Storage.Auditors.OpenMediaAuditor
                 {
                     ReRingItem(openMediaItem);
                     // RingAttempts is the value from before this re-ring. With a maximum of 3, an
-                    // item found at 3 is rung a fourth time, stored as 4, and only marked failed
-                    // when next found at 4; the filter in the handler never passes it.
-                    if (openMediaItem.RingAttempts > mOpenMediaAuditorConfiguration.ReRingMaxAttempts)
+                    // item found at 3 is rung a fourth time, stored as 4, and marked failed here.
+                    if (openMediaItem.RingAttempts >= mOpenMediaAuditorConfiguration.ReRingMaxAttempts)
                     {
                         MessageConversation mc = new MessageConversation(openMediaItem.Id, mMessageIndexController, mConfigProvider);
                         mc.UpdateProperty(PropertyName.Folder, FolderNames.FailedRoute.ToString());
@@ -146,7 +145,7 @@ namespace Storage.Auditors.OpenMediaAuditor
 
             // Only counts items marked in this pass; it reads the same pre-increment values as the
             // check above.
-            var badItems = openMediasToReRingItems.Where(f => f.RingAttempts > mOpenMediaAuditorConfiguration.ReRingMaxAttempts).ToList();
+            var badItems = openMediasToReRingItems.Where(f => f.RingAttempts >= mOpenMediaAuditorConfiguration.ReRingMaxAttempts).ToList();
             if (badItems.Any())
             {
                 Logger.Log(this, Level.All, "Found {0} Open Media items that have reached their max ring retry attempts. Marking as FailedRoute.", badItems.Count());
@@ -196,8 +195,10 @@ namespace Storage.Auditors.OpenMediaAuditor
                     // rung twice by overlapping runs.
                     if (mCts != null) { mCts.Cancel(); }
                     Logger.Log(this, Level.Info, "Found {0} open media conversations that need to be re-rung.", curSearchItems.Count());
-                    mCts = new CancellationTokenSource();
-                    Task.Run(() => ReRingOpenMediaItems(curSearchItems, mCts.Token));
+                    var cts = new CancellationTokenSource();
+                    mCts = cts;
+                    CancellationToken token = cts.Token;
+                    Task.Run(() => ReRingOpenMediaItems(curSearchItems, token));
                 }
             }
             catch (Exception ex)
@@ -289,12 +290,12 @@ namespace Storage.Auditors.OpenMediaAuditor
             var variableData = new Dictionary<string, string>();
             foreach (KeyValuePair<string, object> keyValuePairVariable in searchResultItem.Variables)
             {
-                // Add throws if a key repeats, and a null variable value throws on ToString.
-                variableData.Add(keyValuePairVariable.Key, keyValuePairVariable.Value.ToString());
+                // A repeated key keeps the last value, and a null variable value becomes empty.
+                variableData[keyValuePairVariable.Key] = Convert.ToString(keyValuePairVariable.Value);
             }
-            // Added after the copy, so a variable already named OpenMediaDestinationQueue makes
-            // Add throw. An empty GUID is sent when no queue was found.
-            variableData.Add("OpenMediaDestinationQueue", routingRequestModel.QueueId.ToString());
+            // Set after the copy, so it replaces a variable already named
+            // OpenMediaDestinationQueue. An empty GUID is sent when no queue was found.
+            variableData["OpenMediaDestinationQueue"] = routingRequestModel.QueueId.ToString();
 
             routingRequestModel.VariableData = new List<KeyValuePair<string, string>>(variableData);
 
