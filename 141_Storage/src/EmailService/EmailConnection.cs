@@ -243,6 +243,8 @@ namespace Storage.EmailService
 
         public override void Dispose()
         {
+            this.mTimer.Stop();
+            this.mTimer.Dispose();
             try
             {
                 lock (this.mImapConnectionLock)
