@@ -60,6 +60,7 @@ namespace Storage.EmailService
         private DateTimeOffset mLastSuccessfulPulseTime = DateTimeOffset.Now;
         private readonly object mPulseTimeLock = new object();
         private readonly CounterHelper<EmailServiceCounter> mEmailCounterHelper;
+        private long mMessagesReceivedTotal;
 
         public EmailEWSConnection(IEmailServiceConfiguration serviceConfiguration, IAlarmProvider alarmProvider, Guid id, string host, int port, string username, string password, SMTPServer smtpServer, IConfigProvider configProvider, bool tlsEnabled, string inboxFolder = "", string processedFolder = "Processed", string failedFolder = "Failed")
             : base(serviceConfiguration, id, host, port, username, password)
@@ -309,12 +310,10 @@ namespace Storage.EmailService
                 {
                     var folder = mEwsConnection.FindFolder(EwsFolderId.Root, destinationFolder);
 
-                    mEwsConnection.MoveItem(ewsItemId, folder.Id);
-                    var destinationFolderItemList = mEwsConnection.GetItemList(folder.Id);
-                    // The message just moved is taken to be the first item of the destination
-                    // folder's list, and that item is marked read. It throws if the folder turns
-                    // out empty, which lands in the catch and raises the move alarm.
-                    mEwsConnection.UpdateItem(destinationFolderItemList.First().Id, new EwsMessageMetadata { IsRead = true });
+                    var movedItemId = mEwsConnection.MoveItem(ewsItemId, folder.Id);
+                    // The message just moved is marked read using the id returned by the move. A
+                    // failure lands in the catch and raises the move alarm.
+                    mEwsConnection.UpdateItem(movedItemId, new EwsMessageMetadata { IsRead = true });
                 }
 
                 Logger.Log(this, Level.Debug, "{0} Successfully moved message ({1}) to {2} folder", mLoggingPrefix, string.IsNullOrEmpty(conversationId) ? ewsItemId.Value : conversationId, destinationFolder);
@@ -421,9 +420,8 @@ namespace Storage.EmailService
                     // it to milliseconds.
                     sendConnection.Timeout = mMailServer.OutgoingConnectionTimeout * 1000;
 
-                    // This checks the incoming Host and Port, although the connection below uses
-                    // the outgoing server settings.
-                    if (string.IsNullOrEmpty(Host) || Port == 0)
+                    // This checks the outgoing server settings used by the connection below.
+                    if (string.IsNullOrEmpty(mMailServer.OutgoingServerName) || mMailServer.Port == 0)
                     {
                         Logger.Log(this, Level.Error, "Host ({0}) or Port ({1}) were not supplied for sending connection!", mMailServer.OutgoingServerName, mMailServer.Port);
                         return;
@@ -549,7 +547,7 @@ namespace Storage.EmailService
                     }
                       
 
-                    Logger.Log(this, Level.Info, "Successfully connected to EWS using IP: {0}; Port: {1}; Security: {2} Cipher: {3}", Host, Port, security, mEwsConnection.TlsSocket.Cipher);
+                    Logger.Log(this, Level.Info, "Successfully connected to EWS using IP: {0}; Port: {1}; Security: {2} Cipher: {3}", Host, Port, security, mEwsConnection.TlsSocket?.Cipher);
                     Logger.Log(this, Level.Info, "Attempting EWS login using user: {0}", Username);
 
                     mEwsConnection.Login(Username, Password);
@@ -561,10 +559,13 @@ namespace Storage.EmailService
                         if (!mEwsConnection.FolderExists(EwsFolderId.Root, mInboxFolder))
                         {
                             Logger.Log(this, Level.Info, "{0} Attempting to create inbox folder '{1}'", mLoggingPrefix, mInboxFolder);
-                            // The created id is kept only when the folder is newly made. The
-                            // header queries in this class read EwsFolderId.Inbox directly.
+                            // The id of the custom folder is kept for the header queries.
                             mInboxEwsFolderId = mEwsConnection.CreateFolder(EwsFolderId.Root, mInboxFolder);
                             Logger.Log(this, Level.Info, "{0} Successfully created folder '{1}'", mLoggingPrefix, mInboxFolder);
+                        }
+                        else
+                        {
+                            mInboxEwsFolderId = mEwsConnection.FindFolder(EwsFolderId.Root, mInboxFolder).Id;
                         }
 
                         Logger.Log(this, Level.Info, "{0} Using custom folder named '{1}' as Inbox folder", mLoggingPrefix, mInboxFolder);
@@ -672,7 +673,7 @@ namespace Storage.EmailService
             {
                 lock (mImapConnectionLock)
                 {
-                    var inboxFolderNumberOfMessages = mEwsConnection.GetFolderInfo(EwsFolderId.Inbox).ItemsTotal;
+                    var inboxFolderNumberOfMessages = mEwsConnection.GetFolderInfo(mInboxEwsFolderId).ItemsTotal;
 
                     // Return if all message headers from the Inbox have already been downloaded
                     if (inboxFolderNumberOfMessages - mPendingInboxItems.Count <= 0)
@@ -693,7 +694,7 @@ namespace Storage.EmailService
                     // The request always fetches from index 0, sized by the Settings value rather
                     // than the range above, so it returns items already pending. Those are
                     // filtered out by id in the count below and in ProcessMessageHeaders.
-                    messageHeaderList = mEwsConnection.GetMessageList(EwsFolderId.Inbox, EwsPageView.CreateIndexed(0, Settings.Default.EmailService_MaxHeadersToDownload));
+                    messageHeaderList = mEwsConnection.GetMessageList(mInboxEwsFolderId, EwsPageView.CreateIndexed(0, Settings.Default.EmailService_MaxHeadersToDownload));
                     Logger.Log(this, Level.Info, "{0} Retrieved {1} messages headers from the Inbox", mLoggingPrefix, messageHeaderList.Count(m => !mPendingInboxItems.ContainsKey(m.Id.Value)));
                 }
             }
@@ -753,12 +754,12 @@ namespace Storage.EmailService
                 // still adds a zero entry, which PublishStatistics expires later.
                 mEmailReceivedByTime[DateTime.Now] = emailsDownloaded;
                 MessagesReceivedToday += emailsDownloaded;
+                mMessagesReceivedTotal += emailsDownloaded;
 
                 if (mEmailCounterHelper != null)
                 {
-                    // The "total" counter is given this pulse's count as a raw value, not a
-                    // running sum.
-                    mEmailCounterHelper.RawValue(EmailServiceCounter.MessagesReceivedTotal, emailsDownloaded);
+                    // The "total" counter is given the running sum of downloads.
+                    mEmailCounterHelper.RawValue(EmailServiceCounter.MessagesReceivedTotal, mMessagesReceivedTotal);
                     mEmailCounterHelper.RawValue(EmailServiceCounter.MessagesReceivedToday, MessagesReceivedToday);
                 }
             }
