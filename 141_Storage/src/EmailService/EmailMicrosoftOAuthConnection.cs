@@ -298,6 +298,8 @@ namespace Storage.EmailService
         {
             try
             {
+                mTimer.Stop();
+                mTimer.Dispose();
                 lock (mImapConnectionLock)
                 {
                     mMicrosoftOAuthConnection.Dispose();
@@ -369,20 +371,15 @@ namespace Storage.EmailService
                 lock (mImapConnectionLock)
                 {
                     EwsFolderInfo destinationfolder = null;
-                    EwsItemCollection items = null;
 
 					//Find the destination folder that need to move
 					destinationfolder = mMicrosoftOAuthConnection.FindFolder(EwsFolderId.Root, destinationFolder);
-					mMicrosoftOAuthConnection.MoveItem(ewsItemId, destinationfolder.Id);
 
-					items = mMicrosoftOAuthConnection.GetItemList(destinationfolder.Id);
-
-					//After moving the mail to the destination folder we need to mark the mail as read
+					//Before moving the mail to the destination folder we need to mark the mail as read
 					var metadata = new EwsMessageMetadata { IsRead = true };
-					// The read flag is set on the first item listed in the destination folder.
-					// This assumes that is the item just moved. An empty folder makes First()
-					// throw, and that is reported through the generic failure path.
-					mMicrosoftOAuthConnection.UpdateItem(items.First().Id, metadata);
+					// The read flag is set on the item itself, by its id, before it is moved.
+					mMicrosoftOAuthConnection.UpdateItem(ewsItemId, metadata);
+					mMicrosoftOAuthConnection.MoveItem(ewsItemId, destinationfolder.Id);
 				}
 
 				Logger.Log(this, Level.Debug, "{0} Successfully moved message ({1}) to {2} folder", mLoggingPrefix, string.IsNullOrEmpty(conversationId) ? ewsItemId.Value : conversationId, destinationFolder);
@@ -464,27 +461,26 @@ namespace Storage.EmailService
 					{
 						//expired access token, so refresh token is using.
 						Logger.Log(this, Level.Info, "{0}, access token has expired, let's get a new access token.", mLoggingPrefix);
-						// The new token is stored for later calls only. This send is not logged in
-						// again.
+						// The new token is stored and this send logs in again with it.
 						RequestAccessToken();
+						smtp.Login(mAccessToken, EwsAuthentication.AccessToken);
 					}
 					else
 					{
 						Logger.Log(this, Level.Error, "{3}, Error logging into Microsoft OAuth server. Status: {0}; Message: {1}; Exception: {2}", ewsException.Status, ewsException.Message, ewsException, mLoggingPrefix);
+						throw;
 					}
 				}
 				catch (Exception e)
 				{
 					Logger.Log(this, e);
+					throw;
 				}
-				finally
-				{
-					// This runs in finally, so the send is attempted even after a failed login or
-					// a token refresh. An exception thrown by SendMessage is not caught here and
-					// reaches the caller.
-					smtp.SendMessage(mailMessage);
-					smtp.Disconnect();
-				}
+
+				// The send is attempted only after a successful login. An exception thrown by
+				// SendMessage is not caught here and reaches the caller.
+				smtp.SendMessage(mailMessage);
+				smtp.Disconnect();
 			}
         }
 
@@ -534,10 +530,14 @@ namespace Storage.EmailService
                         if (!mMicrosoftOAuthConnection.FolderExists(EwsFolderId.Root, mInboxFolder))
                         {
                             Logger.Log(this, Level.Info, "{0}, Attempting to create inbox folder '{1}'", mLoggingPrefix, mInboxFolder);
-                            // The custom inbox folder id is stored, but message retrieval still
-                            // reads EwsFolderId.Inbox.
+                            // The custom inbox folder id is stored, and message retrieval reads
+                            // it.
                             mInboxEwsFolderId = mMicrosoftOAuthConnection.CreateFolder(EwsFolderId.Root, mInboxFolder);
                             Logger.Log(this, Level.Info, "{0}, Successfully created folder '{1}'", mLoggingPrefix, mInboxFolder);
+                        }
+                        else
+                        {
+                            mInboxEwsFolderId = mMicrosoftOAuthConnection.FindFolder(EwsFolderId.Root, mInboxFolder).Id;
                         }
 
                         Logger.Log(this, Level.Info, "{0}, Using custom folder named '{1}' as Inbox folder", mLoggingPrefix, mInboxFolder);
@@ -661,7 +661,7 @@ namespace Storage.EmailService
             {
                 lock (mImapConnectionLock)
                 {
-                    var inboxSummary = mMicrosoftOAuthConnection.GetFolderInfo(EwsFolderId.Inbox);
+                    var inboxSummary = mMicrosoftOAuthConnection.GetFolderInfo(mInboxEwsFolderId);
                     var inboxSummaryMessageCount = inboxSummary.ItemsTotal;
 
                     // Items already handed on but not yet filed still sit in the Inbox, so they
@@ -683,10 +683,11 @@ namespace Storage.EmailService
                     var messageIndexes = new ImapMessageSet();
                     messageIndexes.AddRange(msgStart, msgEnd);
                     Logger.Log(this, Level.Debug, "{0}, Retrieving {1} message headers from the Inbox", mLoggingPrefix, msgEnd - msgStart + 1);
-                    // The page is always read from index 0, using the size from Settings.Default
-                    // rather than the configured MaxHeadersToDownload, so pending items come back
-                    // again here. ProcessMessageHeaders filters them out by item id.
-                    messageHeaderList = mMicrosoftOAuthConnection.GetMessageList(EwsFolderId.Inbox, EwsPageView.CreateIndexed(0, Settings.Default.EmailService_MaxHeadersToDownload));
+                    // The page is always read from index 0 and widened by the pending count, using
+                    // the size from Settings.Default rather than the configured
+                    // MaxHeadersToDownload, so pending items come back again here.
+                    // ProcessMessageHeaders filters them out by item id.
+                    messageHeaderList = mMicrosoftOAuthConnection.GetMessageList(mInboxEwsFolderId, EwsPageView.CreateIndexed(0, mPendingInboxItems.Count + Settings.Default.EmailService_MaxHeadersToDownload));
 
                     Logger.Log(this, Level.Info, "{0}, Retrieved {1} messages headers from the Inbox", mLoggingPrefix, messageHeaderList.Where(m => !mPendingInboxItems.ContainsKey(m.Id.Value)).Count());
                 }
@@ -916,7 +917,7 @@ namespace Storage.EmailService
                 response = exception.Response as HttpWebResponse;
 
                 string mimeType = response.ContentType;
-                if (!mimeType.StartsWith("application/json", StringComparison.Ordinal)) { throw; }
+                if (!mimeType.StartsWith("application/json", StringComparison.Ordinal)) { response.Close(); throw; }
 
                 Dictionary<string, object> dictionary = DeserializeJson(ReadResponseToEnd(response));
 
