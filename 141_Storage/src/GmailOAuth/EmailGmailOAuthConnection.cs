@@ -401,11 +401,12 @@ namespace GmailOAuth
 				catch ( OAuthGcpException ex )
 				{
 					Logger.Log( Level.Error, $"{mLoggingPrefix} - {ex.Message}." );
+					throw;
 				}
 				catch ( Exception ex )
 				{
 					// On an expired token, the token is refreshed and login is retried once. An
-					// exception from that retry propagates after the finally block runs.
+					// exception from that retry propagates.
 					if ( EmailHelper.IsInvalidAccessToken( ex ) )
 					{
 						Logger.Log( this, Level.Info, $"{mLoggingPrefix}, access token has expired, let's get a new access token." );
@@ -418,15 +419,14 @@ namespace GmailOAuth
 					else
 					{
 						Logger.Log( this, Level.Error, $"{mLoggingPrefix}, Error logging into Gmail OAuth server. Message: {ex.Message}; Exception: {ex}" );
+						throw;
 					}
 				}
-				finally
-				{
-					// Send runs in finally, so it is attempted even when login failed. Any
-					// resulting exception comes from the SMTP client.
-					client.Send( mailMessage );
-					client.Disconnect();
-				}
+
+				// Send runs only after a successful login. Any resulting exception comes from
+				// the SMTP client.
+				client.Send( mailMessage );
+				client.Disconnect();
 			}
 		}
 
@@ -494,10 +494,13 @@ namespace GmailOAuth
 					mImapConnection.SendCommand( "NAMESPACE" );
 					ImapResponse response = mImapConnection.ReadResponse();
 					string responseString = "";
-					// Only the last response line is kept, so the regex has to match that line.
+					// Only the response line that matches the regex is kept.
 					foreach ( ImapResponseLine line in response.GetLines() )
 					{
-						responseString = line.Raw;
+						if ( regex.IsMatch( line.Raw ) )
+						{
+							responseString = line.Raw;
+						}
 					}
 
 					mEmailNamespace = regex.Match(responseString).Groups[1].Value;
@@ -645,7 +648,7 @@ namespace GmailOAuth
 					}
 
 					// Get the range of message headers to download.
-					int indexStart = mPendingInboxItems.Count + 1;
+					int indexStart = 1;
 					int indexEnd = Math.Min( mPendingInboxItems.Count + EmailServiceConfiguration.MaxHeadersToDownload,
 											 inboxTotalMessageCount );
 					var sequences = new ImapMessageSet();
