@@ -152,13 +152,13 @@ namespace Storage
 					Console.WriteLine("Enter 'i' to Install Service, 'u' to Uninstall Service and 'q' to Quit.");
 					var input = System.Console.ReadLine();
 
-					// Unrecognised input, including null at end of stream, just shows the prompt
-					// again.
+					// Unrecognised input just shows the prompt again; null at end of stream
+					// quits.
 					if (input == "i")
 						Install();
 					else if (input == "u")
 						Uninstall();
-					else if (input == "q")
+					else if (input == "q" || input == null)
 					{
 						ms.Stop();
 						complete = true;
@@ -231,7 +231,7 @@ namespace Storage
 		{
 			try
 			{
-				var sc = new ServiceController("jaltaRen Storage Service");
+				using (var sc = new ServiceController("jaltaRen Storage Service"))
 				if (sc.Status == ServiceControllerStatus.Running)
 				{
 					Logger.Log(Level.Info, "Stopping jaltaRen Storage Service");
