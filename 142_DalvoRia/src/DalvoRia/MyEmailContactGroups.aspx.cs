@@ -141,7 +141,7 @@ namespace DalvoRia
             {
             SetUpFormLanguage();
             BindContactGroupsGrid(dgEmailGroup.CurrentPageIndex);
-            ViewState["SortOrder"] = " DESC";
+            ViewState["SortOrder"] = " ASC";
             }
 
             chkSelectAll.Checked = false;
