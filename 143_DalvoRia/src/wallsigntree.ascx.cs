@@ -146,6 +146,9 @@ namespace DalvoRia
                     username = Request.QueryString[ViewStateUsername];
                 }
 
+                ViewState[ViewStateUserId]   = userId.ToString();
+                ViewState[ViewStateUsername] = username;
+
                 BuildTreeView();
             }
         }
@@ -178,10 +181,15 @@ namespace DalvoRia
             _ItemID		= ItemID;
             _SiteID		= SiteID;
             _SignID		= SignID;
+
+            if (ViewState[ViewStateUserId] != null)
+            {
+                userId   = new System.Guid((string)ViewState[ViewStateUserId]);
+                username = (string)ViewState[ViewStateUsername];
+            }
             
             // This clears and rebuilds the whole tree at once. On a postback userId and username
-            // still hold their defaults here, so group links carry an empty Guid and an empty
-            // Username.
+            // are restored from view state above, so group links keep the values from the first load.
             BuildTreeView();
         }
 
