@@ -293,6 +293,7 @@ namespace DalvoRia
 		/// </summary>
 		private void RebindDeviceTypes()
 		{
+			CurrentDeviceType = -1;
 			BindSupportedDeviceTypes();
 			ClearSelectedDevices();
 			ResetCheckBoxes();
