@@ -36,12 +36,14 @@ namespace RealtimeExtension.Controllers
         private static ObservableCollection<CardViewModel> mEmployeeCards = null;
         public static ObservableCollection<CardViewModel> EmployeeCards { get { return mEmployeeCards ?? (mEmployeeCards = new ObservableCollection<CardViewModel>()); } }
 
+        // Subscriptions made by the last fill of each device type's card collection
+        private static readonly Dictionary<SystemDeviceType, List<IDisposable>> mSubscriptions = new Dictionary<SystemDeviceType, List<IDisposable>>();
+
         // Generates an observable collection of CardViewModels based off of the device type that is passed into the function
         internal static ObservableCollection<CardViewModel> GenerateObservableCardCollection(RealtimeViewModel hostVM, SystemDeviceType deviceType, IEnterpriseAssistant enterpriseAssistant)
         {
-            // The same shared collection is filled and returned on every call, and each call adds
-            // another set of cards and subscriptions, so repeat calls for one type duplicate
-            // cards.
+            // The same shared collection is returned on every call; each call empties it and
+            // ends the previous call's subscriptions before filling and subscribing it again.
             try
             {
                 switch (deviceType)
@@ -93,6 +95,8 @@ namespace RealtimeExtension.Controllers
         /// </summary>
         private static void InitializeCardCollection<T>(RealtimeViewModel hostVM, IObservableCollection<T> sourceCollection, SystemDeviceType deviceType, ObservableCollection<CardViewModel> cardCollection) where T : INotifyPropertyChanged
         {
+            var subscriptions = ResetCardCollection(deviceType, cardCollection);
+
             // Initialize card collection
             sourceCollection.ToSafeList().ForEach(device =>
             {
@@ -101,12 +105,12 @@ namespace RealtimeExtension.Controllers
             });
 
             // Watch device collection for additions and removals
-            sourceCollection.AsCollectionObservable().Where(args => args.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Add)
-                .SelectMany(args => args.NewItems).Subscribe(device => { cardCollection.Add(new CardViewModel(hostVM, deviceType, device)); });
+            subscriptions.Add(sourceCollection.AsCollectionObservable().Where(args => args.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Add)
+                .SelectMany(args => args.NewItems).Subscribe(device => { cardCollection.Add(new CardViewModel(hostVM, deviceType, device)); }));
             // Cards are matched to devices by reference, so only the card wrapping that exact
             // instance is removed.
-            sourceCollection.AsCollectionObservable().Where(args => args.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Remove)
-                .SelectMany(args => args.OldItems).Subscribe(device => { cardCollection.RemoveWhere(card => card.ServerData == (object)device); });
+            subscriptions.Add(sourceCollection.AsCollectionObservable().Where(args => args.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Remove)
+                .SelectMany(args => args.OldItems).Subscribe(device => { cardCollection.RemoveWhere(card => card.ServerData == (object)device); }));
         }
         /// <summary>
         /// Employee cards also track media servers: each card receives the server list when it is
@@ -114,6 +118,8 @@ namespace RealtimeExtension.Controllers
         /// </summary>
         private static void InitializeEmployeeCardCollection(RealtimeViewModel hostVM, IObservableCollection<Employee> employeeCollection)
         {
+            var subscriptions = ResetCardCollection(SystemDeviceType.Employee, EmployeeCards);
+
             // Initialize configuration provider
             var configProvider = Extension.Instance.ExtensionHost.ServerDataFactory.Encapsulate<IConfigProvider>(null);
 
@@ -126,29 +132,44 @@ namespace RealtimeExtension.Controllers
             });
 
             // Watch device collection for additions and removals
-            employeeCollection.AsCollectionObservable().Where(args => args.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Add).SelectMany(args => args.NewItems)
-                .Subscribe(device => { EmployeeCards.Add(new EmployeeCardViewModel(hostVM, device, configProvider.GetMediaServers())); });
+            subscriptions.Add(employeeCollection.AsCollectionObservable().Where(args => args.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Add).SelectMany(args => args.NewItems)
+                .Subscribe(device => { EmployeeCards.Add(new EmployeeCardViewModel(hostVM, device, configProvider.GetMediaServers())); }));
             // Comparison is reference equality between ServerData and the removed employee.
-            employeeCollection.AsCollectionObservable().Where(args => args.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Remove).SelectMany(args => args.OldItems)
-                .Subscribe(device => { EmployeeCards.RemoveWhere(card => card.ServerData == device); });
+            subscriptions.Add(employeeCollection.AsCollectionObservable().Where(args => args.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Remove).SelectMany(args => args.OldItems)
+                .Subscribe(device => { EmployeeCards.RemoveWhere(card => card.ServerData == device); }));
 
             //Watch for changes to media severs collection - used to add and remove media server monitors on the cards
-            configProvider.GetMediaServers().AsCollectionObservable().Where(args => args.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Add)
+            subscriptions.Add(configProvider.GetMediaServers().AsCollectionObservable().Where(args => args.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Add)
                 .SelectMany(args => args.NewItems)
                 .Subscribe(server =>
                 {
                     // The cast assumes every entry in EmployeeCards is an EmployeeCardViewModel,
                     // which holds because this method is the only place that adds to it.
                     EmployeeCards.ForEach(x => ((EmployeeCardViewModel)x).AddMediaServerMonitor(server));
-                });
-            configProvider.GetMediaServers().AsCollectionObservable().Where(args => args.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Remove)
+                }));
+            subscriptions.Add(configProvider.GetMediaServers().AsCollectionObservable().Where(args => args.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Remove)
                 .SelectMany(args => args.OldItems)
                 .Subscribe(server =>
                 {
-                    // The subscriptions are never disposed, so the cards stay updated for as long
-                    // as the source collections exist.
+                    // The subscriptions last until the next fill for this type ends them, so the
+                    // cards stay updated until then.
                     EmployeeCards.ForEach(x => ((EmployeeCardViewModel)x).RemoveMediaServerMonitor(server));
-                });
+                }));
+        }
+
+        /// <summary>
+        /// Ends the subscriptions of an earlier fill for the device type and empties its card
+        /// collection, so a repeat call refills it once instead of adding a second set of cards.
+        /// </summary>
+        private static List<IDisposable> ResetCardCollection(SystemDeviceType deviceType, ObservableCollection<CardViewModel> cardCollection)
+        {
+            List<IDisposable> subscriptions;
+            if (mSubscriptions.TryGetValue(deviceType, out subscriptions))
+            {
+                subscriptions.ForEach(subscription => subscription.Dispose());
+            }
+            cardCollection.Clear();
+            return mSubscriptions[deviceType] = new List<IDisposable>();
         }
     }
 }
