@@ -97,11 +97,11 @@ namespace RealtimeExtension.ViewModels
 
             TextBlock textBlock = element as TextBlock;
 
-            // If PropertySource does not implement INotifyPropertyChanged, Source becomes null and
-            // the binding has no source object.
+            // If PropertySource does not implement INotifyPropertyChanged, the binding still reads
+            // the value but does not receive change notifications.
             var binding = new Binding(this.ObservingPropertyName)
             {
-                Source = (this.PropertySource as INotifyPropertyChanged),
+                Source = this.PropertySource,
                 Mode = BindingMode.OneWay,
                 Converter = CardStatConverterFactory.GetConverterForPropertyType((dynamic)this.PropertySource, this.ObservingPropertyName)
             };
