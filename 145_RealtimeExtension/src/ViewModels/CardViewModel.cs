@@ -45,6 +45,8 @@ namespace RealtimeExtension.ViewModels
 
         private Timer longestWaitingConversationDurationTimer;
 
+        private readonly Dispatcher mDispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+
         private bool _IsSelected;
         /// <summary>
         /// gets or sets a value indicating whether the card is selected
@@ -112,12 +114,11 @@ namespace RealtimeExtension.ViewModels
 
             this.Glyph = PrepareCardGlyph(this.DeviceType);
 
-            // The timer starts in the constructor and runs whatever the device type or load state
-            // is. It is never stopped or detached here, so it keeps this instance reachable while
-            // it runs.
+            // The timer runs whatever the device type is, but only while the card view is loaded:
+            // it starts when the view loads and stops when it unloads, so a card that is unloaded
+            // or never shown is not kept reachable by it.
             longestWaitingConversationDurationTimer = new Timer(1000);
             longestWaitingConversationDurationTimer.Elapsed += RunLongestWaitingConversationDurationTimer;
-            longestWaitingConversationDurationTimer.Start();
         }
 
 
@@ -318,6 +319,8 @@ namespace RealtimeExtension.ViewModels
             if (_CardView != null)
                 _CardView.Unloaded += OnCardViewUnloaded;
 
+            longestWaitingConversationDurationTimer.Start();
+
             switch (DeviceType)
             {
                 case SystemDeviceType.Agent:
@@ -355,6 +358,8 @@ namespace RealtimeExtension.ViewModels
             // OnCardViewLoaded call attaches it again.
             if (_CardView != null)
                 _CardView.Unloaded -= OnCardViewUnloaded;
+
+            longestWaitingConversationDurationTimer.Stop();
 
             switch (DeviceType)
             {
@@ -743,12 +748,18 @@ namespace RealtimeExtension.ViewModels
 
         #region Device Timers to modify wait durations
         /// <summary>
-        /// Raised by System.Timers.Timer on a thread-pool thread, not on the UI dispatcher. Every
-        /// second it reads WaitingConversations and writes LongestWaitingConversationDuration
-        /// through SetPropertyValue.
+        /// Raised by System.Timers.Timer on a thread-pool thread and passed on to the dispatcher
+        /// that created the card. Every second it reads WaitingConversations and writes
+        /// LongestWaitingConversationDuration through SetPropertyValue.
         /// </summary>
         private void RunLongestWaitingConversationDurationTimer(object source, ElapsedEventArgs e)
         {
+            if (!mDispatcher.CheckAccess())
+            {
+                mDispatcher.BeginInvoke(new Action(() => RunLongestWaitingConversationDurationTimer(source, e)));
+                return;
+            }
+
             if (WaitingConversations > 0)
             {
                 // Each tick adds one second to the last figure from the monitor while anything is
