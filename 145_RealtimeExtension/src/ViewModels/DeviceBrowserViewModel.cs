@@ -75,7 +75,7 @@ namespace RealtimeExtension.ViewModels
 
                 if (value != null)
                 {
-                    RegisterDeviceEventHandlers(mSourceDevices.ToList());
+                    RegisterDeviceEventHandlers(mSourceDevices);
                     FilterDevices = new ListCollectionView(value);
                     FilterDevices.SortDescriptions.Add(TitleSortDescription);
 
@@ -194,7 +194,7 @@ namespace RealtimeExtension.ViewModels
 			{
 				if (SourceDevices == null)
 				{
-					return false;
+					return true;
 				}
 				return SourceDevices.ToList().All(card => !card.IsSelected);
 			}
@@ -255,6 +255,7 @@ namespace RealtimeExtension.ViewModels
                 if (PinnedDevice != null)
                 {
                     PinnedDevice.IsPinned = false;
+                    UnregisterPinnedRelatedDevicesEvents();
                 }
 
                 if (mPinnedDevice != value)
@@ -696,7 +697,7 @@ namespace RealtimeExtension.ViewModels
                 {
                     FilterDevices.SortDescriptions.Remove(SelectedSortDescription);
                 }
-                else
+                else if (!FilterDevices.SortDescriptions.Contains(SelectedSortDescription))
                 {
                     FilterDevices.SortDescriptions.Insert(0, SelectedSortDescription);
                 }
