@@ -7,9 +7,10 @@ using System.ServiceModel;
 namespace Elderix.Communicator.API
 {
 	/// <summary>
-	/// Not marked DataContract, so DataMember marks here do not drive serialization as they would
-	/// on a contract type.
+	/// Marked DataContract, so DataMember marks here drive serialization as they do
+	/// on the other contract types.
 	/// </summary>
+	[DataContract]
 	public class UserStatus
 	{
 		internal UserStatus() { }
