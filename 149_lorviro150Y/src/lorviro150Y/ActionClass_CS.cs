@@ -358,7 +358,7 @@ namespace lorviro150Y
 
 				// An attribute is replaced when any replace# value matches its name ignoring case;
 				// otherwise the value is added alongside existing ones.
-				for (int j = 0; j < replaceNames.Length; j++) {
+				for (int j = 0; replaceNames != null && j < replaceNames.Length; j++) {
 					if (input.ef(replaceNames[j]).ToLower().Equals(fieldname.ToLower())) {
 						replace = true;
 					}
