@@ -73,7 +73,7 @@ namespace jaltaRen.Monitoring.Client.Alarms {
         public int CategoryType { get; set; }
 
         public string Code {
-            get { return Name.Split().FirstOrDefault() ?? "UnknownAlarmName"; }
+            get { return (Name == null ? null : Name.Split().FirstOrDefault()) ?? "UnknownAlarmName"; }
         }
 
         public string KnowledgebaseLink {
