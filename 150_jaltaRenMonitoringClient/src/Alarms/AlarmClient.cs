@@ -13,6 +13,14 @@ namespace jaltaRen.Monitoring.Client.Alarms {
             InvokeServer("PostAlarmData", requests);
         }
 
+        /// <summary>
+        /// Like PostAlarmData, but tells whether the post went through, so a queued batch can be
+        /// kept for another try.
+        /// </summary>
+        internal bool TryPostAlarmData(PostAlarmDataRequest[] requests) {
+            return InvokeServer("PostAlarmData", requests);
+        }
+
         public void PostGeneralAlarm(Guid alarmId, string classifier, bool isAlerting, string addtionalDetails = null) {
             PostAlarmData(new PostAlarmDataRequest(alarmId, classifier, isAlerting, addtionalDetails));
         }
@@ -21,11 +29,13 @@ namespace jaltaRen.Monitoring.Client.Alarms {
             PostGeneralAlarm(alarmId, mediaServerId.ToString(), isAlerting, additionalDetails);
         }
 
-        private void InvokeServer(string methodName, object request) {
+        private bool InvokeServer(string methodName, object request) {
             try {
                 this.Invoke(methodName, new[] { request });
+                return true;
             } catch (Exception ex) {
                 ClientConnectionLogger.LogClientException(typeof(AlarmClient), methodName, ex);
+                return false;
             }
         }
     }

@@ -57,14 +57,27 @@ namespace jaltaRen.Monitoring.Client.Alarms {
 
         private static void ProcessAlarmClientQueue() {
             PostAlarmDataRequest[] alarmInfos;
+            AlarmInformation[] pending;
 
             lock (mAlarmInformationQueue) {
-                alarmInfos = mAlarmInformationQueue.Select(alarmInfo => new PostAlarmDataRequest(alarmInfo.AlarmId, alarmInfo.Classifier, alarmInfo.IsAlerting, alarmInfo.AdditionalDetails)).ToArray();
+                pending = mAlarmInformationQueue.ToArray();
+                alarmInfos = pending.Select(alarmInfo => new PostAlarmDataRequest(alarmInfo.AlarmId, alarmInfo.Classifier, alarmInfo.IsAlerting, alarmInfo.AdditionalDetails)).ToArray();
                 mAlarmInformationQueue.Clear();
             }
 
             if (alarmInfos.Any()) {
-                Post(() => Client.PostAlarmData(alarmInfos));
+                bool posted = false;
+                Post(() => posted = Client.TryPostAlarmData(alarmInfos));
+                if (!posted) {
+                    lock (mAlarmInformationQueue) {
+                        AlarmInformation[] newer = mAlarmInformationQueue.ToArray();
+                        mAlarmInformationQueue.Clear();
+                        foreach (AlarmInformation info in pending.Concat(newer)) {
+                            mAlarmInformationQueue.Enqueue(info);
+                        }
+                    }
+                    mWaitHandle.Set();
+                }
             }
 
             mWaitHandle.WaitOne();
