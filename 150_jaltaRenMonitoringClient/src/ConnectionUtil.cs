@@ -27,7 +27,15 @@ namespace jaltaRen.Monitoring.Client
       // A non-blank OverrideFeedAddress replaces the whole URL and ignores aAddress. Otherwise
       // https is used only when the 32-bit registry value SSL equals the boxed int 1. A missing
       // value counts as 0, giving http.
-      return new Uri(!string.IsNullOrWhiteSpace(Properties.Settings.Default.OverrideFeedAddress) ? Properties.Settings.Default.OverrideFeedAddress : string.Format("http{1}://{0}/EnterpriseServicesWeb/ActiveAlarms.ashx", (object) aAddress, object.Equals((object) 1, Registry.LocalMachine.OpenSubKey32Bit("SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\Common", false).GetValue("SSL", (object) 0)) ? (object) "s" : (object) string.Empty));
+      return new Uri(!string.IsNullOrWhiteSpace(Properties.Settings.Default.OverrideFeedAddress) ? Properties.Settings.Default.OverrideFeedAddress : string.Format("http{1}://{0}/EnterpriseServicesWeb/ActiveAlarms.ashx", (object) aAddress, object.Equals((object) 1, ConnectionUtil.ReadSslValue()) ? (object) "s" : (object) string.Empty));
+    }
+
+    private static object ReadSslValue()
+    {
+      using (var key = Registry.LocalMachine.OpenSubKey32Bit("SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\Common", false))
+      {
+        return key.GetValue("SSL", (object) 0);
+      }
     }
 
     public static Uri CreateWebAlarmDispatcherBaseUri(string aAddress)
