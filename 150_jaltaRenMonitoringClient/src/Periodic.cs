@@ -44,7 +44,16 @@ namespace jaltaRen.Monitoring.Client
         if (this.mExecutionThread != null)
         {
           this.Stop();
-          this.mTerminatedWaitHandle.WaitOne();
+          // The lock is released during the wait so that the loop can take it and exit.
+          Monitor.Exit(mLocker);
+          try
+          {
+            this.mTerminatedWaitHandle.WaitOne();
+          }
+          finally
+          {
+            Monitor.Enter(mLocker);
+          }
         }
         this.mExecutionThread = this.CreateExecutionThread();
         this.mExecutionThread.Start();
@@ -91,9 +100,9 @@ namespace jaltaRen.Monitoring.Client
         {
             lock (mLocker)
             {
-          // This is re-checked under the lock because Stop may have cleared the flag while the
-          // loop waited for the lock.
-          if (!mIsRunning)
+          // This is re-checked under the lock because Stop may have cleared the flag, or Start may
+          // have begun a newer thread, while the loop waited for the lock.
+          if (!mIsRunning || this.mExecutionThread != Thread.CurrentThread)
                     break;
           else
           {
