@@ -111,7 +111,8 @@ namespace CCCProfileUpgradeTool
 							loggedConnectionString.Password = string.Empty;
 							Logger.Log(Level.Info, "Connecting to the DB using the connection string '{0}'", loggedConnectionString.ConnectionString);
 							m_progressText = Properties.Resources.ConnectingToDatabase;
-							SqlConnection sqlConnection = new SqlConnection(identity.DBConnectionString);
+							using (SqlConnection sqlConnection = new SqlConnection(identity.DBConnectionString))
+							{
 							sqlConnection.Open();
 							if (sqlConnection.State == System.Data.ConnectionState.Open)
 							{
@@ -140,6 +141,7 @@ namespace CCCProfileUpgradeTool
 							else
 							{
 								Logger.Log(Level.Error, "Failed to connect to the DB.");
+							}
 							}
 						}
 						else
@@ -216,13 +218,16 @@ namespace CCCProfileUpgradeTool
 				if (shellStateRow != null)
 				{
 					ShellState shellState = ToObjectFromString(shellStateRow.ProfileValue) as ShellState;
-					if (shellState.ProfileVersion == 0)
+					if (shellState == null)
+						Logger.Log(Level.Error, "MainTask state data could not be read for profile '{0}' ({1})", profile.Name, profile.ProfileUID);
+					else if (shellState.ProfileVersion == 0)
 					{
 						Logger.Log(Level.Info, "Processing profile: {0}", profile.Name);
 						m_progressText = string.Format(Properties.Resources.ProcessingProfile, profile.Name);
 
 						// Restore the profile
-						UpgradeForm upgradeForm = new UpgradeForm();
+						using (UpgradeForm upgradeForm = new UpgradeForm())
+						{
                         upgradeForm.Show();
                         upgradeForm.Visible = false;
 						if (restoreProfile(shellState, profile, upgradeForm))
@@ -241,6 +246,7 @@ namespace CCCProfileUpgradeTool
 						{
                             Logger.Log(Level.Info, "Failed to restore profile {0}.  Skipping.", profile.Name);
                             m_progressText = string.Format(Properties.Resources.DoneProcessingProfile, profile.Name);
+						}
 						}
 					}
 					else
@@ -279,6 +285,12 @@ namespace CCCProfileUpgradeTool
 				if (stateRow != null)
 				{
 					DockingState formState = ToObjectFromString(stateRow.ProfileValue) as DockingState;
+					if (formState == null)
+					{
+						Logger.Log(Level.Error, "Task state data could not be read for profile '{0}' ({1}), task ID '{2}'", profile.Name, profile.ProfileUID, taskInfo.TaskId);
+						success = false;
+						break;
+					}
                     upgradeForm.AddDockedChildForm(formState, getMonitorNameFromNavGraph(taskInfo.NavGraph), taskInfo.TaskId);
 				}
 				else
