@@ -181,15 +181,16 @@ namespace jaltaRen.DataSynchronizationEngine.ActiveDirectory
         }
 
         /// <summary>
-        /// Delete only marks added-and-unsaved rows as removed from the table; other rows stay in
-        /// the table until changes are accepted. This keeps the enumeration valid while rows are
-        /// being deleted.
+        /// Delete removes added-and-unsaved rows from the table at once; other rows stay in
+        /// the table until changes are accepted. The rows are collected before any is deleted
+        /// so the enumeration stays valid.
         /// </summary>
         private static void RemoveMissingUsers(IDictionary<string, ActiveDirectoryUser> users, PbxConfig pbxConfig)
         {
             pbxConfig.ActiveDirectoryUser
                 .Cast<PbxConfig.ActiveDirectoryUserRow>()
-                .Where(row => !users.ContainsKey(row.SecurityIdentifier))
+                .Where(row => row.RowState != System.Data.DataRowState.Deleted && !users.ContainsKey(row.SecurityIdentifier))
+                .ToList()
                 .ForEach(row => row.Delete());
         }
 
@@ -197,7 +198,8 @@ namespace jaltaRen.DataSynchronizationEngine.ActiveDirectory
         {
             pbxConfig.ActiveDirectoryGroup
                 .Cast<PbxConfig.ActiveDirectoryGroupRow>()
-                .Where(row => !groups.ContainsKey(row.SecurityIdentifier))
+                .Where(row => row.RowState != System.Data.DataRowState.Deleted && !groups.ContainsKey(row.SecurityIdentifier))
+                .ToList()
                 .ForEach(row => row.Delete());
         }
 
