@@ -74,7 +74,7 @@ namespace jaltaRen.DataSynchronizationEngine
         {
             var chosen = ChooseDeviceName(existingExtension.Name, extension.Name, extension.Dialable);
             string zenvafenExtensionName = chosen.ToString();
-            object zenvafenIpAddressFailOver = extension.IsFkSecondaryMediaServerNull() ? DBNull.Value : (object)FindZenvafenMediaServerFor(extension.SecondaryMediaSever).Pkey;
+            object zenvafenIpAddressFailOver = extension.IsFkSecondaryMediaServerNull() ? DBNull.Value : (object)FindZenvafenMediaServerIdFor(extension.SecondaryMediaSever);
             DSYourSite.tblConfig_ExtensionDataTable extensionDataTable = ZenvafenDataset.tblConfig_Extension;
             // Guid.Empty means no matching COS row exists yet; FkCos is then written as DBNull
             // rather than an empty Guid.
@@ -472,7 +472,7 @@ namespace jaltaRen.DataSynchronizationEngine
                 { queueDataTable.QueueTypeColumn, 1},   // 0 - Queue, 1 - RingGroup
             };
 
-            object zenvafenIpFailOver = ringGroup.IsFkSecondaryMediaServerNull() ? DBNull.Value : (object)FindZenvafenMediaServerFor(ringGroup.SecondaryMediaServer).Pkey;
+            object zenvafenIpFailOver = ringGroup.IsFkSecondaryMediaServerNull() ? DBNull.Value : (object)FindZenvafenMediaServerIdFor(ringGroup.SecondaryMediaServer);
             DSYourSite.tblConfig_RingGroupPropertiesDataTable ringGroupPropertiesDataTable = ZenvafenDataset.tblConfig_RingGroupProperties;
             var updateValues = new Dictionary<DataColumn, object>
             {
