@@ -103,7 +103,7 @@ namespace jaltaRen.DataSynchronizationEngine
                 if (lFailoverCandidates[0].FKNodeType == 16)
                 {
                     var lSmdrCandidates = (tblEnterpriseConfig_Node_Attributes_3300ICPMiTAIRow[])ZenvafenDataset.tblEnterpriseConfig_Node_Attributes_3300ICPMiTAI.Select(string.Format("[FKNode] = '{0}' ", aFkFailover));
-                    if (lSmdrCandidates.Length != 0)
+                    if (lSmdrCandidates.Length != 0 && lSmdrCandidates[0].SMDRComportSettings.Contains(";"))
                         ip = lSmdrCandidates[0].SMDRComportSettings.Split(';')[1].Split(':')[0];
                 }
                 return ip;
