@@ -151,7 +151,8 @@ namespace jaltaRen.Services.SipBroadcaster.Communications {
                     mServer.Stop();
 
                 foreach (RTClientProxy client in mClients.Values) {
-                    client.ClientHandler.Close();
+                    if (client.ClientHandler != null)
+                        client.ClientHandler.Close();
                 }
             } catch (Exception ex) {
                 Logger.Log(Level.Error, "Sip Listener realtime server: Stop {0}", ex);
@@ -299,12 +300,17 @@ namespace jaltaRen.Services.SipBroadcaster.Communications {
         }
 
         /// <summary>
-        /// Reads mClients without taking the lock.
+        /// Reads mClients under a reader lock.
         /// </summary>
         protected virtual RTClientProxy GetClient(long clientHandle) {
             RTClientProxy client;
-            if (!mClients.TryGetValue(clientHandle, out client)) {
-                return null;
+            mLock.AcquireReaderLock(LockTimeout);
+            try {
+                if (!mClients.TryGetValue(clientHandle, out client)) {
+                    return null;
+                }
+            } finally {
+                mLock.ReleaseReaderLock();
             }
 
             return client;
