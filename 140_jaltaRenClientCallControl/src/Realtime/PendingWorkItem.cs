@@ -12,7 +12,7 @@ namespace jaltaRen.Client.CallControl.Realtime
     {
         private short m_tag;
         private bool m_isComplete;
-        private System.Threading.AutoResetEvent m_completionSignal;
+        private System.Threading.ManualResetEvent m_completionSignal;
         private DateTime m_startTime = new DateTime();
         private TReturn m_returnValue = default(TReturn);
         private ClientMessage m_clientMessage;
@@ -48,7 +48,7 @@ namespace jaltaRen.Client.CallControl.Realtime
         {
             m_tag = tag;
             m_startTime = DateTime.Now;
-            m_completionSignal = new System.Threading.AutoResetEvent(false);
+            m_completionSignal = new System.Threading.ManualResetEvent(false);
         }
 
         public void SetComplete()
@@ -78,8 +78,8 @@ namespace jaltaRen.Client.CallControl.Realtime
             }
             else
             {
-                // An AutoResetEvent clears after releasing one waiter, so only the first WaitOne
-                // after SetComplete returns; a second call blocks or times out.
+                // A ManualResetEvent stays set once signalled, so every WaitOne after SetComplete
+                // returns.
                 if (m_completionSignal.WaitOne(TimeSpan.FromSeconds(timeoutSeconds), true) == false)
                 {
                     throw new System.TimeoutException(string.Format("Softphone proxy server did not respond after {0} seconds", timeoutSeconds));
