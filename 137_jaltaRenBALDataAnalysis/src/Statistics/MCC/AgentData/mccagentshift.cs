@@ -1157,7 +1157,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             {
                 // Uses local time floored to a quarter hour, while durations elsewhere are
                 // compared in UTC.
-                DateTime currentInterval = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, (DateTime.Now.Minute - (DateTime.Now.Minute % 15)), 0);
+                DateTime now = DateTime.Now;
+                DateTime currentInterval = new DateTime(now.Year, now.Month, now.Day, now.Hour, (now.Minute - (now.Minute % 15)), 0);
 
                 if ((Shifts.LastVerifiedIntervalTime != currentInterval) && (LastCreditedTime < currentInterval))
                 {
