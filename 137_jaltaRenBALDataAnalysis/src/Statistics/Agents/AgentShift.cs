@@ -984,8 +984,9 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 			{
 				// Rounds the current local time down to its interval. For example, 10:07 becomes
 				// 10:00.
-				var nowIntervalTimeForGetRealtimeAgentShiftData = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour,
-					 DateTime.Now.Minute - (DateTime.Now.Minute % 15), 0);
+				var now = DateTime.Now;
+				var nowIntervalTimeForGetRealtimeAgentShiftData = new DateTime(now.Year, now.Month, now.Day, now.Hour,
+					 now.Minute - (now.Minute % 15), 0);
 
 				if (Shifts.LastVerifiedIntervalTime != nowIntervalTimeForGetRealtimeAgentShiftData)
 				{
