@@ -208,13 +208,14 @@ namespace jaltaRen.IQFramework
 					// The name has one-second resolution with no zero padding, for example
 					// 2024-3-7-9-5-2. Two updates within the same second reuse the same folder,
 					// because CreateSubdirectory succeeds on an existing folder.
+					DateTime now = DateTime.Now;
 					string directoryName =  string.Format("{0}-{1}-{2}-{3}-{4}-{5}",
-						DateTime.Now.Year,
-						DateTime.Now.Month,
-						DateTime.Now.Day,
-						DateTime.Now.Hour,
-						DateTime.Now.Minute,
-						DateTime.Now.Second);
+						now.Year,
+						now.Month,
+						now.Day,
+						now.Hour,
+						now.Minute,
+						now.Second);
 					directory = mainTmpDirectory.CreateSubdirectory(directoryName);
 					if(directory.Exists)
 					{
