@@ -263,22 +263,23 @@ namespace ClientSupportPackage
         /// </summary>
         private string GetFTPFileName()
         {
+            DateTime now = DateTime.Now;
             string ftpFileName = Utility.MakeSafeFileName(
                                             EnterpriseServer.GetInstance().CommpanyName +
                                             "_" +
                                             Environment.MachineName +
                                             "_" +
-                                            DateTime.Now.Year.ToString() +
+                                            now.Year.ToString() +
                                             "_" +
-                                            DateTime.Now.Month.ToString() +
+                                            now.Month.ToString() +
                                             "_" +
-                                            DateTime.Now.Day.ToString() +
+                                            now.Day.ToString() +
                                             "_" +
-                                            DateTime.Now.Hour.ToString() +
+                                            now.Hour.ToString() +
                                             "_" +
-                                            DateTime.Now.Minute.ToString() +
+                                            now.Minute.ToString() +
                                             "_" +
-                                            DateTime.Now.Second.ToString() + 
+                                            now.Second.ToString() + 
                                             "_" +
                                             Properties.Settings.Default.DefaultPackageFileName);
 
