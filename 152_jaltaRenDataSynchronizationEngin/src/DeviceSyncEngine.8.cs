@@ -99,7 +99,7 @@ namespace jaltaRen.DataSynchronizationEngine
             // A null secondary server is written as DBNull so the stored failover link is cleared.
             object failoverGuid = agentGroup.IsFkSecondaryMediaServerNull()
                                       ? (object)DBNull.Value
-                                      : FindZenvafenMediaServerFor(agentGroup.SecondaryMediaSever).Pkey;
+                                      : FindZenvafenMediaServerIdFor(agentGroup.SecondaryMediaSever);
 
             DSYourSite.tblConfig_AgentGroupDataTable tblConfig_AgentGroupTable = this.ZenvafenDataset.tblConfig_AgentGroup;
 
