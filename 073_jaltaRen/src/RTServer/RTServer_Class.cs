@@ -225,7 +225,8 @@ namespace jaltaRen.RTServer
                 
                 foreach(RTClientProxy client in this.m_clients.Values)
                 {
-                    client.ClientHandler.Close();
+                    if (client.ClientHandler != null)
+                        client.ClientHandler.Close();
                 }
             }
             catch (Exception ex)
@@ -619,9 +620,17 @@ namespace jaltaRen.RTServer
         protected virtual RTClientProxy GetClient(long clientHandle)
         {
             RTClientProxy client;
-            if(!m_clients.TryGetValue(clientHandle, out client))
+            this.m_lock.AcquireReaderLock(m_lockTimeout);
+            try
             {
-                return null;
+                if(!m_clients.TryGetValue(clientHandle, out client))
+                {
+                    return null;
+                }
+            }
+            finally
+            {
+                this.m_lock.ReleaseReaderLock();
             }
 
             return client;
