@@ -87,6 +87,21 @@ namespace jaltaRen.Tests.Monitoring
         }
 
         [Fact]
+        public void RestartingARunningExecutorDoesNotHang()
+        {
+            var ran = new System.Threading.AutoResetEvent(false);
+            var executor = new PeriodicActionExecutorFactory().Create("KeepAlive", TimeSpan.FromMilliseconds(1), "KeepAlive failed", () => ran.Set());
+            executor.Start();
+            Assert.True(ran.WaitOne(5000));
+            var restarts = new System.Threading.Thread(() => { for (int i = 0; i < 20; i++) executor.Start(); }) { IsBackground = true };
+            restarts.Start();
+            Assert.True(restarts.Join(10000));
+            ran.Reset();
+            Assert.True(ran.WaitOne(5000));
+            executor.Stop();
+        }
+
+        [Fact]
         public void AlarmValueIsShownThroughItsConverterExpression()
         {
             var status = new AlarmStatus(Guid.NewGuid(), "DiskSpace", AlarmSeverity.Minor, 3072) { ValueConverterExpression = "{0} / 1024 + ' GB'" };
