@@ -63,13 +63,17 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
 
         public override bool Flush(DateTime time)
         {
-            // The dirty flag is cleared before saving, so a failed save does not leave it set
-            // again.
+            // The dirty flag is cleared before saving and set again if the save fails.
             Dirty = false;
             // The save goes through the agent's stream. Because of short-circuiting, it is skipped
             // when the base flush fails.
-            return base.Flush(time) && 
+            bool flushed = base.Flush(time) && 
                 m_Agent.StatisticManager.VoiceDeviceStatStream.UpdateDNDCodeByAgent(this);
+            if (!flushed)
+            {
+                Dirty = true;
+            }
+            return flushed;
         }
         
     }
