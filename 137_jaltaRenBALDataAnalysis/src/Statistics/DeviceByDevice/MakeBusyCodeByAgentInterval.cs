@@ -63,10 +63,15 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
 
         public override bool Flush(DateTime time)
         {
-            // The dirty flag is cleared first. The agent stream save runs only when the base flush
-            // succeeds.
+            // The dirty flag is cleared first and set again if the save fails. The agent stream
+            // save runs only when the base flush succeeds.
             Dirty = false;
-            return base.Flush(time) && m_Agent.StatisticManager.VoiceDeviceStatStream.UpdateMakeBusyCodeByAgent(this);
+            bool flushed = base.Flush(time) && m_Agent.StatisticManager.VoiceDeviceStatStream.UpdateMakeBusyCodeByAgent(this);
+            if (!flushed)
+            {
+                Dirty = true;
+            }
+            return flushed;
         }
     }
 }
