@@ -451,9 +451,10 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
                 }
                 catch (ZipException e)
                 {
-                    // A ZipException is logged and compression is skipped, leaving the existing
-                    // zip in place. Other exceptions, including the failed TestArchive, propagate.
+                    // A ZipException is logged and the zip is rebuilt from the raw file. Other
+                    // exceptions, including the failed TestArchive, propagate.
                     Logger.Log(Level.Error, "Failed to load zipped file {0} {1}", regFullFilename, e);
+                    bDoCompression = true;
                 }
                 finally
                 {
@@ -1166,9 +1167,12 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
                 {
                     m_streamType = StreamTypes.Traffic;
                 }
+                else if (sStreamName.StartsWith(c_CONVERSATION_EVENT_FILEPREFIX.ToString().ToLower()))
+                {
+                    m_streamType = StreamTypes.ConversationEvent;
+                }
 
-                // The 8 characters after the prefix letter must be the date in yyyyMMdd. A 'c'
-                // prefix sets no stream type.
+                // The 8 characters after the prefix letter must be the date in yyyyMMdd.
                 string sDate = sStreamName.Substring(1, 8);
                 m_day = DateTime.ParseExact(sDate, "yyyyMMdd", null);
 
