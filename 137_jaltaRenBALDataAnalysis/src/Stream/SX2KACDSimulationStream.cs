@@ -129,10 +129,9 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
             }
             else
             {
-                // Short paths take all but one character, e.g. "P12" gives "12"; a path without
-                // the 'P' prefix loses its last character, and an empty path throws on the index
-                // check above.
-                iPathLineNumLength = sPath.Length - 1;
+                // Short paths take all characters after any leading 'P', e.g. "P12" gives "12";
+                // an empty path throws on the index check above.
+                iPathLineNumLength = sPath.Length - iPathLineNumStart;
             }
 
             // int.Parse throws below if the extracted part is not numeric.
@@ -181,7 +180,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
             }
             else
             {
-                iPathLineNumLength = sPath.Length - 1;
+                iPathLineNumLength = sPath.Length - iPathLineNumStart;
             }
 
             sPathNumberString = sPath.Substring(iPathLineNumStart, iPathLineNumLength);
