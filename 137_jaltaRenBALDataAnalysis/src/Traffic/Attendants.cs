@@ -311,7 +311,7 @@ namespace jaltaRen.BAL.DataAnalysis.Traffic
 			(int)this.m_eFKDeviceType																// I_DEVICETYPE 
 			,this.m_strReporting.Trim()															// PK_Reporting_Key
 			,this.m_CurrentMediaServer																// FK_MediaServer
-			,this.m_dtDate.ToString("MM/dd/yyyy hh:mm:ss")											// Full Date
+			,this.m_dtDate.ToString("MM/dd/yyyy HH:mm:ss")											// Full Date
 			,this.m_iFKInterval																		// FK_Interval
 			,this.m_strAnswered																		// I_ANSWERED
 			,GetUsageInSeconds(this.m_eUsage, Convert.ToDecimal(this.m_strOccupancy, new CultureInfo("en-US").NumberFormat))	// I_USAGE
