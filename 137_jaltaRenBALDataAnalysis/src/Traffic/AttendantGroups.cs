@@ -214,7 +214,7 @@ namespace jaltaRen.BAL.DataAnalysis.Traffic
                 (int)this.m_eFKDeviceType,
                 m_strReporting.Trim(),
                 this.m_CurrentMediaServer,
-                this.m_dtDate.ToString("MM/dd/yyyy hh:mm:ss"),
+                this.m_dtDate.ToString("MM/dd/yyyy HH:mm:ss"),
                 this.m_iFKInterval,
                 m_strAnswered.Trim(),                
                 m_strBusyPeg.Trim(),
