@@ -194,7 +194,7 @@ namespace jaltaRen.BAL.DataAnalysis.Traffic
 				(int)this.m_eFKDeviceType,						// I_DEVICETYPE 
 				this.m_strReporting,							// PK_Reporting_Key
 				this.m_CurrentMediaServer,							// FK_MediaServer
-				this.m_dtDate.ToString("MM/dd/yyyy hh:mm:ss"),	// Full Date
+				this.m_dtDate.ToString("MM/dd/yyyy HH:mm:ss"),	// Full Date
 				this.m_iFKInterval,								// FK_Interval
 				this.m_strPeg.Trim(),							// I_PEG
 				Convert.ToDecimal(this.m_strUsage.Trim(), new CultureInfo("en-US").NumberFormat).ToString(),	// I_USAGE
