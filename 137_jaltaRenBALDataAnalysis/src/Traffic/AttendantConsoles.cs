@@ -196,7 +196,7 @@ namespace jaltaRen.BAL.DataAnalysis.Traffic
         {            
             // Pipe positions are fixed columns of the bulk load format. Occupancy is written as
             // usage in seconds, and the day of week is 1 for Sunday through 7 for Saturday.
-            return string.Format(
+            return string.Format(new CultureInfo("en-US"),
                 "{0}|{1}|{2}|{3}|{4}|{5}|{6}|{7}|{8}||||||||||{9}||||||||{10}||||||",
                 (int)this.m_eFKDeviceType,
                 m_strReporting.Trim(),
