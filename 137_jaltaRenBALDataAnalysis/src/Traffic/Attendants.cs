@@ -275,7 +275,7 @@ namespace jaltaRen.BAL.DataAnalysis.Traffic
 		{
 			// Column order and the count of empty pipes must match the staging table layout
 			// exactly, since bulk copy maps by position.
-			return string.Format(	"{0}" +							// I_DEVICETYPE 
+			return string.Format(new CultureInfo("en-US"),	"{0}" +							// I_DEVICETYPE 
 									"|{1}" +							// PK_Reporting_Key
 									"|{2}" +							// FK_MediaServer
 									"|{3}" +							// Full Date
