@@ -177,7 +177,7 @@ namespace jaltaRen.BAL.DataAnalysis.Traffic
 		{
 			// Column positions must match the staging table, like the attendants row; DTMF fills
 			// the peg and ratio columns that attendants leave empty.
-			return string.Format(	"{0}|" +					// I_DEVICETYPE 
+			return string.Format(new CultureInfo("en-US"),	"{0}|" +					// I_DEVICETYPE 
 				"{1}|" +							// PK_Reporting_Key
 				"{2}|" +							// FK_MediaServer
 				"{3}|" +							// Full Date
@@ -197,7 +197,7 @@ namespace jaltaRen.BAL.DataAnalysis.Traffic
 				this.m_dtDate.ToString("MM/dd/yyyy HH:mm:ss"),	// Full Date
 				this.m_iFKInterval,								// FK_Interval
 				this.m_strPeg.Trim(),							// I_PEG
-				Convert.ToDecimal(this.m_strUsage.Trim(), new CultureInfo("en-US").NumberFormat).ToString(),	// I_USAGE
+				Convert.ToDecimal(this.m_strUsage.Trim(), new CultureInfo("en-US").NumberFormat).ToString(new CultureInfo("en-US").NumberFormat),	// I_USAGE
 				this.m_strBusyPeg.Trim(),						// I_BUSY_PEG_CNT
 				this.m_strMaxInUse.Trim(),						// MAX_IN_USE_ATTEMPTS_RATIO									
 				(int)this.m_dtDate.DayOfWeek + 1,				// Value of .NET's DayOfWeek enumerator plus one.
