@@ -79,7 +79,7 @@ namespace jaltaRen.BAL.DataAnalysis.Traffic
 				ref iBusyHour);
 
 			// return a string with the proper format that can be imported with Microsoft Bulk Insert
-			return String.Format("{0}|{1}|{2}|{3}|{4}||||{5}||||||{6}|{7}|{8}||{9}|{10}|||||||{11}||||{12}||",
+			return String.Format(new System.Globalization.CultureInfo("en-US"), "{0}|{1}|{2}|{3}|{4}||||{5}||||||{6}|{7}|{8}||{9}|{10}|||||||{11}||||{12}||",
 				(Int32)m_eFKDeviceType,
 				mRegexMatch.Groups[C_I_DATA_FIELD_REPORTING],
 
