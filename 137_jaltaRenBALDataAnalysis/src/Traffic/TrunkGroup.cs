@@ -133,7 +133,7 @@ namespace jaltaRen.BAL.DataAnalysis.Traffic
 			// Column positions are fixed by the bulk format file; every empty "||" slot stands for
 			// a column this device type does not fill. Day of week is Sunday = 1 through Saturday
 			// = 7.
-			return string.Format("{0}|{1}|{2}|{3}|{4}||||||||||{5}|{6}|{7}|{8}|||{9}||||||{10}||{11}|{12}|{13}||",
+			return string.Format(new CultureInfo("en-US"), "{0}|{1}|{2}|{3}|{4}||||||||||{5}|{6}|{7}|{8}|||{9}||||||{10}||{11}|{12}|{13}||",
 				(int)this.m_eFKDeviceType,
 				m_strReporting,
 				m_CurrentMediaServer,
