@@ -162,7 +162,7 @@ namespace jaltaRen.BAL.DataAnalysis.Traffic
 		{
 			// Tight coupling with the format file: usage in and out are written both as given and
 			// converted to seconds via the interval usage unit, in the last two columns.
-			return string.Format("{0}|{1}|{2}|{3}|{4}||||||||||||||||{5}|{6}|{7}|{8}|{9}|{10}|{11}|{12}||||{13}|{14}",
+			return string.Format(new CultureInfo("en-US"), "{0}|{1}|{2}|{3}|{4}||||||||||||||||{5}|{6}|{7}|{8}|{9}|{10}|{11}|{12}||||{13}|{14}",
 				(int)this.m_eFKDeviceType,//0
 				m_strReporting,
 				m_CurrentMediaServer,
