@@ -600,7 +600,10 @@ namespace jaltaRen.BAL.DataAnalysis
 
                     if (FlushAdvancedTraceStatistics)
                     {
-                        replay.ObjectLinker.ListenOnAnalyzingEvents(new RecordAnalyzed(advancedStatsEngine.OnRecordAnalyzed));
+                        // The shared linker keeps this listener across blocks, so only the block
+                        // that built it adds the listener.
+                        if (loadobjectLinkerMgr)
+                            replay.ObjectLinker.ListenOnAnalyzingEvents(new RecordAnalyzed(advancedStatsEngine.OnRecordAnalyzed));
                         replay.ListenOnAgentStateChangedEvents(new AgentStateChanged(advancedStatsEngine.OnAgentStateChanged));
                     }
 
