@@ -219,7 +219,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 				}
 
 				// Returns 0 when no ACD calls were counted, which avoids dividing by zero.
-				return (ACDCount > 0) ? num / ACDCount : default(double);
+				return (ACDCount > 0) ? (double)num / ACDCount : default(double);
 
 			}
 		}
