@@ -237,6 +237,8 @@ namespace Storage.EmailService
         {
             try
             {
+                mTimer.Stop();
+                mTimer.Dispose();
                 lock (mImapConnectionLock)
                 {
                     mEwsConnection.Dispose();
@@ -692,9 +694,10 @@ namespace Storage.EmailService
 
                     Logger.Log(this, Level.Debug, "{0} Retrieving {1} message headers from the Inbox", mLoggingPrefix, highEndIndex - lowEndIndex + 1);
                     // The request always fetches from index 0, sized by the Settings value rather
-                    // than the range above, so it returns items already pending. Those are
-                    // filtered out by id in the count below and in ProcessMessageHeaders.
-                    messageHeaderList = mEwsConnection.GetMessageList(mInboxEwsFolderId, EwsPageView.CreateIndexed(0, Settings.Default.EmailService_MaxHeadersToDownload));
+                    // than the range above and widened by the pending count, so it returns items
+                    // already pending. Those are filtered out by id in the count below and in
+                    // ProcessMessageHeaders.
+                    messageHeaderList = mEwsConnection.GetMessageList(mInboxEwsFolderId, EwsPageView.CreateIndexed(0, mPendingInboxItems.Count + Settings.Default.EmailService_MaxHeadersToDownload));
                     Logger.Log(this, Level.Info, "{0} Retrieved {1} messages headers from the Inbox", mLoggingPrefix, messageHeaderList.Count(m => !mPendingInboxItems.ContainsKey(m.Id.Value)));
                 }
             }
