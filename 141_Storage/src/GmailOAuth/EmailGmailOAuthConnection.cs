@@ -280,6 +280,8 @@ namespace GmailOAuth
 		{
 			try
 			{
+				mTimer.Stop();
+				mTimer.Dispose();
 				lock ( mImapConnectionLock )
 				{
 					mImapConnection.Dispose();
