@@ -636,7 +636,10 @@ namespace Storage.EmailService
                     string getNamespaceString = "";
                     foreach (ImapResponseLine responseLine in namespaceResponse.GetLines())
                     {
-                        getNamespaceString = responseLine.Raw;
+                        if (rgx.IsMatch(responseLine.Raw))
+                        {
+                            getNamespaceString = responseLine.Raw;
+                        }
                     }
                     // Every processed or failed folder path is this prefix joined to the folder
                     // name. The regex group keeps the server's trailing separator, so no separator
@@ -751,9 +754,9 @@ namespace Storage.EmailService
                         mImapConnection.CheckForUpdates((int)Properties.Settings.Default.EmailService_ImapCheckForUpdatesInterval.TotalMilliseconds);
                     }
 
-                    // Headers are fetched by sequence number, assuming the first pending-count
-                    // messages in the inbox are the ones already queued and still awaiting a move;
-                    // anything at a higher sequence number is treated as new.
+                    // Headers are fetched by sequence number from the first message on, so a
+                    // message left at a low sequence number is still seen; the ones already
+                    // queued and still awaiting a move are skipped by id.
                     int exists = mImapConnection.GetFolderInfo(mImapConnection.CurrentFolder.Name).TotalMessageCount;
                     // Zero or negative means every message in the folder is already queued, so
                     // this counts as a successful pulse with nothing to fetch.
@@ -765,9 +768,9 @@ namespace Storage.EmailService
 
 
                     // Example: 10 messages exist, 3 pending, MaxHeadersToDownload 5: fetch
-                    // sequence numbers 4 to 8. With 12 existing the range is still 4 to 8; with 6
-                    // existing it is 4 to 6.
-                    int nextToFetch = mPendingInboxItems.Count + 1;
+                    // sequence numbers 1 to 8, and the pending ones are filtered out by id. With
+                    // 12 existing the range is still 1 to 8; with 6 existing it is 1 to 6.
+                    int nextToFetch = 1;
                     int toFetch = Math.Min(mPendingInboxItems.Count + EmailServiceConfiguration.MaxHeadersToDownload, exists);
                     var messageRange = new ImapMessageSet();
                     messageRange.AddRange(nextToFetch, toFetch);
