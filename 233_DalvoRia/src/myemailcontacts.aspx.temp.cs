@@ -191,8 +191,8 @@ namespace DalvoRia
 				// initialize the sort order and direction - default ascending
 				BindContactsGrid(this.dgEmail.CurrentPageIndex);
 				// This is set after the first bind, so that bind reads no value and sorts
-				// ascending. Because " DESC" is stored, the first header click flips it to " ASC".
-				this.ViewState["SortOrder"] = " DESC";
+				// ascending. Because " ASC" is stored, the first header click flips it to " DESC".
+				this.ViewState["SortOrder"] = " ASC";
 			}
 			else
 			{
