@@ -194,7 +194,7 @@ namespace jaltaRen.Reporting.ReportingService
 			try
 			{
 				// Must match cServiceName in ReportingService.
-				ServiceController oReportSvc = new ServiceController(@"jaltaRen Reporting Service");
+				using (ServiceController oReportSvc = new ServiceController(@"jaltaRen Reporting Service"))
 				if(oReportSvc != null && oReportSvc.Status == ServiceControllerStatus.Running)
 				{
 					Logger.Log(Level.Info, "Stoping jaltaRen Reporting Service");
