@@ -175,7 +175,7 @@ namespace SQLWriterService
         {
             try
             {
-                var sl = new ServiceController( "jaltaRen SQLWriter" );
+                using ( var sl = new ServiceController( "jaltaRen SQLWriter" ) )
                 if ( sl != null )
                 {
                     if ( sl.Status == ServiceControllerStatus.Running )
