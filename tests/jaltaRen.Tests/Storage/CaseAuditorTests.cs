@@ -82,5 +82,38 @@ namespace jaltaRen.Tests.Storage
             Assert.Equal(SystemNoteType.CaseClosedAfterXDays, notes[1][1]);
             Assert.Equal("3", notes[1][2]);
         }
+
+        [Fact]
+        public void ASiteWhoseSearchFailsDoesNotKeepTheNextSiteFromBeingAuditedInTheSamePass()
+        {
+            var broken = Sites.New();
+            var site = Sites.New();
+            site.DaysBeforeResolvingCasesWaitingForCustomerInput = 7;
+            site.DaysBeforeClosingResolvedCases = 3;
+            var sites = new Fake<IObservableCollection<Sites>>((name, args) => new List<Sites> { broken, site });
+            var config = new Fake<IConfigProvider>((name, args) => name == "GetSites" ? sites.Object : null);
+            var search = new Fake<ISearch>((name, args) =>
+            {
+                if ((Guid)args[1] == broken.ID) throw new InvalidOperationException("no index for this site");
+                var terms = (string)args[0];
+                return terms.StartsWith("State:WaitingForCustomer;") ? new[] { new CaseSearchResultItem { Id = "waiting" } } : new CaseSearchResultItem[0];
+            });
+            var updated = new ConcurrentQueue<CaseRecord>();
+            var index = new Fake<ICaseIndexController>((name, args) =>
+            {
+                if (name == "Update") updated.Enqueue((CaseRecord)args[0]);
+                return null;
+            });
+
+            var auditor = new CaseAuditor(new CaseAuditorConfiguration { PulseInterval = TimeSpan.FromHours(1) }, search.Object, index.Object, config.Object);
+            auditor.Start();
+            for (int i = 0; i < 50 && updated.Count < 1; i++) Thread.Sleep(100);
+            auditor.Stop();
+
+            var records = updated.ToList();
+            Assert.Single(records);
+            Assert.Equal("waiting", records[0].Id);
+            Assert.Equal("Resolved", records[0].State);
+        }
     }
 }
