@@ -85,11 +85,23 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.IQ.Layer
         /// </summary>
         public override bool Flush()
         {
-            // The dirty flag is cleared before the write, so a failed save is not marked for
-            // retry.
+            // The dirty flag is cleared before the write and set again if the save fails, so a
+            // failed save is retried.
             this.Dirty = false;
 
-            return (base.Flush() && Device.StatisticManager.VoiceDeviceStatStream.UpdateIQLayerByPeriodStats(this));
+            bool flushed = false;
+            try
+            {
+                flushed = base.Flush() && Device.StatisticManager.VoiceDeviceStatStream.UpdateIQLayerByPeriodStats(this);
+            }
+            finally
+            {
+                if (!flushed)
+                {
+                    this.Dirty = true;
+                }
+            }
+            return flushed;
         }
     }
 }
