@@ -1,8 +1,0 @@
-using BAL.DataAnalysis.UnitTests2.MiTAIReports;
-
-namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
-{
-    internal partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
-    {
-    }
-}
