@@ -1,6 +1,0 @@
-namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
-{
-    internal partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
-    {
-    }
-}
