@@ -176,7 +176,7 @@ namespace Mi.ElasticsearchManager
             return results; // Return the combined results.
         }
 
-#if SECOND_COPY // second copy of FrmMain.10's DeleteRecords<T>, which returns the count and fits every call
+#if SECOND_COPY // second copy of FrmMain.DeleteIndicesAndDocuments' DeleteRecords<T>, which returns the count and fits every call
         /// <summary>
         /// Delete records in index.
         /// </summary>
@@ -297,7 +297,7 @@ namespace Mi.ElasticsearchManager
             }
         }
 
-#if SECOND_COPY // second copy of FrmMain.11's Archive(records, action, destinationFolder), which returns the count and fits every call
+#if SECOND_COPY // second copy of FrmMain.SnapshotsArchiveAndReroute' Archive(records, action, destinationFolder), which returns the count and fits every call
         void Archive(List<RecordBase> records, string destinationFolder, ActionType action)
         {
             float count = 0;

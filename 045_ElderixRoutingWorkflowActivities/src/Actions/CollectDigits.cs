@@ -307,7 +307,7 @@ namespace Elderix.Routing.Workflow.Activities.Actions {
 
     /// <summary>
     /// The compiled-expression half of CollectDigits: the expressions of its XAML body and their
-    /// typed data contexts are not in the tree (CollectDigits.2/.4/.5.cs hold fragments of them,
+    /// typed data contexts are not in the tree (CollectDigits.InvokeExpression/.DataContexts1And2/.DataContexts42To45.cs hold fragments of them,
     /// without the base contexts and most of the 131 expressions), so no expression is compiled
     /// here: the runtime reports the body's expressions as uncompiled.
     /// </summary>

@@ -2,7 +2,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord
 {
     /// <summary>
     /// Flattens a stored document into the RecordBase the Elasticsearch manager deletes and
-    /// archives by (written for this build from FrmMain.2, its caller; the fields each kind keeps
+    /// archives by (written for this build from FrmMain.LoadAndMediaTypeButtons, its caller; the fields each kind keeps
     /// are those the manager's older document reader kept). Null for any other kind.
     /// </summary>
     public static class RecordFactory
