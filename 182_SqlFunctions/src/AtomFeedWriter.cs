@@ -53,7 +53,7 @@ namespace SqlFunctions
                 // Enumerate the namespaces...
                 NameTable extra = metaItem.GetExtraAttributes();
                 ArrayListEnumerator prefixes = EngineHelpers.GetRootNode(extra);
-                while (prefixes.IsAtEnd()) {
+                while (prefixes.HasMore()) {
                     string prefix = (string)prefixes.NextItem();
                     string uri = (string)extra.JY(prefix);
                     declaration.Declare(prefix, uri);

@@ -672,7 +672,7 @@ namespace SqlFunctions
 		{
 			NameTable val = DataTypeHelper.ParseOptions(connectionString);
 			ArrayListEnumerator val2 = val.KeyIterator();
-			while (val2.IsAtEnd())
+			while (val2.HasMore())
 			{
 				string text = (string)val2.NextItem();
 				StoreConnectionProperty(text, (string)val.Get(text));
@@ -704,7 +704,7 @@ namespace SqlFunctions
 			text2 = StringUtil.Substring(text2, i, num + 1).Replace("\r\n", "\n").Replace("\n", ";");
 			NameTable val2 = DataTypeHelper.ParseOptions(text2);
 			ArrayListEnumerator val3 = val2.KeyIterator();
-			while (val3.IsAtEnd())
+			while (val3.HasMore())
 			{
 				string text3 = (string)val3.NextItem();
 				SetConnectionProperty(text3, (string)val2.Get(text3));
@@ -1702,7 +1702,7 @@ namespace SqlFunctions
 		{
 			ItemList<string> result = new ItemList<string>();
 			ArrayListEnumerator val = properties.KeyIterator();
-			while (val.IsAtEnd())
+			while (val.HasMore())
 			{
 				string item = (string)val.NextItem();
 				result.Add(item);
@@ -1770,7 +1770,7 @@ namespace SqlFunctions
 					ColumnInfo2 val2 = providerConnection.GetReader();
 					val2.CopyFrom(providerConnection.GetResultSet());
 					ArrayListEnumerator val3 = properties.KeyIterator();
-					while (val3.IsAtEnd())
+					while (val3.HasMore())
 					{
 						string text = (string)val3.NextItem();
 						parameters.Put(text, properties.Get(text));
@@ -1833,7 +1833,7 @@ namespace SqlFunctions
 			providerConnection.ApplyParameters(parameters);
 			ArrayListEnumerator val4 = properties.KeyIterator();
 			((RsbItemAdapter)providerConnection.GetResultSet()).SetWritable(true);
-			while (val4.IsAtEnd())
+			while (val4.HasMore())
 			{
 				string text2 = (string)val4.NextItem();
 				if (text2.ToLower().StartsWith("pseudo:"))
@@ -1959,7 +1959,7 @@ namespace SqlFunctions
 			TextBuilder val = new TextBuilder();
 			ObjectList val2 = new ObjectList();
 			ArrayListEnumerator val3 = properties.KeyIterator();
-			while (val3.IsAtEnd())
+			while (val3.HasMore())
 			{
 				string text = (string)val3.NextItem();
 				val2.Add((object)text);
@@ -3662,7 +3662,7 @@ namespace SqlFunctions
 				if (FormatterRegistry.Formatters != null)
 				{
 					ArrayListEnumerator val = FormatterRegistry.Formatters.KeyIterator();
-					while (val.IsAtEnd())
+					while (val.HasMore())
 					{
 						string text = (string)val.NextItem();
 						formatterTypes.Put(text, FormatterRegistry.Formatters.Get(text));
@@ -3671,7 +3671,7 @@ namespace SqlFunctions
 				if (ConnectorSetup.OperationTypes != null)
 				{
 					ArrayListEnumerator val2 = ConnectorSetup.OperationTypes.KeyIterator();
-					while (val2.IsAtEnd())
+					while (val2.HasMore())
 					{
 						string text2 = (string)val2.NextItem();
 						formatterTypes.Put(text2, ConnectorSetup.OperationTypes.Get(text2));

@@ -243,7 +243,7 @@ namespace SqlFunctions
                         // Clears the shared parameter list in place, so the list reached through
                         // GetParameters changes as well.
                         parameters.Clear();
-                        while (keys.IsAtEnd())
+                        while (keys.HasMore())
                         {
                             string name = (string)keys.NextItem();
                             parameters.Add(new NamedValue(name, values.Get(name)));

@@ -190,7 +190,7 @@ namespace SqlFunctions
 				reader.JQ(query);
 				NameTable namespaces = item.GetExtraAttributes();
 				ArrayListEnumerator enumerator = EngineHelpers.GetRootNode(namespaces);
-				while (enumerator.IsAtEnd())
+				while (enumerator.HasMore())
 				{
 					string text = (string)enumerator.NextItem();
 					string text2 = (string)namespaces.JY(text);

@@ -22,7 +22,7 @@ internal sealed class ConnectorBlock : ScriptBlock, DirectiveBase, IChildBinder
         }
 
         ArrayListEnumerator attributes = node.Attributes.ToEnumerator();
-        while(attributes.IsAtEnd())
+        while(attributes.HasMore())
         {
             QualifiedAttribute tag2 = (QualifiedAttribute)attributes.NextItem();
             string attr = tag2.GetLocalName(); string value = tag2.GetValue();

@@ -131,7 +131,7 @@ internal sealed class ContextProvider : VirtualItem {
 
 		ObjectList ret = new ObjectList();
 
-		for(ArrayListEnumerator en = mProcessor.GetItems().ToEnumerator(); en.IsAtEnd(); ) {
+		for(ArrayListEnumerator en = mProcessor.GetItems().ToEnumerator(); en.HasMore(); ) {
 			string name = (string)en.NextItem();
 			if(WildcardMatcher2.IsMatch(name, fullpath) && WildcardMatcher2.IsMatch(name, this.KeyFilter)) {
 				ret.Add(name);

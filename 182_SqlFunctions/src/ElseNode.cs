@@ -27,7 +27,7 @@ internal sealed class ElseNode : DirectiveBase {
 		context.SetResultCode(mNode.NodeIndex);
 
 		ObjectList children = mNode.GetChildren();
-		for(ArrayListEnumerator en = children.ToEnumerator(); en.IsAtEnd(); ) {
+		for(ArrayListEnumerator en = children.ToEnumerator(); en.HasMore(); ) {
 			ElementNode child = (ElementNode)en.NextItem();
 			DirectiveBase directive = (DirectiveBase)child.UserData;
 			// Children without a directive, such as plain text nodes, are skipped.

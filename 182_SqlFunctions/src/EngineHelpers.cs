@@ -1081,7 +1081,7 @@ namespace SqlFunctions
 				{
 					ArrayListEnumerator prefixes =  GetRootNode(item.GetExtraAttributes());
 
-					while (prefixes.IsAtEnd() )
+					while (prefixes.HasMore() )
 					{
 						string prefix = (string)prefixes.NextItem();
 

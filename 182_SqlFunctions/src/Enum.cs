@@ -531,8 +531,8 @@ namespace SqlFunctions
 		public EnumNode(ElementNode node)
 		{
 			this.node = node;
-			// IsAtEnd is used as the loop condition, so it is true while items remain.
-			for (ArrayListEnumerator attributes = this.node.Attributes.ToEnumerator(); attributes.IsAtEnd(); )
+			// HasMore is used as the loop condition, so it is true while items remain.
+			for (ArrayListEnumerator attributes = this.node.Attributes.ToEnumerator(); attributes.HasMore(); )
 			{
 				QualifiedAttribute attribute = (QualifiedAttribute)attributes.NextItem();
 				string name = attribute.GetLocalName();
@@ -615,7 +615,7 @@ namespace SqlFunctions
 				started = true;
 				enumItem.AssignAttribute("_separator", currentSeparator);
 				ObjectList children = node.GetChildren();
-				for (ArrayListEnumerator childEnumerator = children.ToEnumerator(); childEnumerator.IsAtEnd(); )
+				for (ArrayListEnumerator childEnumerator = children.ToEnumerator(); childEnumerator.HasMore(); )
 				{
 					ElementNode child = (ElementNode)childEnumerator.NextItem();
 					DirectiveBase directive = (DirectiveBase)child.UserData;

@@ -212,7 +212,7 @@ namespace SqlFunctions
                                                                                                                                                 // plain RssPushCommand.
                                                                                                                                                 ArrayListEnumerator enumerator = node.Attributes.ToEnumerator();
 
-                                                                                                                                                while(enumerator.IsAtEnd())
+                                                                                                                                                while(enumerator.HasMore())
                                                                                                                                                 {
                                                                                                                                                     QualifiedAttribute attribute = (QualifiedAttribute) enumerator.NextItem();
                                                                                                                                                     string attributeName = attribute.GetLocalName();
@@ -370,7 +370,7 @@ namespace SqlFunctions
             context.SetResultCode(this.node.NodeIndex);
             ObjectList children = this.node.GetChildren();
             ArrayListEnumerator enumerator = children.ToEnumerator();
-            while (enumerator.IsAtEnd())
+            while (enumerator.HasMore())
             {
                 ElementNode child = (ElementNode) enumerator.NextItem();
                 DirectiveBase directive = (DirectiveBase) child.UserData;
@@ -965,7 +965,7 @@ namespace SqlFunctions
         {
             this.node = node;
             ArrayListEnumerator enumerator = this.node.Attributes.ToEnumerator();
-            while(enumerator.IsAtEnd())
+            while(enumerator.HasMore())
             {
                 QualifiedAttribute attribute = (QualifiedAttribute) enumerator.NextItem();
                 string attributeName = attribute.GetLocalName();
@@ -1110,7 +1110,7 @@ namespace SqlFunctions
 
             bool isAggregate = false;
             ArrayListEnumerator keys = mapping.GetKeys();
-            while(keys.IsAtEnd())
+            while(keys.HasMore())
             {
                 // An aggregate mapping must be the only one, so any entry after an aggregate one
                 // fails here.
@@ -1173,7 +1173,7 @@ namespace SqlFunctions
             this.node = node;
             this.elseNode = null;
             ArrayListEnumerator enumerator = this.node.Attributes.ToEnumerator();
-            while(enumerator.IsAtEnd())
+            while(enumerator.HasMore())
             {
                 QualifiedAttribute attribute = (QualifiedAttribute) enumerator.NextItem();
                 string attributeName = attribute.GetLocalName();
@@ -1283,7 +1283,7 @@ namespace SqlFunctions
             {
                 ObjectList children = node.GetChildren();
                 ArrayListEnumerator enumerator = children.ToEnumerator();
-                while(enumerator.IsAtEnd())
+                while(enumerator.HasMore())
                 {
                     ElementNode child = (ElementNode) enumerator.NextItem();
                     DirectiveBase directive = (DirectiveBase) child.UserData;

@@ -829,7 +829,7 @@ namespace SqlFunctions
 
 				ArrayListEnumerator prefixes = namespaces.JX();
 
-				while (prefixes.IsAtEnd())
+				while (prefixes.HasMore())
 				{
 					string declaration = (string)this.namespaces.JY((string)prefixes.NextItem());
 					result.JY(" " + declaration);

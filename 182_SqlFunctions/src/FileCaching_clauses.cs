@@ -19,7 +19,7 @@ internal sealed class FinallyBlock:DirectiveBase
         context.NotifyObserver();
         context.SetResultCode(this.node.NodeIndex);
         var  children = this.node.GetChildren();
-        for (ArrayListEnumerator  it = children.ToEnumerator(); (it.IsAtEnd()); ) {
+        for (ArrayListEnumerator  it = children.ToEnumerator(); (it.HasMore()); ) {
             var  child = (ElementNode )it.NextItem();
             var  directive = (DirectiveBase )child.UserData;
             if (directive != null)
@@ -48,7 +48,7 @@ internal sealed class FirstBlock:DirectiveBase
         context.NotifyObserver();
         context.SetResultCode(this.node.NodeIndex);
         var  children = this.node.GetChildren();
-        for (ArrayListEnumerator  it = children.ToEnumerator(); (it.IsAtEnd()); ) {
+        for (ArrayListEnumerator  it = children.ToEnumerator(); (it.HasMore()); ) {
             var  child = (ElementNode )it.NextItem();
             var  directive = (DirectiveBase )child.UserData;
             if (directive != null)

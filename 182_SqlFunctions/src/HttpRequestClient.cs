@@ -306,7 +306,7 @@ namespace SqlFunctions
 			{
 				ArrayListEnumerator enumerator = sessionCache.JX();
 				string keyPrefix = prefix + ":";
-				while (enumerator.IsAtEnd())
+				while (enumerator.HasMore())
 				{
 					string key = (string)enumerator.NextItem();
 					CachedSession cached = sessionCache.JY(key);
@@ -643,7 +643,7 @@ namespace SqlFunctions
 			{
 				TextBuilder headerText = new TextBuilder();
 				ArrayListEnumerator enumerator = requestHeaders.JX();
-				while (enumerator.IsAtEnd())
+				while (enumerator.HasMore())
 				{
 					string name = (string)enumerator.NextItem();
 					string value = (string)requestHeaders.JY(name);
@@ -1256,7 +1256,7 @@ namespace SqlFunctions
         {
 			TextBuilder builder = new TextBuilder();
 			ArrayListEnumerator enumerator = fields.JX();
-			while (enumerator.IsAtEnd())
+			while (enumerator.HasMore())
 			{
 				string name = (string)enumerator.NextItem();
 				string value = "Content-Disposition: form-data; name=\"" + name + "\"\n\n";
@@ -1308,7 +1308,7 @@ namespace SqlFunctions
         {
 			TextBuilder builder = new TextBuilder();
 			ArrayListEnumerator enumerator = fields.JX();
-			while (enumerator.IsAtEnd())
+			while (enumerator.HasMore())
 			{
 				string name = (string)enumerator.NextItem();
 				if (builder.JH() > 0)

@@ -19,7 +19,7 @@ namespace SqlFunctions {
             CommandFactory.Create(node.GetParent());
 
             ArrayListEnumerator enumerator = node.Attributes.ToEnumerator();
-            while (enumerator.IsAtEnd()) {
+            while (enumerator.HasMore()) {
                 QualifiedAttribute attribute = (QualifiedAttribute)enumerator.NextItem();
                 String name = attribute.GetLocalName();
                 String value = attribute.GetValue();
@@ -46,7 +46,7 @@ namespace SqlFunctions {
                     + this.treatAs + "\" url=\"" + this.url + "\" properties=\"" + this.properties + "\">";
                 
                 ObjectList children = node.GetChildren(); enumerator = children.ToEnumerator();
-                while (enumerator.IsAtEnd()) {
+                while (enumerator.HasMore()) {
                     ElementNode child = (ElementNode)enumerator.NextItem();
                     if (child.UserData is PrintCommand) {
                         PrintCommand target = (PrintCommand)child.UserData;

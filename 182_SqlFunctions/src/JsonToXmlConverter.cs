@@ -181,7 +181,7 @@ namespace SqlFunctions {
 			bool isNull = map == null;
 			if (!isNull) {
 				ArrayListEnumerator keys = map.GetKeyEnumerator();
-				while (keys.IsAtEnd()) {
+				while (keys.HasMore()) {
 					string key = (string)keys.NextItem();
 					string value = (string)map.Get(key);
 					result.Put(this.NormalizeJsonPath(key), value);
@@ -219,7 +219,7 @@ namespace SqlFunctions {
 				item.SetName("*");
 				item.CopyAttributes(CompletedNodes.Get(index));
 				ArrayListEnumerator keys = RepeatedValues.GetKeyEnumerator();
-				while (keys.IsAtEnd()) {
+				while (keys.HasMore()) {
 					string key = (string)keys.NextItem();
 					foreach (string value in RepeatedValues.Get(key)) {
 						item.SetAttribute(key + "#", value);
@@ -227,7 +227,7 @@ namespace SqlFunctions {
 				}
 
 				ArrayListEnumerator concatKeys = concatValues.GetKeyEnumerator();
-				while (concatKeys.IsAtEnd()) {
+				while (concatKeys.HasMore()) {
 					string key = (string)concatKeys.NextItem();
 					item.SetAttribute(key + "#", concatValues.Get(key).ToString());
 				}

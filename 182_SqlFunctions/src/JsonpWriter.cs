@@ -98,7 +98,7 @@ namespace SqlFunctions
 			WriteMetadata(entityUri, typeName);
 
 			ArrayListEnumerator keys=propertyMap.GetKeys();
-			while (keys.IsAtEnd())
+			while (keys.HasMore())
 			{
 				
 				string name=(string)keys.NextItem();

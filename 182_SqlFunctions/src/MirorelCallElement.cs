@@ -92,7 +92,7 @@ namespace SqlFunctions
 			metaExpression = new AttributeValue("_meta", element);
 			ItemOptions feedOptions;
 			ArrayListEnumerator options = node.Attributes.ToEnumerator();
-			while (options.IsAtEnd())
+			while (options.HasMore())
 			{
 				QualifiedAttribute option = (QualifiedAttribute) options.NextItem();
 				string tag = option.GetLocalName();
@@ -495,7 +495,7 @@ namespace SqlFunctions
 					callAttributes.AssignAttribute("_separator", separator);
 
 					ArrayListEnumerator it = element.GetChildren().ToEnumerator();
-					while (it.IsAtEnd())
+					while (it.HasMore())
 					{
 						ElementNode tr = (ElementNode) it.NextItem();
 						DirectiveBase y = (DirectiveBase) tr.UserData;
@@ -988,7 +988,7 @@ namespace SqlFunctions
 			// iterate through each attribute
 			codeExpression = new AttributeValue("*", element);
 			ArrayListEnumerator options = element.Attributes.ToEnumerator();
-			while (options.IsAtEnd())
+			while (options.HasMore())
 			{
 				QualifiedAttribute option = (QualifiedAttribute) options.NextItem();
 				string key = option.GetLocalName();
@@ -1052,7 +1052,7 @@ namespace SqlFunctions
 				try
 				{
 					ArrayListEnumerator it = element.GetChildren().ToEnumerator();
-					while (it.IsAtEnd())
+					while (it.HasMore())
 					{
 						ElementNode tr = (ElementNode) it.NextItem();
 						DirectiveBase y = (DirectiveBase) tr.UserData;

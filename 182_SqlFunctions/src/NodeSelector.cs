@@ -175,9 +175,9 @@ namespace SqlFunctions
 		}
 
 		/// <summary>
-		/// This returns true while tokens remain, which is the opposite of what its name suggests.
+		/// This returns true while tokens remain.
 		/// </summary>
-		public override bool IsAtEnd()
+		public override bool HasMore()
 		{
 			return this.HasMoreTokens();
 		}

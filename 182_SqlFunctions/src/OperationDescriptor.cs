@@ -475,7 +475,7 @@ internal sealed class OperationDescriptor : IMarkupHandler {
 
             ArrayListEnumerator entries = attribute.Options.JX();
 
-            while (entries.IsAtEnd() == true) {
+            while (entries.HasMore() == true) {
                string key = (string)entries.NextItem();
                string value = (string)attribute.Options.JY(key);
                meta.SetAttribute("other:" + key, value);
@@ -517,7 +517,7 @@ internal sealed class OperationDescriptor : IMarkupHandler {
 
             ArrayListEnumerator entries = input.Options.JX();
 
-            while (entries.IsAtEnd() == true) {
+            while (entries.HasMore() == true) {
                string key = (string)entries.NextItem();
                string value = (string)input.Options.JY(key);
                meta.SetAttribute("other:" + key, value);
@@ -586,7 +586,7 @@ internal sealed class OperationDescriptor : IMarkupHandler {
 
                ArrayListEnumerator entries = outputItem.Options.JX();
 
-               while (entries.IsAtEnd() == true) {
+               while (entries.HasMore() == true) {
                   string key = (string)entries.NextItem();
                   string value = (string)outputItem.Options.JY(key);
                   meta.SetAttribute("other:" + key, value);

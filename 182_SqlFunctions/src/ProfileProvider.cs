@@ -102,7 +102,7 @@ internal sealed class ProfileProvider : VirtualItem, IFeedWriter {
 			mProcessor.ExecuteNamed("rsbProfile", tc, this, p1, p2);
 		} catch(Exception) { }
 
-		for(ArrayListEnumerator en = mAllProperties.ToEnumerator(); en.IsAtEnd(); ) {
+		for(ArrayListEnumerator en = mAllProperties.ToEnumerator(); en.HasMore(); ) {
 			string name = (string)en.NextItem();
 			if(WildcardMatcher2.IsMatch(name, fullpath) && WildcardMatcher2.IsMatch(name, this.KeyFilter)) {
 				ret.Add(name);

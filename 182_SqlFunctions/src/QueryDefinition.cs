@@ -216,7 +216,7 @@ internal class QueryDefinition {
         ItemList<string> tables = new ItemList<string>();
         tables.Add(context.TableAlias.ToLower());
         ArrayListEnumerator keys = context.Aliases.GetKeys();
-        while (keys.IsAtEnd()) {
+        while (keys.HasMore()) {
             string key = (string) keys.NextItem();
             string alias = context.Aliases.GetValue(key);
             if (alias != null && alias.Length > 0) {
@@ -279,7 +279,7 @@ internal class QueryDefinition {
         // the same name keep the last value.
         EntryMap<string, string> aliases = new EntryMap<string, string>();
         keys = context.Aliases.GetKeys();
-        while (keys.IsAtEnd()) {
+        while (keys.HasMore()) {
             string key = (string) keys.NextItem();
             string name = key;
             SqlToken variable = context.Variables.GetValue(key);
@@ -426,7 +426,7 @@ internal class QueryDefinition {
 
         if (result == null) {
             ArrayListEnumerator keys = context.Aliases.GetKeys();
-            while (keys.IsAtEnd()) {
+            while (keys.HasMore()) {
                 string key = (string) keys.NextItem();
                 string alias = context.Aliases.GetValue(key);
                 if (StringUtil.EqualsIgnoreCase(table, alias)) {

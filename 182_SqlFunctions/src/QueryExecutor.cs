@@ -842,7 +842,7 @@ namespace SqlFunctions
 					tableName = columnName.ToLower().Substring(0, dotIndex);
 
 					ArrayListEnumerator m = this.statement.Statement.Aliases.ToEnumerator();
-					while (m.IsAtEnd())
+					while (m.HasMore())
 					{
 						String alias = (String)m.NextItem();
 						String realTableName = this.statement.Statement.Aliases.Get(alias);

@@ -99,7 +99,7 @@ namespace SqlFunctions
                         operations = ((ScriptCaller)request).GetContext().atq.aiu;
                         enumerator = operations.JX();
 
-                        while (enumerator.IsAtEnd())
+                        while (enumerator.HasMore())
                         {
                             attributes = ((OperationDescriptor) operations.JY(enumerator.NextItem())).Attributes;
                             for (index = 0; index < attributes.ItemCount(); index++)
@@ -567,7 +567,7 @@ namespace SqlFunctions
             ItemList<string> names = new ItemList<string>();
             lock (syncRoot) {
                 ArrayListEnumerator enumerator = this.entries.JX();
-                while (enumerator.IsAtEnd()) {
+                while (enumerator.HasMore()) {
                     names.Add((string)enumerator.NextItem());
                 }
             }

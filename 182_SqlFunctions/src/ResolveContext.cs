@@ -100,7 +100,7 @@ namespace SqlFunctions
             {
                 RetVal.Aliases = new EntryMap<string, string>( );
                 ArrayListEnumerator keys = this.Aliases.GetKeys( );
-                while (keys.IsAtEnd( ))
+                while (keys.HasMore( ))
                 {
                     string current4 = (string)keys.NextItem( );
                     RetVal.Aliases.Replace(current4, this.Aliases.GetValue(current4));
@@ -363,7 +363,7 @@ namespace SqlFunctions
 
             ArrayListEnumerator keys = aliases.GetKeys( );
             // The comparison ignores case, so sales and Sales collide.
-            while (keys.IsAtEnd( ))
+            while (keys.HasMore( ))
             {
                 object               
                     item = keys.NextItem( );

@@ -508,7 +508,7 @@ namespace SqlFunctions
 			
 			ArrayListEnumerator keys=propertyMap.GetKeys();
 			
-			while (keys.IsAtEnd())
+			while (keys.HasMore())
 			{
 				string name=(string)keys.NextItem();
 				

@@ -885,7 +885,7 @@ namespace SqlFunctions
 			string[] schemaNames = new string[_schemas.GetCount()];
 			// Next write position in schemaNames.
 			int i = 0;
-			while(enumerator.IsAtEnd())
+			while(enumerator.HasMore())
 			{
 				// Keys are always strings in this map, so the cast holds for every entry.
 				schemaNames[i++] = (string)enumerator.NextItem();

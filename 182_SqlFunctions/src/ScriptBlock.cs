@@ -38,7 +38,7 @@ internal class ScriptBlock : DirectiveBase, IChildBinder {
             }
         }
         ArrayListEnumerator attributes = node.Attributes.ToEnumerator();
-        while (attributes.IsAtEnd()) {
+        while (attributes.HasMore()) {
             QualifiedAttribute tag = (QualifiedAttribute)attributes.NextItem();
             string attr = tag.GetLocalName();
             string value = tag.GetValue();
@@ -95,7 +95,7 @@ internal class ScriptBlock : DirectiveBase, IChildBinder {
         bool isPublic = true;
         string subject = "";
         ArrayListEnumerator items = restrictions.ToEnumerator();
-        while (items.IsAtEnd()) {
+        while (items.HasMore()) {
             RestrictDirective restriction = (RestrictDirective)items.NextItem();
             if (restriction.Authorize(context)) {
                 authorized = true;
@@ -106,7 +106,7 @@ internal class ScriptBlock : DirectiveBase, IChildBinder {
             }
         }
         items = restrictions.ToEnumerator();
-        while (items.IsAtEnd()) {
+        while (items.HasMore()) {
             RestrictDirective restriction = (RestrictDirective)items.NextItem();
             if (!restriction.IsPublic) {
                 isPublic = false;
@@ -204,7 +204,7 @@ internal class ScriptBlock : DirectiveBase, IChildBinder {
                     try {
                         children = node.GetChildren();
                         ArrayListEnumerator nodes = children.ToEnumerator();
-                        while (nodes.IsAtEnd()) {
+                        while (nodes.HasMore()) {
                             ElementNode child = (ElementNode)nodes.NextItem();
                             DirectiveBase directive = (DirectiveBase)child.UserData;
                             if (directive != null) {
@@ -230,7 +230,7 @@ internal class ScriptBlock : DirectiveBase, IChildBinder {
                         script.Append(scriptText);
                     } else {
                         ArrayListEnumerator nodes = children.ToEnumerator();
-                        while (nodes.IsAtEnd()) {
+                        while (nodes.HasMore()) {
                             ElementNode child = (ElementNode)nodes.NextItem();
                             if (child.UserData is PrintCommand) {
                                 PrintCommand print = (PrintCommand)child.UserData;

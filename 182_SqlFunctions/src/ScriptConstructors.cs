@@ -56,9 +56,9 @@ namespace SqlFunctions
 
 			// Extract and process the parameters and attributes of the tag
 			int i = 0;
-            // IsAtEnd() is used as the loop condition, so it must be true while items remain;
+            // HasMore() is used as the loop condition, so it must be true while items remain;
             // NextItem() advances the enumerator, and the counter i is never read.
-            for (ArrayListEnumerator e = element.Attributes.ToEnumerator(); e.IsAtEnd(); i++)
+            for (ArrayListEnumerator e = element.Attributes.ToEnumerator(); e.HasMore(); i++)
             {
                 QualifiedAttribute att = (QualifiedAttribute)e.NextItem();
                 String name = att.GetLocalName();
@@ -265,7 +265,7 @@ namespace SqlFunctions
 					//Execute all the commands in our command block
                     ObjectList cmdBlock = element.GetChildren();
                     ArrayListEnumerator enumerator = cmdBlock.ToEnumerator();
-                    while (enumerator.IsAtEnd())
+                    while (enumerator.HasMore())
                     {
                         ElementNode node = (ElementNode)enumerator.NextItem();
                         // Children with no directive in UserData, such as plain text nodes, are
@@ -351,7 +351,7 @@ namespace SqlFunctions
             String ns = null;
             int i = 0;
 
-            for (ArrayListEnumerator e = element.Attributes.ToEnumerator(); e.IsAtEnd(); i++)
+            for (ArrayListEnumerator e = element.Attributes.ToEnumerator(); e.HasMore(); i++)
             {
                 QualifiedAttribute att = (QualifiedAttribute)e.NextItem();
                 String attr = att.GetLocalName();
@@ -482,7 +482,7 @@ namespace SqlFunctions
 		{
 			element = cmd;
 			int i = 0;
-			for (ArrayListEnumerator e = element.Attributes.ToEnumerator(); e.IsAtEnd(); i++)
+			for (ArrayListEnumerator e = element.Attributes.ToEnumerator(); e.HasMore(); i++)
 			{
 				QualifiedAttribute att = (QualifiedAttribute)e.NextItem();
 				String attr = att.GetLocalName();
@@ -569,7 +569,7 @@ namespace SqlFunctions
 			try
 			{
 				ObjectList cmdBlock = element.GetChildren();
-				for (ArrayListEnumerator enumerator = cmdBlock.ToEnumerator(); enumerator.IsAtEnd(); )
+				for (ArrayListEnumerator enumerator = cmdBlock.ToEnumerator(); enumerator.HasMore(); )
 				{
 					ElementNode node = (ElementNode)enumerator.NextItem();
 					DirectiveBase cmd = (DirectiveBase)node.UserData;
@@ -656,7 +656,7 @@ namespace SqlFunctions
         {
             element = cmd;
             int i = 0;
-            for (ArrayListEnumerator e = element.Attributes.ToEnumerator(); e.IsAtEnd(); i++)
+            for (ArrayListEnumerator e = element.Attributes.ToEnumerator(); e.HasMore(); i++)
             {
                 QualifiedAttribute att = (QualifiedAttribute)e.NextItem();
                 String attr = att.GetLocalName();
@@ -756,7 +756,7 @@ namespace SqlFunctions
         public ValidateTag(ElementNode cmd)
         {
             element = cmd;
-            for (ArrayListEnumerator e = element.Attributes.ToEnumerator(); e.IsAtEnd(); )
+            for (ArrayListEnumerator e = element.Attributes.ToEnumerator(); e.HasMore(); )
             {
                 QualifiedAttribute att = (QualifiedAttribute)e.NextItem();
                 String attr = att.GetLocalName();

@@ -47,7 +47,7 @@ namespace SqlFunctions
 
 						ArrayListEnumerator keys = block.Metadata.JX();
 
-						while (keys.IsAtEnd())
+						while (keys.HasMore())
 						{
 							// Keys are lower-cased and matched by prefix, so "Description" and
 							// "desc" both map to the same field.

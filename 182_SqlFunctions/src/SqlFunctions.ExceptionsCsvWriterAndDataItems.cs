@@ -320,7 +320,7 @@ namespace SqlFunctions
 			if (source.hashAttributes != null)
 			{
 				keys = EngineHelpers.GetRootNode(source.hashAttributes);
-				while (keys.IsAtEnd())
+				while (keys.HasMore())
 				{
 					key = (string) keys.NextItem();
 					copy.AddHashAttribute(key, (string) source.hashAttributes.Get(key));
@@ -770,7 +770,7 @@ namespace SqlFunctions
 			AddMatchingAttributes(options, matches, inherit);
 			names = new ObjectList();
 			keys = EngineHelpers.GetRootNode(matches);
-			while (keys.IsAtEnd())
+			while (keys.HasMore())
 			{
 				names.Add(keys.NextItem());
 			}

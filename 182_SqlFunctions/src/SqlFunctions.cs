@@ -528,7 +528,7 @@ namespace SqlFunctions {
 					this.CopyAttribute("key", child.Attributes, "false", values, prefix);
 
 					ArrayListEnumerator keys = values.JX();
-					while (keys.IsAtEnd()) {
+					while (keys.HasMore()) {
 						string key = (string)keys.NextItem();
 						string value = (string)values.JY(key);
 						output.InsertAttribute(key, value);

@@ -311,9 +311,9 @@ namespace SqlFunctions
             string whereClause = BuildWhereClause();
             TextBuilder assignments = new TextBuilder();
             ArrayListEnumerator keys = newValues.KeyIterator();
-            // The loop runs while IsAtEnd returns true, so that method is taken here to mean that
+            // The loop runs while HasMore returns true, so that method is taken here to mean that
             // more keys remain.
-            while (keys.IsAtEnd())
+            while (keys.HasMore())
             {
                 String name;
                 int index;
@@ -339,7 +339,7 @@ namespace SqlFunctions
             TextBuilder columns = new TextBuilder();
             TextBuilder values = new TextBuilder();
             ArrayListEnumerator keys = newValues.KeyIterator();
-            while (keys.IsAtEnd())
+            while (keys.HasMore())
             {
                 if (columns.Length() > 0)
                 {
@@ -396,7 +396,7 @@ namespace SqlFunctions
             TextBuilder conditions = new TextBuilder();
             ArrayListEnumerator keys = oldValues.KeyIterator();
             // With no old values the clause is empty, so the statement ends with a bare WHERE.
-            while (keys.IsAtEnd())
+            while (keys.HasMore())
             {
                 if (conditions.Length() > 0)
                 {

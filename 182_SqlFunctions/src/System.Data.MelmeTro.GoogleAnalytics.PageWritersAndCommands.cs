@@ -472,7 +472,7 @@ namespace SqlFunctions
 			this.node = node;
 			this.text.Append(this.node.Content);
 			ArrayListEnumerator attributes = this.node.Attributes.ToEnumerator();
-			while (attributes.IsAtEnd())
+			while (attributes.HasMore())
 			{
 				QualifiedAttribute attribute = (QualifiedAttribute)attributes.NextItem();
 				string name = attribute.GetLocalName();
@@ -634,7 +634,7 @@ namespace SqlFunctions
 		{
 			this.node = node;
 			ArrayListEnumerator attributes = this.node.Attributes.ToEnumerator();
-			while (attributes.IsAtEnd())
+			while (attributes.HasMore())
 			{
 				QualifiedAttribute attribute = (QualifiedAttribute)attributes.NextItem();
 				string name = attribute.GetLocalName();
@@ -716,7 +716,7 @@ namespace SqlFunctions
 					context.SetParentOutput(capture);
 					ObjectList children = node.GetChildren();
 					ArrayListEnumerator childEnumerator = children.ToEnumerator();
-					while (childEnumerator.IsAtEnd())
+					while (childEnumerator.HasMore())
 					{
 						ElementNode child = (ElementNode)childEnumerator.NextItem();
 						DirectiveBase directive = (DirectiveBase)child.UserData;
@@ -818,7 +818,7 @@ namespace SqlFunctions
 			this.node = node;
 			catchBlocks = new ObjectList();
 			ArrayListEnumerator attributes = node.Attributes.ToEnumerator();
-			while (attributes.IsAtEnd())
+			while (attributes.HasMore())
 			{
 				QualifiedAttribute attribute = (QualifiedAttribute)attributes.NextItem();
 				string name = attribute.GetLocalName();

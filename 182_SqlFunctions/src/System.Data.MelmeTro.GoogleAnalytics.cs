@@ -32,7 +32,7 @@ namespace SqlFunctions
 				throw new ScriptSyntaxException("rsb:cache", "Only results of a script can be cached, rsb:cache cannot be a child of " + element.GetParent().GetLocalName() + ".", element);
 			}
 			attributes = element.Attributes.ToEnumerator();
-			while (attributes.IsAtEnd())
+			while (attributes.HasMore())
 			{
 				attribute = (QualifiedAttribute)attributes.NextItem();
 				name = attribute.GetLocalName();

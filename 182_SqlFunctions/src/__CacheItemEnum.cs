@@ -30,7 +30,7 @@ namespace SqlFunctions
 			object result = this.list[this.index++];
 			return result;
 		}
-		public virtual bool IsAtEnd()
+		public virtual bool HasMore()
 		{
 			bool result;
 			if (this.list != null && this.index < this.list.Count)

@@ -160,7 +160,7 @@ namespace SqlFunctions {
             }
 
             ArrayListEnumerator attributes=element.Attributes.ToEnumerator();
-            while(attributes.IsAtEnd()){
+            while(attributes.HasMore()){
                 QualifiedAttribute attribute=(QualifiedAttribute)attributes.NextItem();
                 string name=attribute.GetLocalName();
                 string value=attribute.GetValue();
@@ -187,7 +187,7 @@ namespace SqlFunctions {
                 if(Authorize(context)){
                     ObjectList children=node.GetChildren();
                     ArrayListEnumerator enumerator=children.ToEnumerator();
-                    while(enumerator.IsAtEnd()){
+                    while(enumerator.HasMore()){
                         ElementNode child=(ElementNode)enumerator.NextItem();
                         DirectiveBase directive=(DirectiveBase)child.UserData;
                         if(directive!=null) directive.Execute(context);

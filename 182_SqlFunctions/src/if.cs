@@ -25,7 +25,7 @@ namespace SqlFunctions
       Element = element;
       ElseBody = null;
       ArrayListEnumerator attributes = Element.Attributes.ToEnumerator();
-      while (attributes.IsAtEnd())
+      while (attributes.HasMore())
       {
         QualifiedAttribute attribute = (QualifiedAttribute)attributes.NextItem();
         string name = attribute.GetLocalName();
@@ -327,7 +327,7 @@ namespace SqlFunctions
       {
         ObjectList children = Element.GetChildren();
         ArrayListEnumerator enumerator = children.ToEnumerator();
-        while (enumerator.IsAtEnd())
+        while (enumerator.HasMore())
         {
           ElementNode child = (ElementNode)enumerator.NextItem();
           DirectiveBase directive = (DirectiveBase)child.UserData;
@@ -379,7 +379,7 @@ namespace SqlFunctions
       Element = element;
       ElseBody = null;
       ArrayListEnumerator attributes = Element.Attributes.ToEnumerator();
-      while (attributes.IsAtEnd())
+      while (attributes.HasMore())
       {
         QualifiedAttribute attribute = (QualifiedAttribute)attributes.NextItem();
         string name = attribute.GetLocalName();
@@ -435,7 +435,7 @@ namespace SqlFunctions
         {
           ObjectList children =Element.GetChildren();
           ArrayListEnumerator enumerator = children.ToEnumerator();
-          while (enumerator.IsAtEnd())
+          while (enumerator.HasMore())
           {
             ElementNode child = (ElementNode)enumerator.NextItem();
             DirectiveBase directive = (DirectiveBase)child.UserData;
@@ -465,7 +465,7 @@ namespace SqlFunctions
       Element = element;
       ElseBody = null;
       ArrayListEnumerator attributes = Element.Attributes.ToEnumerator();
-      while (attributes.IsAtEnd())
+      while (attributes.HasMore())
       {
         QualifiedAttribute attribute = (QualifiedAttribute)attributes.NextItem();
         string name = attribute.GetLocalName();
@@ -517,7 +517,7 @@ namespace SqlFunctions
       Element = element;
       ElseBody = null;
       ArrayListEnumerator attributes = Element.Attributes.ToEnumerator();
-      while (attributes.IsAtEnd())
+      while (attributes.HasMore())
       {
         QualifiedAttribute attribute = (QualifiedAttribute)attributes.NextItem();
         string name = attribute.GetLocalName();
@@ -555,7 +555,7 @@ namespace SqlFunctions
       Element = element;
       ElseBody = null;
       ArrayListEnumerator attributes = Element.Attributes.ToEnumerator();
-      while (attributes.IsAtEnd())
+      while (attributes.HasMore())
       {
         QualifiedAttribute attribute = (QualifiedAttribute)attributes.NextItem();
         string name = attribute.GetLocalName();
@@ -597,7 +597,7 @@ namespace SqlFunctions
       Element = element;
       ElseBody = null;
       ArrayListEnumerator attributes = Element.Attributes.ToEnumerator();
-      while (attributes.IsAtEnd())
+      while (attributes.HasMore())
       {
         QualifiedAttribute attribute = (QualifiedAttribute)attributes.NextItem();
         string name = attribute.GetLocalName();
@@ -640,7 +640,7 @@ namespace SqlFunctions
       this.Element = element;
       CommandFactory.Create(element.GetParent());
       ArrayListEnumerator attributes = this.Element.Attributes.ToEnumerator();
-      while (attributes.IsAtEnd())
+      while (attributes.HasMore())
       {
         QualifiedAttribute attribute = (QualifiedAttribute)attributes.NextItem();
         string name = attribute.GetLocalName();
@@ -694,7 +694,7 @@ namespace SqlFunctions
       this.Element = element;
 
       ArrayListEnumerator attributes = this.Element.Attributes.ToEnumerator();
-      while (attributes.IsAtEnd())
+      while (attributes.HasMore())
       {
         QualifiedAttribute attribute = (QualifiedAttribute)attributes.NextItem();
         string name = attribute.GetLocalName();

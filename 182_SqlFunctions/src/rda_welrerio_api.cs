@@ -387,7 +387,7 @@ namespace SqlFunctions {
       // The entries from FormatterRegistry2 are copied first. A Put below with the same key
       // replaces the copied type.
       ArrayListEnumerator keys = FormatterRegistry2.FormatterTypes.KeyIterator();
-      while (keys.IsAtEnd()) {
+      while (keys.HasMore()) {
         string key = ((string) (keys.NextItem()));
         System.Type type = FormatterRegistry2.FormatterTypes.Get(key);
         FormatterRegistry.Formatters.Put(key, type);
@@ -569,7 +569,7 @@ namespace SqlFunctions {
     }
     private void Initialize() {
       ArrayListEnumerator aliasKeys = this.statement.Aliases.KeyIterator();
-      while (aliasKeys.IsAtEnd()) {
+      while (aliasKeys.HasMore()) {
         string alias = ((string) (aliasKeys.NextItem()));
         string table = this.statement.Aliases.Get(alias);
         if ((CoreHelpers.IsNullOrEmpty(alias) == false) && (CoreHelpers.IsNullOrEmpty(table) == false)) {
@@ -602,7 +602,7 @@ namespace SqlFunctions {
       bool isDeleted = this.statement is GetDeletedStatement;
       if ((this.isSimpleSource || isDeleted)) {
         ArrayListEnumerator tables = this.tableColumns.KeyIterator();
-        while (tables.IsAtEnd()) {
+        while (tables.HasMore()) {
           string table = ((string) (tables.NextItem()));
           EntryEnumerator<ColumnInfo> tableIterator = this.tableColumns.Get(table).Iterator();
           try {
@@ -759,7 +759,7 @@ namespace SqlFunctions {
       }
       {
         ArrayListEnumerator tables = this.tableColumns.KeyIterator();
-        while (tables.IsAtEnd()) {
+        while (tables.HasMore()) {
           // The first table in iteration order that has a matching column wins when names repeat
           // across tables.
           string key = ((string) (tables.NextItem())).ToLower();

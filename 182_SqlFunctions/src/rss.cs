@@ -55,7 +55,7 @@ namespace SqlFunctions{
    			    channel.TrySetAttribute("rss:generator", EngineHelpers.EscapeXml("MelmeTro - http://www.melmetro.com"));
    			    NameTable extra=channel.GetExtraAttributes();
    			    ArrayListEnumerator prefixes=EngineHelpers.GetRootNode(extra);
-   			    while(prefixes.IsAtEnd()){
+   			    while(prefixes.HasMore()){
    				    string prefix=(string)prefixes.NextItem();
    				    string uri=(string)extra.Get(prefix);
    				    declaration.Declare(prefix, uri);
@@ -196,7 +196,7 @@ namespace SqlFunctions{
             if(!(node.GetParent().GetLocalName().Equals("rsb:select"))) throw new ScriptSyntaxException("rsb:case", "rsb:case cannot be within " + node.GetParent().GetLocalName() + ".", node);
 
             ArrayListEnumerator attributes=node.Attributes.ToEnumerator();
-            while(attributes.IsAtEnd()){
+            while(attributes.HasMore()){
                 QualifiedAttribute attribute=(QualifiedAttribute)attributes.NextItem();
                 string name=attribute.GetLocalName();
                 string value=attribute.GetValue();
@@ -235,7 +235,7 @@ namespace SqlFunctions{
 
             ObjectList children=node.GetChildren();
             ArrayListEnumerator enumerator=children.ToEnumerator();
-            while(enumerator.IsAtEnd()){
+            while(enumerator.HasMore()){
                 ElementNode child=(ElementNode)enumerator.NextItem();
                 DirectiveBase directive=(DirectiveBase)child.UserData;
                 if(directive!=null) directive.Execute(context);
@@ -276,7 +276,7 @@ namespace SqlFunctions{
 
             ObjectList children=this.node.GetChildren();
             ArrayListEnumerator enumerator=children.ToEnumerator();
-            while(enumerator.IsAtEnd()){
+            while(enumerator.HasMore()){
                 ElementNode child=(ElementNode)enumerator.NextItem();
                 DirectiveBase directive=(DirectiveBase)child.UserData;
                 if(directive!=null) directive.Execute(context);
@@ -293,7 +293,7 @@ namespace SqlFunctions{
         public SelectDirective(ElementNode element) {
             node=element;
             ArrayListEnumerator attributes=node.Attributes.ToEnumerator();
-            while(attributes.IsAtEnd()){
+            while(attributes.HasMore()){
                 QualifiedAttribute attribute=(QualifiedAttribute)attributes.NextItem();
                 string name=attribute.GetLocalName();
                 string value=attribute.GetValue();
@@ -334,7 +334,7 @@ namespace SqlFunctions{
             if(selected!=null){
                 ObjectList children=node.GetChildren();
                 ArrayListEnumerator enumerator=children.ToEnumerator();
-                while(enumerator.IsAtEnd()){
+                while(enumerator.HasMore()){
                     ElementNode child=(ElementNode)enumerator.NextItem();
                     if(child.UserData is CaseDirective){
                         CaseDirective caseDirective=(CaseDirective)child.UserData;
