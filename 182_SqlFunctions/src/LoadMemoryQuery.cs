@@ -6,10 +6,10 @@ internal class LoadMemoryQuery : ResolveContext {
     }
 
     /// <summary>
-    /// The key is taken from the current token's value before ReadNames reads anything further.
+    /// The key is taken from the next token's value before ReadNames reads anything further.
     /// </summary>
     public LoadMemoryQuery(SqlTokenizer tokenizer) {
-        this.loadKey = tokenizer.CurrentValue();
+        this.loadKey = tokenizer.NextValue();
         this.ReadNames(tokenizer);
     }
 

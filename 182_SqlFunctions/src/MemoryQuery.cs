@@ -21,7 +21,7 @@ internal class MemoryQuery : ResolveContext {
     public MemoryQuery(SqlTokenizer tokenizer) {
         DefaultToken = tokenizer.ReadIdentifier();
         TableAlias = DefaultToken.Text;
-        this.memoryKey = tokenizer.CurrentValue();
+        this.memoryKey = tokenizer.NextValue();
         this.ReadNames(tokenizer);
     }
 

@@ -6,10 +6,10 @@ internal class MetaQuery : ResolveContext {
     }
 
     /// <summary>
-    /// The key comes from the current token's value, before ReadNames runs.
+    /// The key comes from the next token's value, before ReadNames runs.
     /// </summary>
     public MetaQuery(SqlTokenizer tokenizer) {
-        this.metaKey = tokenizer.CurrentValue();
+        this.metaKey = tokenizer.NextValue();
         this.ReadNames(tokenizer);
     }
 

@@ -17,7 +17,7 @@ namespace SqlFunctions
             this.segmentStart = 0;
             this.currentToken = SqlToken.Empty;
         }
-        public string CurrentValue()
+        public string NextValue()
         {
             string value = this.NextToken().Text;
             return value;
