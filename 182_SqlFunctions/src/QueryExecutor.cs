@@ -844,12 +844,12 @@ namespace SqlFunctions
 					ArrayListEnumerator m = this.statement.Statement.Aliases.ToEnumerator();
 					while (m.HasMore())
 					{
-						String alias = (String)m.NextItem();
-						String realTableName = this.statement.Statement.Aliases.Get(alias);
+						String table = (String)m.NextItem();
+						String alias = this.statement.Statement.Aliases.Get(table);
 
-						if (StringUtil.EqualsIgnoreCase(realTableName, tableName))
+						if (StringUtil.EqualsIgnoreCase(alias, tableName))
 						{
-							tableName = alias.ToLower();
+							tableName = table.ToLower();
 							break;
 						}
 					}

@@ -570,11 +570,11 @@ namespace SqlFunctions {
     private void Initialize() {
       ArrayListEnumerator aliasKeys = this.statement.Aliases.KeyIterator();
       while (aliasKeys.HasMore()) {
-        string alias = ((string) (aliasKeys.NextItem()));
-        string table = this.statement.Aliases.Get(alias);
-        if ((CoreHelpers.IsNullOrEmpty(alias) == false) && (CoreHelpers.IsNullOrEmpty(table) == false)) {
-          // Stored as lower-cased table name to alias.
-          this.aliases.Put(table.ToLower(), alias);
+        string table = ((string) (aliasKeys.NextItem()));
+        string alias = this.statement.Aliases.Get(table);
+        if ((CoreHelpers.IsNullOrEmpty(table) == false) && (CoreHelpers.IsNullOrEmpty(alias) == false)) {
+          // Stored as lower-cased alias to table name.
+          this.aliases.Put(alias.ToLower(), table);
         }
       }
       // The main table is loaded before the joins. Column resolution without a table qualifier
