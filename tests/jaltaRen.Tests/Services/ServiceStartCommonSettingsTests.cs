@@ -7,11 +7,11 @@ using Xunit;
 namespace jaltaRen.Tests.Services
 {
     /// <summary>
-    /// The services of issue 55 started as the README says (projects/&lt;name&gt;/bin/&lt;Configuration&gt;/net48),
+    /// The services started as the README says (projects/&lt;name&gt;/bin/&lt;Configuration&gt;/net48),
     /// with their machine settings in a private Mono registry: each start path runs until the
     /// service's own handling of what this machine lacks is written to its log.
     /// </summary>
-    public class ServiceStartTests2
+    public class ServiceStartCommonSettingsTests
     {
         private static string StartUntilLogged(string name, string args, string logFile, string expected, bool monoService, bool withFlexDir = true)
         {
