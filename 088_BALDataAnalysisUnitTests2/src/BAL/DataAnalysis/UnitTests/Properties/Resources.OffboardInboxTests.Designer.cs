@@ -1,5 +1,5 @@
 // The OffboardInboxTests_* entries that 081 OffboardInboxTests reads and no other piece of this designer
-// class holds, one line each in the designer's form (issue 48). No .resx holds the recordings.
+// class holds, one line each in the designer's form. No .resx holds the recordings.
 namespace BAL.DataAnalysis.UnitTests.Properties {
     internal partial class Resources {
         internal static string OffboardInboxTests_ACDCallWithConsultToInternalExtensionWithMultipleSwapHold_7 => ResourceManager.GetString("OffboardInboxTests_ACDCallWithConsultToInternalExtensionWithMultipleSwapHold_7", resourceCulture);
