@@ -113,8 +113,7 @@ namespace DevExpress.Utils.Menu
         public void PerformClick() => Click?.Invoke(this, EventArgs.Empty);
         internal virtual ToolStripItem ToToolStrip()
         {
-            var t = new ToolStripMenuItem(Caption, Image, (s, e) => PerformClick()) { Enabled = Enabled, Visible = Visible, Tag = this };
-            return t;
+            return new ToolStripMenuItem(Caption, Image, (s, e) => PerformClick()) { Enabled = Enabled, Visible = Visible, Tag = this };
         }
     }
     public class DXMenuCheckItem : DXMenuItem

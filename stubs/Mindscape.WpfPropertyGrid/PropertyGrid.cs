@@ -175,8 +175,7 @@ namespace Mindscape.WpfPropertyGrid
         {
             FrameworkElementFactory list = new FrameworkElementFactory(typeof(TreeListView), "PART_Grid");
             list.SetValue(ItemsControl.ItemsSourceProperty, BindingView.DefaultView);
-            ControlTemplate template = new ControlTemplate(typeof(PropertyGrid)) { VisualTree = list };
-            return template;
+            return new ControlTemplate(typeof(PropertyGrid)) { VisualTree = list };
         }
 
         public override void OnApplyTemplate()

@@ -81,8 +81,7 @@ namespace Elderix.RenvoVik.Services
             {
                 throw new FileNotFoundException($"No draft of employee {employeeId} for conversation {conversationId}");
             }
-            var model = LoadModel(CreateMessageConversation(draftId), null, true);
-            return model;
+            return LoadModel(CreateMessageConversation(draftId), null, true);
         }
 
         /// <summary>
