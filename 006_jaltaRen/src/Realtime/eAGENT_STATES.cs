@@ -153,7 +153,7 @@ namespace jaltaRen.Realtime
         AGENT_LOGGED_ON = -2,
         AGENT_LOGIN_FAILED = -1,
         STATE_AVAILABLE = -4,
-        // Other-version names that the agent state monitors by time and by position (StateByTimePositionProvider, StateItemComparer) keys on (RULINGS 7): own free values from -5 down.
+        // Other-version names that the agent state monitors by time and by position (StateByTimePositionProvider, StateItemComparer) keys on: own free values from -5 down.
         ONLINE_AVAILABLE = -5,
         OFFLINE = -6,
         OUTSIDE_HOME = -7,
@@ -173,7 +173,7 @@ namespace jaltaRen.Realtime
         DIALING = -21,
         FORCE_OUT = -22,
         NOT_MONITORED = -23,
-        // Other-version names that the agent state card layout (AgentStateCardLayoutProvider) keys on (RULINGS 7): own free values from -5 down.
+        // Other-version names that the agent state card layout (AgentStateCardLayoutProvider) keys on: own free values from -5 down.
         AGENT_UNKNOWN = -24,
         AGENT_AVAILABLE = -25,
         AGENT_BREAK = -26,
@@ -181,7 +181,7 @@ namespace jaltaRen.Realtime
         AGENT_MAKEBUSY = -28,
         AGENT_DONOTDISTURB = -29,
         AGENT_WORK = -30,
-        // Other-version names that the employee state card layout (EmployeeStateCardLayoutProvider) keys on (RULINGS 7): own free values from -5 down.
+        // Other-version names that the employee state card layout (EmployeeStateCardLayoutProvider) keys on: own free values from -5 down.
         ACD_STATE_UNKNOWN = -31,
         ACD_STATE_OCCUPIED = -32,
         ACD_STATE_IDLE = -33,
@@ -189,7 +189,7 @@ namespace jaltaRen.Realtime
         ACD_STATE_BUSY = -35,
         ACD_STATE_DND = -36,
         ACD_NO_ACTIVITY_BUSY = -37,
-        // Other-version names that the extension state card layout (ExtensionStateCardLayoutProvider) keys on (RULINGS 7): own free values from -5 down.
+        // Other-version names that the extension state card layout (ExtensionStateCardLayoutProvider) keys on: own free values from -5 down.
         Ext_RecallDial = -38,
         Ext_Talking = -39,
         Ext_TransferConsultation = -40,
@@ -200,7 +200,7 @@ namespace jaltaRen.Realtime
         Ext_IdleRemote = -45,
         Ext_Conferencing = -46,
         Ext_Dialing = -47,
-        // Other-version names that the legend (Legend) keys on (RULINGS 7): own free values from -5 down.
+        // Other-version names that the legend (Legend) keys on: own free values from -5 down.
         eAGENT_STATE_READY = -48,
         eAGENT_STATE_WORK = -49,
         eAGENT_STATE_NOT_READY = -50,
@@ -219,7 +219,7 @@ namespace jaltaRen.Realtime
         eAGENT_STATE_ACTIVE = -63,
         eAGENT_STATE_INTERRUPTED = -64,
         eAGENT_STATE_MONITORING = -65,
-        // Other-version names that the callback monitor (CallbackGlobalState) keys on (RULINGS 7): own free values from -5 down.
+        // Other-version names that the callback monitor (CallbackGlobalState) keys on: own free values from -5 down.
         AGENT_IDLE = -66,
         AGENT_IDLE_LIMBO = -67,
         AGENT_SELECT = -68,
@@ -228,7 +228,7 @@ namespace jaltaRen.Realtime
         AGENT_TALK_CONFERENCE = -71,
         AGENT_TALK_CONSULT = -72,
         AGENT_UNPARK = -73,
-        // Other-version names that the alarm helpers and grids (ACardAlarmHelper, Monitor_AgentShift, Monitor_QueueNow, the Xceed image lookups) keys on (RULINGS 7): own free values from -5 down.
+        // Other-version names that the alarm helpers and grids (ACardAlarmHelper, Monitor_AgentShift, Monitor_QueueNow, the Xceed image lookups) keys on: own free values from -5 down.
         SYNC = -74,
         eAWAY_FROM_DESK = -75,
         eAGENT_NOMONITOR = -76,

@@ -118,7 +118,7 @@ namespace jaltaRen.BAL.DataAnalysis
         OnACD = 111,
         OnNonAcdCall = 112,
         OnTransfer = 113,
-        // Other-version name that 268's StateByTimePositionProvider reads (RULINGS 1): next free value.
+        // Other-version name that 268's StateByTimePositionProvider reads: next free value.
         DIALING = 114,
     }
 

@@ -1,5 +1,5 @@
 // Written for this build (not in the tree): the music-on-hold engine of a media server that the
-// Lync media provider starts, resets and stops (RULINGS 3, from the provider's calls). It keeps one
+// Lync media provider starts, resets and stops (from the provider's calls). It keeps one
 // music endpoint per queue (by dialable) whose player plays the queue's hold playlist, or the
 // server's default playlist, into a call's audio flow.
 using System;

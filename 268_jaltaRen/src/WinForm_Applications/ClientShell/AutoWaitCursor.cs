@@ -1,4 +1,4 @@
-// AutoWaitCursor (no part holds it; written from SolnoVanForm's load, RULINGS 3): shows the wait
+// AutoWaitCursor (no part holds it; written from SolnoVanForm's load): shows the wait
 // cursor while the user interface thread has been busy with one message for longer than Delay,
 // and takes it away when the thread is idle again.
 using System;

@@ -1,4 +1,4 @@
-// The management console view (RULINGS 3: SolnoVanForm's Management button starts its task,
+// The management console view (SolnoVanForm's Management button starts its task,
 // ManagementConsoleTask; ConfigurationControl and FileConversionControl sit two levels below it
 // and reach its controller and state through their parent's parent): a panel that holds the
 // user control that the controller names, starting with ConfigurationControl.

@@ -1,4 +1,4 @@
-// The management console's controller (RULINGS 3: ConfigurationControl and FileConversionControl
+// The management console's controller (ConfigurationControl and FileConversionControl
 // call it, and no file holds it): which user control the console shows, Back, and the wizards that
 // the console's links start (the backup/restore and update-address navigation tasks).
 using System;

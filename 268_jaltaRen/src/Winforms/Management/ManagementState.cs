@@ -1,4 +1,4 @@
-// The management console's state (RULINGS 3: ConfigurationControl and FileConversionControl name
+// The management console's state (ConfigurationControl and FileConversionControl name
 // it, and no file holds it): the user controls that the console has shown, for its Back links.
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,7 @@ namespace jaltaRen.WinForms.Monitors
 {
 	/// <summary>
 	/// The agent state card layout's keys of its shared field lists (written from
-	/// AgentStateCardLayoutProvider, RULINGS 3): AStateCardLayoutProvider.GetFields draws the fields
+	/// AgentStateCardLayoutProvider): AStateCardLayoutProvider.GetFields draws the fields
 	/// under -1 on every card and those under -2 on a card whose state has no list of its own.
 	/// </summary>
 	public enum ECardState : sbyte
@@ -13,7 +13,7 @@ namespace jaltaRen.WinForms.Monitors
 
 	/// <summary>
 	/// The employee state card layout's keys of the same two shared field lists (written from
-	/// EmployeeStateCardLayoutProvider, RULINGS 3).
+	/// EmployeeStateCardLayoutProvider).
 	/// </summary>
 	public enum StateID : sbyte
 	{

@@ -27,7 +27,7 @@ namespace jaltaRen.WinForms.Monitors
 	/// <summary>
 	/// The agent state by position monitor: one card a displayed agent, each at the place in the grid
 	/// where the user put it (the positions and the grid's size are kept in the monitor's state).
-	/// Written from its callers (RULINGS 3): the shell hooks its static NotifyOfAgentStateChange and
+	/// Written from its callers: the shell hooks its static NotifyOfAgentStateChange and
 	/// finds its grid as Controls[0]; it does for the AgentState table what
 	/// Monitor_ExtensionStateByPosition does for the ExtensionState table.
 	/// </summary>

@@ -28,7 +28,7 @@ namespace jaltaRen.WinForms.Monitors
 	/// <summary>
 	/// The agent state by time monitor: one card a displayed agent, placed in the column of its state
 	/// (on ACD, idle, non-ACD, unavailable, logged in not present, logged off) and ordered by how long
-	/// it has been in it. Written from its callers (RULINGS 3): the shell hooks its static
+	/// it has been in it. Written from its callers: the shell hooks its static
 	/// NotifyOfAgentStateChange and finds its grid as Controls[0]; Monitor_AgentStateByQueueByTime
 	/// derives from it; it does for the AgentState table what Monitor_EmployeeStateByTime does for
 	/// the EmployeeState table.

@@ -27,7 +27,7 @@ namespace jaltaRen.WinForms.Monitors
 	/// <summary>
 	/// The employee state by position monitor: one card a displayed employee, each at the place in the
 	/// grid where the user put it (the positions and the grid's size are kept in the monitor's state).
-	/// Written from its callers (RULINGS 3): the shell opens it by the EmployeeStateByPositionTask and
+	/// Written from its callers: the shell opens it by the EmployeeStateByPositionTask and
 	/// finds its grid as Controls[0], ACardAlarmHelper treats it as Monitor_EmployeeStateByTime; it does
 	/// for the EmployeeState table what Monitor_AgentStateByPosition does for the AgentState table.
 	/// </summary>

@@ -33,7 +33,7 @@ namespace jaltaRen.WinForms.Monitors
 	/// The port monitor (the shell's PortTask, SolnoVanForm's Port item): a grid of the displayed
 	/// ports, one row a port of PortState's port table, with the call each port holds (ANI, DNIS,
 	/// redirect, the executing call flow, the phone display) and its line state. Written from its
-	/// callers (RULINGS 3): PortAlarmHelper reads its grid, alarms, rows and property values;
+	/// callers: PortAlarmHelper reads its grid, alarms, rows and property values;
 	/// PortState builds the rows, PortController shows the properties. The live values come from the
 	/// real time client's port state events, for which each displayed port is monitored as a
 	/// PORT_MONITOR (PortController.cs's CallbackGlobalMonitorHelper). The state's PhoneState column

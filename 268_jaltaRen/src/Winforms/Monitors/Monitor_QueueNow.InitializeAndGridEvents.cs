@@ -1,4 +1,4 @@
-// The piece of Monitor_QueueNow that no file held (RULINGS 3): the members its other pieces call
+// The piece of Monitor_QueueNow that no file held: the members its other pieces call
 // (Initialize's column order, date/time formats, grouping, non-applicable member columns and group
 // titles; the alarm actions allowed; the grid's row and grouping events; the member name lookups;
 // the ring group members' observable) and the MonitorBase overrides that bind the grid and answer

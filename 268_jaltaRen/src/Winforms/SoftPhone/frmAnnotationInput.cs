@@ -8,7 +8,7 @@ using static jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
 namespace jaltaRen.WinForms.SoftPhone
 {
     /// <summary>
-    /// The call notes (annotation) window of the softphone, the CallAnnotationTask's view (RULINGS 3:
+    /// The call notes (annotation) window of the softphone, the CallAnnotationTask's view (
     /// the Call Annotation button and MiniPhoneView start the task, no file held its view): it lists
     /// the current call's annotations that CallAnnotationState holds (MyResources' header, three lines
     /// a note, footer) and adds the note typed below through CallAnnotationController. It comes up

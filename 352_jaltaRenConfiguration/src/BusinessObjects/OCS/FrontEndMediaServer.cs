@@ -1,5 +1,5 @@
 // Written for this build (not in the tree): the Lync front-end media server that the Lync media
-// provider starts the UCMA platform on (RULINGS 3, from its callers). Its row is a media server
+// provider starts the UCMA platform on (from its callers). Its row is a media server
 // node (tblEnterpriseConfig_Node) with the front end's attributes (pool FQDN, port) in
 // tblEnterpriseConfig_Node_Attributes_OCSFrontEnd, as FrontEndServerViewData lists them; its
 // computers are node members like a SIP server's (SIPMediaServerMember carries the trusted

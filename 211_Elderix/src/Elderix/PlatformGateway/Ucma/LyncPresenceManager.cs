@@ -1,5 +1,5 @@
 // Written for this build (not in the tree): the presence controller that the Lync media provider
-// makes per front end (RULINGS 3, from the provider's calls). It keeps the queue endpoints that
+// makes per front end (from the provider's calls). It keeps the queue endpoints that
 // the UCMA platform adds and removes and, once started, publishes each as available on the pool.
 using System;
 using System.Collections;

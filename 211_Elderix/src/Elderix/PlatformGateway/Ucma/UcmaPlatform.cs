@@ -1,5 +1,5 @@
 // Written for this build (not in the tree): the UCMA platform that the Lync media provider starts
-// on a front end's trusted application port and whose endpoints it listens on (RULINGS 3, from the
+// on a front end's trusted application port and whose endpoints it listens on (from the
 // provider's calls). The UCMA library under it is the Microsoft.Rtc.Collaboration stand-in.
 using System;
 using System.Collections.Generic;

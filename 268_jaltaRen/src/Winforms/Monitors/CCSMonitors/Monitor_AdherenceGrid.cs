@@ -19,7 +19,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
 	/// The adherence grid monitor (the shell's AdherenceGridTask, SolnoVanForm's Adherence grid
 	/// item): one row an employee of the state's EmployeeAdherence table, for the displayed
 	/// employees, with the current scheduled event, its expected and actual states and the time out
-	/// of adherence. Written from its callers (RULINGS 3): AdherenceGridMonitorState keeps the rows
+	/// of adherence. Written from its callers: AdherenceGridMonitorState keeps the rows
 	/// (its handlers run on the real time client's adherence events and the node clock),
 	/// AdherenceGridMonitorController shows the properties of the grid's columns and prints the grid.
 	/// The employee key is shown by name, as Monitor_AgentShift does.

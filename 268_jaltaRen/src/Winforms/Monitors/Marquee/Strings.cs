@@ -1,4 +1,4 @@
-// frmCfgMarquee's strings (RULINGS 3: the class that it names and no file holds), read from
+// frmCfgMarquee's strings (the class that it names and no file holds), read from
 // Strings.resx beside it, in the form of the other folders' Strings classes.
 namespace jaltaRen.WinForms.Monitors.Marquee
 {

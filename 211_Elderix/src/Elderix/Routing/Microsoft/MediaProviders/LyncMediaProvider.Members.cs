@@ -1,5 +1,5 @@
 // Written for this build (not in the tree): the member of the Lync media provider that its pieces
-// call and none holds (RULINGS 1).
+// call and none holds.
 using System.Threading.Tasks;
 
 namespace Elderix.Routing.Microsoft.MediaProviders

@@ -25,7 +25,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors
 	/// <summary>
 	/// The extension now monitor: a grid of the displayed extensions with their state (drawn by
 	/// ExtensionNowStateImageLookup), reporting number and today's statistics, one row an extension
-	/// of the ExtensionNow table. Written from its callers (RULINGS 3): the shell reads the extension
+	/// of the ExtensionNow table. Written from its callers: the shell reads the extension
 	/// state of the grid's current row through GetCurrentDeviceState, DeviceControl lists its rows;
 	/// ExtensionNowMonitorState gives its view, ExtensionNowMonitorController its properties.
 	/// </summary>
