@@ -362,8 +362,8 @@ namespace jaltaRen.ApplicationBlockExtensions.UIProcess
 		public static void SetGlobalProperty(string propertyName, object propertyValue)
 		{
             //Don't fire the event if the value isn't actually changing
-            bool hasChanged = false;
-            // Despite its name, hasChanged is true when the value is unchanged. The event is then
+            bool isUnchanged = false;
+            // isUnchanged is true when the value is unchanged. The event is then
             // suppressed when the key exists and the new value is non-null and Equals the old one.
             // Null values and DataSets always fire.
             if (sharedProperties.ContainsKey(propertyName) == true &&
@@ -371,14 +371,14 @@ namespace jaltaRen.ApplicationBlockExtensions.UIProcess
                 propertyValue.Equals(sharedProperties[propertyName]) &&
                 !(propertyValue is System.Data.DataSet))
             {
-                hasChanged = true;
+                isUnchanged = true;
             }
             
             //Update the value
             sharedProperties[propertyName] = propertyValue;
 
             //If we are setting a DataSet, always fire the event.  DataSet doesn't send accurate change events.
-            if (!hasChanged)
+            if (!isUnchanged)
                 OnGlobalSharedPropertyChanged(propertyName, propertyValue);
 		}
 		

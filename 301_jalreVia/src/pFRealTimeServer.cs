@@ -1201,18 +1201,18 @@ namespace jalreVia
         {
             try
             {
-                // Despite its name, this flag holds the result of the SIP format check: true means
+                // This flag holds the result of the SIP format check: true means
                 // an external SIP destination matched the pattern or was not an identifier.
-                bool invalidExternalSIPSource = false;
+                bool externalSIPDestinationValid = false;
                 if (conversation.MediaServerType == NodeTypes.ExternalSipMediaServer)
                 {
-                    invalidExternalSIPSource = isExternalSIPDestinationValid(destinationType, destination);
+                    externalSIPDestinationValid = isExternalSIPDestinationValid(destinationType, destination);
                 }
 
                 // The provider's external destination check is skipped when the external SIP check
                 // passed; for every other media type the flag stays false and the provider check
                 // always runs.
-                if (!invalidExternalSIPSource)
+                if (!externalSIPDestinationValid)
                     if (!ProviderManager.GetCommandController().IsExternalDestinationValid(conversation.MediaServerType, destinationType, destination))
                     {
                         // An invalid destination is reported without sending any transfer request.

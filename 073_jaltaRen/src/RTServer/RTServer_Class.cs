@@ -638,7 +638,7 @@ namespace jaltaRen.RTServer
 
         protected virtual void AddClient(ClientHandler clientSocket)
         {
-            var bTimeout = false;
+            var bAdded = false;
             RTClientProxy client = null;
 
             try
@@ -651,10 +651,10 @@ namespace jaltaRen.RTServer
                 {
                     client = this.CreateClient(clientSocket);
                     this.AddClient(client);
-                    // Despite its name, bTimeout is true only when the client was actually added.
+                    // bAdded is true only when the client was actually added.
                     // The acknowledgement is still sent in the finally for a duplicate handle,
-                    // where bTimeout is false.
-                    bTimeout = true;
+                    // where bAdded is false.
+                    bAdded = true;
 
                     Logger.Log(Level.SYSTEM_TRACE, "Enterprise realtime server - RT client ({0}) connected. Number of clients: {1}", client.ConnectionDesc, ClientCount);
                 }
@@ -671,7 +671,7 @@ namespace jaltaRen.RTServer
             {
                 if (client != null)
                 {
-                    client.SendMsg(new SrvrConnectionAckMsg(bTimeout));
+                    client.SendMsg(new SrvrConnectionAckMsg(bAdded));
                 }
             }
         }

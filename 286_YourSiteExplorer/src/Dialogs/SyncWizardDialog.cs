@@ -370,11 +370,11 @@ namespace YourSiteExplorer.Dialogs
             }
             else if( wizardControl.SelectedWizardPage == wizardDeviceSelectionPage )
             {
-                // Despite the name, this is true when at least one node is checked; Finish needs
+                // This is true when at least one node is checked; Finish needs
                 // at least one.
-                bool unCheckedTreeNodes = treeViewDeviceSelection.TreeView.CheckedNodes.Count > 0;
+                bool hasCheckedTreeNodes = treeViewDeviceSelection.TreeView.CheckedNodes.Count > 0;
                 bool dataHasChanges = SyncPreview.DSPbxConfig.HasChanges();
-                if( wizardDeviceSelectionPage.FinishEnabled != unCheckedTreeNodes ) wizardDeviceSelectionPage.FinishEnabled = unCheckedTreeNodes;
+                if( wizardDeviceSelectionPage.FinishEnabled != hasCheckedTreeNodes ) wizardDeviceSelectionPage.FinishEnabled = hasCheckedTreeNodes;
                 // The Help button is reused as a save-only action, so it is enabled only when the
                 // dataset has unsaved changes.
                 if( wizardDeviceSelectionPage.HelpEnabled != dataHasChanges ) wizardDeviceSelectionPage.HelpEnabled = SyncPreview.DSPbxConfig.HasChanges();

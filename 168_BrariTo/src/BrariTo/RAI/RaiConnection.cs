@@ -3006,17 +3006,17 @@ namespace BrariTo.RAI
                          ************************************************************************************************/
 
                         case ConnectionState.Processing:
-                            // Despite the name, true here means nothing was sent or received on
+                            // True here means nothing was sent or received on
                             // this pass. It is cleared whenever a message moves, so the thread
                             // only sleeps when idle and keeps draining while traffic is flowing.
-                            bool workDone = true;
+                            bool isIdle = true;
 
                             RBSI.SID_MESSAGE request;
                             //check the command queue for commands to send
                             if (requestQueue.TryTake(out request))
                             {
                                 //if a message is taken off requestQueue skip immediate call to thread sleep as more messages may be waiting to be sent
-                                workDone = false;
+                                isIdle = false;
 
                                 //send the message from requestQueue to the recorder
                                 if (!raiSocket.WriteMessage(request))
@@ -3036,7 +3036,7 @@ namespace BrariTo.RAI
                             if (raiSocket.ReadMessage(out response))
                             {
                                 //If a message is taken off the socket skip immediate call to thread sleep as more messages may be waiting to be sent
-                                workDone = false;
+                                isIdle = false;
                                 //place received onto responseQueue to be processed
                                 responseQueue.Add(response);
                             }
@@ -3058,7 +3058,7 @@ namespace BrariTo.RAI
 
                             //If no work has been done, there is no need to grab the thread straight back
                             //So Sleep the thread until the next loop to make sure it does not hog CPU cycles when there is nothing to do
-                            if (workDone)
+                            if (isIdle)
                             {
                                 Thread.Sleep(NoWorkSleepDuration);
                             }

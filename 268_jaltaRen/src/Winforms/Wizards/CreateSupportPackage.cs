@@ -278,20 +278,20 @@ namespace jaltaRen.WinForms.Wizards
                     // calendar day collapse into one entry.
                     ListViewItem lstviewDate = new ListViewItem(date.ToShortDateString());
 
-                    // Despite the name, true here means the date is not yet in the list; it turns
+                    // True here means the date is not yet in the list; it turns
                     // false when a matching entry is found, and only true adds the item.
-                    bool isDublicate = true;
+                    bool isNew = true;
 
                     for (int i = 0; i < listView_Dates.Items.Count; i++)
                     {
                         if (listView_Dates.Items[i].Text == lstviewDate.Text)
                         {
-                            isDublicate = false;
+                            isNew = false;
                             break;
                         }
                     }
 
-                    if (isDublicate)
+                    if (isNew)
                         listView_Dates.Items.Add(lstviewDate);
                 }
             }
@@ -343,21 +343,21 @@ namespace jaltaRen.WinForms.Wizards
                 // checked before it is listed.
                 if (File.Exists(openFileDialog1.FileName))
                 {
-                    // Same inverted meaning as in the date list: true means the path is new and
+                    // As in the date list, true means the path is new and
                     // may be added. The comparison is an exact string match, so the same file
                     // typed with different casing is kept twice.
-                    bool isDublicate = true;
+                    bool isNew = true;
 
                     for (int i = 0; i < listView_AdditionalFiles.Items.Count; i++)
                     {
                         if (listView_AdditionalFiles.Items[i].Text == openFileDialog1.FileName)
                         {
-                            isDublicate = false;
+                            isNew = false;
                             break;
                         }
                     }
 
-                    if (isDublicate)
+                    if (isNew)
                         listView_AdditionalFiles.Items.Add(openFileDialog1.FileName);
                 }
                 else

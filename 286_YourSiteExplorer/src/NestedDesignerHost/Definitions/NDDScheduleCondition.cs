@@ -572,9 +572,9 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
         {
             #region Setup
             INestedDesignerHost host = ((NestedDesignerVerb)sender).Host;
-            // Despite its name, true means a line failed to produce a member. The import then
+            // True means a line failed to produce a member. The import then
             // applies nothing at all.
-            bool noErrors = false;
+            bool hasErrors = false;
             OpenFileDialog importDialog = new OpenFileDialog();
             List<ConditionScheduleMember> importedMembers = new List<ConditionScheduleMember>();
             List<GuidGrouping> importedGroupings = new List<GuidGrouping>();
@@ -605,7 +605,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                             }
                             else
                             {
-                                noErrors = true;
+                                hasErrors = true;
                                 break;
                             }
                         }//end while loop
@@ -614,7 +614,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                 } // end foreach loop
                 #endregion
                 #region Conclusion
-                if (!noErrors)
+                if (!hasErrors)
                 {
                     ConditionSchedule conditions = new ConditionSchedule();
                     conditions.Groupings = new GuidGroupingContainer();

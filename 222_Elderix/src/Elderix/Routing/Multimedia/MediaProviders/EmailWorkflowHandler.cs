@@ -147,11 +147,11 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                 }
                 else
                 {
-                    // Despite its name, this holds the original GlobalCallId. Queue 0 keeps the
+                    // This holds the original GlobalCallId. Queue 0 keeps the
                     // original conversation, and the storage service is asked to create one new
                     // conversation for each remaining queue (Skip(1)).
-                    var mediaRecordSplit = mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId);
-                    var splitMediaGroup = new DuplicateEmailMessageRequest(mediaRecordSplit, transferQueues.Skip(1).Select(qb => qb.ID).ToList());
+                    var originalGlobalCallId = mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId);
+                    var splitMediaGroup = new DuplicateEmailMessageRequest(originalGlobalCallId, transferQueues.Skip(1).Select(qb => qb.ID).ToList());
                     mTrackingParticipant.Consume(splitMediaGroup);
                     var response = BusHelper.PublishWaitResponse<DuplicateEmailMessageRequest, DuplicateEmailMessageResponse>(mServiceBus, EndPointHelper.StorageUri, splitMediaGroup, Settings.Default.MediaProvider_SplitConversationTimeout);
 
@@ -159,15 +159,15 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                     // receives a half-split message.
                     if (response.TimedOut)
                     {
-                        this.ConversationLog(Level.Warn, mediaRecordSplit, "Timed out splitting in search store.");
-                        throw new MediaProviderFailureException(string.Format("Call to storage service timed out trying to split conversation: {0}!", mediaRecordSplit));
+                        this.ConversationLog(Level.Warn, originalGlobalCallId, "Timed out splitting in search store.");
+                        throw new MediaProviderFailureException(string.Format("Call to storage service timed out trying to split conversation: {0}!", originalGlobalCallId));
                     }
                     if (response.Success)
                     {
                         // This builds a ';'-joined list of the new conversation values for the log
                         // only. The result starts with a leading ';', for example ";c1;c2".
                         var conversationIds = response.ConversationList.Values.Aggregate(string.Empty, (current, curConversation) => current + ";" + curConversation);
-                        this.ConversationLog(Level.Debug, mediaRecordSplit, "Successfully split conversation in search store. New conversation Ids are: {0}", conversationIds);
+                        this.ConversationLog(Level.Debug, originalGlobalCallId, "Successfully split conversation in search store. New conversation Ids are: {0}", conversationIds);
 
                         var newMediaRecord = new MediaRecord(mRealtimeProvider, mMessageIndexController, mediaRecord);
                         exceptionThrown = RunInqueueWorkflow(newMediaRecord, transferQueues[0].ID);
@@ -196,7 +196,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                                     newTicketPrefix, conversationId);
                             }
                             clonedMediaRecord.UpdateVariableData(SystemVariableConstants.Subject, newSubject);
-                            this.ConversationLog(Level.Debug, mediaRecordSplit,
+                            this.ConversationLog(Level.Debug, originalGlobalCallId,
                                 "Displaying OrginalMediaRecord: GlobalCallId:{0}, tkt ID: {1}, Subject:{2}",
                                 newMediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId),
                                 newMediaRecord.GetVariableData<string>(SystemVariableConstants.TicketId),
@@ -249,9 +249,9 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                     }
                     else
                     {
-                        this.ConversationLog(Level.Warn, mediaRecordSplit, "Failed to split conversation in search store.");
+                        this.ConversationLog(Level.Warn, originalGlobalCallId, "Failed to split conversation in search store.");
                         throw new MediaProviderFailureException(
-                            string.Format("Call to storage service failed trying to split conversation: {0}!", mediaRecordSplit));
+                            string.Format("Call to storage service failed trying to split conversation: {0}!", originalGlobalCallId));
                     }
                 }
             }
