@@ -307,12 +307,12 @@ namespace DraleLio.Installer.Core.Pages
 
             GlobalData.ConfigurationData.DeploymentSteps.ForEach(action => action.TaskProgressStatus += this.SystemChecksOnTaskProgressStatus);
 
-            // Despite its name, this check includes the verification task. It is true only when
+            // This check includes the verification task. It is true only when
             // every step, verification included, finished and reported no errors. It is false on a
             // first run, when nothing is complete yet.
-            bool allTasksExceptVerificationCompletedWithoutErrors = GlobalData.ConfigurationData.DeploymentSteps.All(step => step.IsComplete && !step.HasErrors);
+            bool allTasksCompletedWithoutErrors = GlobalData.ConfigurationData.DeploymentSteps.All(step => step.IsComplete && !step.HasErrors);
             // Mark the affected tasks as incomplete so that retry will work as intended.
-            if (!allTasksExceptVerificationCompletedWithoutErrors)
+            if (!allTasksCompletedWithoutErrors)
             {
                 // When verification failed, the stop services, application pool, deploy package
                 // and start services steps are reopened even if they completed. Reopening them
@@ -332,7 +332,7 @@ namespace DraleLio.Installer.Core.Pages
             // marshal to the dispatcher. The flag passed in is the one computed above: true only
             // when every step is already complete and free of errors.
             Action<bool> action1 = GlobalData.ConfigurationData.DeploymentSteps.Process;
-            action1.BeginInvoke(allTasksExceptVerificationCompletedWithoutErrors, null, null);
+            action1.BeginInvoke(allTasksCompletedWithoutErrors, null, null);
         }
 
         /// <summary>

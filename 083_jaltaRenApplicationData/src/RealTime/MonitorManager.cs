@@ -486,19 +486,19 @@ namespace jaltaRen.Application.Data.RealTime
       // The stateless unsubscribe happens on every call, even when the local count is already
       // zero, so the client-side subscription count always drops by one.
       RemoveStatelessMonitor(monitorType, deviceId[0]);
-      // This holds "still counted" despite its name: the count is only lowered when it is above
+      // This holds "still counted": the count is only lowered when it is above
       // zero, which keeps it from going negative.
       lock (mNumberOfMonitors)
       {
-        var hasNoMonitors = IsMonitoring(monitorType, deviceId);
-        if (hasNoMonitors)
+        var isStillCounted = IsMonitoring(monitorType, deviceId);
+        if (isStillCounted)
         {
           Dictionary<Guid[], int> numberOfMonitors = GetDeviceMapFor(monitorType, deviceId);
           numberOfMonitors[deviceId]--;
         }
         // The result is true only when this call took the count from one to zero, which is the
         // moment the caller should delete state rows.
-        return hasNoMonitors && !IsMonitoring(monitorType, deviceId);
+        return isStillCounted && !IsMonitoring(monitorType, deviceId);
       }
     }
 

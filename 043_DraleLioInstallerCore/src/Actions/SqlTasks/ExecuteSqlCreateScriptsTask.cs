@@ -237,7 +237,7 @@ namespace DraleLio.Installer.Core.Actions.SqlTasks
                     // CCMA-100- Create the Database at the path where sql files are located for local upgrades
 
                     Boolean lIsLocal = mSqlExecutionWrapper.IsLocal(lMasterConnectionStringBuilder.DataSource);
-                    Boolean lCreateRemoteDatabase = false;
+                    Boolean lLocalDatabaseCreated = false;
                     if (lIsLocal)
                     {
                         try
@@ -268,18 +268,18 @@ namespace DraleLio.Installer.Core.Actions.SqlTasks
                             }
                             lScriptContent = lScriptContent.Replace(@"C:\Program Files\jaltaRen Software Inc\ZENVAFEN\Database\", SqlDir);
                             mSqlExecutionWrapper.ExecuteScript(lScriptContent, lMasterConnectionStringBuilder.ConnectionString);
-                            // Despite the name, true means the local create worked, and it stops
+                            // True means the local create worked, and it stops
                             // the remote create below.
-                            lCreateRemoteDatabase = true; //It was done as a local DB, no need to do it again as a remote.
+                            lLocalDatabaseCreated = true; //It was done as a local DB, no need to do it again as a remote.
                             Logger.Log(Level.Debug, "Database created successfully");
                         }
                         catch (Exception Ex)
                         {
                             Logger.Log(Level.Error, "Create Database failed locally with specified file path. {0}", Ex);
-                            lCreateRemoteDatabase = false;
+                            lLocalDatabaseCreated = false;
                         }
                     }
-                    if (!(lIsLocal && lCreateRemoteDatabase))  // If local db was created above, for the sake of code readability, this CIF block will not happen)
+                    if (!(lIsLocal && lLocalDatabaseCreated))  // If local db was created above, for the sake of code readability, this CIF block will not happen)
                     {
                         Logger.Log(Level.Debug, "Creating Remote Database in default location");
                         // Doubles any ']' so the name stays a single bracketed identifier. A null

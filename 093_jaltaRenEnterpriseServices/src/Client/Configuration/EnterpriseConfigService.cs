@@ -1317,10 +1317,10 @@ namespace jaltaRen.EnterpriseServices.Client.Configuration
         {
             if (mRetryTimer != null)
             {
-                // Despite its name, this is Timeout.Infinite (-1 ms), which stops the timer from
+                // This is Timeout.Infinite (-1 ms), which stops the timer from
                 // firing again. It is not a zero delay.
-                TimeSpan zeroTimeSpan = TimeSpan.FromMilliseconds(Timeout.Infinite);
-                mRetryTimer.Change(zeroTimeSpan, zeroTimeSpan);
+                TimeSpan infiniteTimeSpan = TimeSpan.FromMilliseconds(Timeout.Infinite);
+                mRetryTimer.Change(infiniteTimeSpan, infiniteTimeSpan);
             }
         }
 
