@@ -105,13 +105,13 @@ namespace jaltaRen.CCSServer.ServerRemoting
         {
             try
             {
-                // Despite the name, the value is in seconds. It is multiplied by 1000 before
+                // The value is in seconds. It is multiplied by 1000 before
                 // sleeping, so the default of 120 gives a two-minute retry interval.
-                int delayMS = 120;
-                string delayMSStr = ConfigurationManager.AppSettings["EnterpriseServerConnectIntervalSeconds"];
-                if (delayMSStr != null)
+                int delaySeconds = 120;
+                string delaySecondsStr = ConfigurationManager.AppSettings["EnterpriseServerConnectIntervalSeconds"];
+                if (delaySecondsStr != null)
                 {
-                    delayMS = int.Parse(delayMSStr);
+                    delaySeconds = int.Parse(delaySecondsStr);
                 }
 
                 LoginStatus loginStatus = default(LoginStatus);
@@ -146,8 +146,8 @@ namespace jaltaRen.CCSServer.ServerRemoting
                     {
                         Logger.Log(
                             Level.Info,
-                            string.Format("Failed to Login process to Enterprise Services with LoginStatus: {0}. Trying again in {1} seconds.", loginStatus.ToString(), delayMS));
-                        Thread.Sleep(delayMS * 1000);
+                            string.Format("Failed to Login process to Enterprise Services with LoginStatus: {0}. Trying again in {1} seconds.", loginStatus.ToString(), delaySeconds));
+                        Thread.Sleep(delaySeconds * 1000);
                     }
                 }
             }

@@ -23,9 +23,9 @@ namespace Elderix.Routing.Elderix.Implementation
         protected IDisposable mRXUserHangUp;
 
         /// <summary>
-        /// Despite the name, this holds 500; it does not mean 500 seconds.
+        /// The wait for the audio channel in milliseconds, as the log lines read it.
         /// </summary>
-        protected const int cWaitIntervalSecs = 500;
+        protected const int cWaitIntervalMs = 500;
         protected int mRetry = 6;
         protected IMediaRecord mMediaRecord;
         protected IReportingProvider mReportingProvider;

@@ -37,7 +37,7 @@ namespace Elderix.Routing.Elderix.Implementation
                     if( !this.mElderixBaseDevice.TXOpened )
                     {
                         var forcePlay = false;
-                        Logger.Log( Level.Warning, this.mElderixBaseDevice.LoggingToken, "{0} - Phone is NOT ready to play prompt - TX is closed, we will wait a max of {1} ms for TX to open.", this, ( this.mRetry - 1 ) * cWaitIntervalSecs );
+                        Logger.Log( Level.Warning, this.mElderixBaseDevice.LoggingToken, "{0} - Phone is NOT ready to play prompt - TX is closed, we will wait a max of {1} ms for TX to open.", this, ( this.mRetry - 1 ) * cWaitIntervalMs );
 
                         var source = Observable.FromEventPattern<TelephonyResponseArg>( handler => this.mElderixBaseDevice.OnTelephonyResponse += handler, handler => this.mElderixBaseDevice.OnTelephonyResponse -= handler )
                                                .Where( evt => evt.EventArgs is TelephonyResponseAudioChannelArg )
@@ -84,7 +84,7 @@ namespace Elderix.Routing.Elderix.Implementation
                                     // Runs only after every retry has timed out. The prompt is
                                     // played here even though TX is still closed.
                                     forcePlay = true;
-                                    Logger.Log( Level.Error, this.mElderixBaseDevice.LoggingToken, "{0} - TX is still NOT open after {1}ms. Playing Prompt anyway.", this, ( this.mRetry - 1 ) * cWaitIntervalSecs );
+                                    Logger.Log( Level.Error, this.mElderixBaseDevice.LoggingToken, "{0} - TX is still NOT open after {1}ms. Playing Prompt anyway.", this, ( this.mRetry - 1 ) * cWaitIntervalMs );
                                     var subscription = this.mRXAudioTXChannelState;
                                     if( subscription != null )
                                     {

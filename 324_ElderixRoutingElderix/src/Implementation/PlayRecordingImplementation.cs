@@ -27,7 +27,7 @@ namespace Elderix.Routing.Elderix.Implementation
                 if( !this.mElderixBaseDevice.TXOpened )
                 {
                     var forcePlay = false;
-                    Logger.Log( Level.Warning, this.mElderixBaseDevice.LoggingToken, "{0} - Phone is NOT ready to play recording - TX is closed, we will wait a max of {1} ms for TX to open.", this, ( this.mRetry - 1 ) * cWaitIntervalSecs );
+                    Logger.Log( Level.Warning, this.mElderixBaseDevice.LoggingToken, "{0} - Phone is NOT ready to play recording - TX is closed, we will wait a max of {1} ms for TX to open.", this, ( this.mRetry - 1 ) * cWaitIntervalMs );
 
                     var source = Observable.FromEventPattern<TelephonyResponseArg>( handler => this.mElderixBaseDevice.OnTelephonyResponse += handler, handler => this.mElderixBaseDevice.OnTelephonyResponse -= handler )
                                  .Where( evt => evt.EventArgs is TelephonyResponseAudioChannelArg )
@@ -76,7 +76,7 @@ namespace Elderix.Routing.Elderix.Implementation
                                 // Reached only after all Retry attempts have timed out. The
                                 // recording is played here regardless.
                                 forcePlay = true;
-                                Logger.Log( Level.Error, this.mElderixBaseDevice.LoggingToken, "{0} - TX is still NOT open after {1}ms. Playing Recording anyway.", this, ( this.mRetry - 1 ) * cWaitIntervalSecs );
+                                Logger.Log( Level.Error, this.mElderixBaseDevice.LoggingToken, "{0} - TX is still NOT open after {1}ms. Playing Recording anyway.", this, ( this.mRetry - 1 ) * cWaitIntervalMs );
                                 var subscription = this.mRXAudioTXChannelState;
                                 if( subscription != null )
                                 {

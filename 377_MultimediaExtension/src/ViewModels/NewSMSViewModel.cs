@@ -163,16 +163,16 @@ namespace MultimediaExtension.ViewModels
 
         public void ToggleMinMaxWindow()
         {
-            // Despite its name, this is the Maximize command. Whichever of Maximize and Restore is
+            // Whichever of Maximize and Restore is
             // visible gets run, which toggles between Normal and Maximized.
-            IContentAction minimiseMaximiseCommand = this.WindowCommands.FirstOrDefault(i => i.Key == ActionName.Maximize);
-            IContentAction maximiseCommand = this.WindowCommands.FirstOrDefault(i => i.Key == ActionName.Restore);
-            if (minimiseMaximiseCommand == null || maximiseCommand == null)
+            IContentAction maximiseCommand = this.WindowCommands.FirstOrDefault(i => i.Key == ActionName.Maximize);
+            IContentAction restoreCommand = this.WindowCommands.FirstOrDefault(i => i.Key == ActionName.Restore);
+            if (maximiseCommand == null || restoreCommand == null)
             {
                 return;
             }
 
-            ExecuteWindowCommand(minimiseMaximiseCommand.Visible ? minimiseMaximiseCommand : maximiseCommand);
+            ExecuteWindowCommand(maximiseCommand.Visible ? maximiseCommand : restoreCommand);
         }
 
         public void TextChangeHandler(object sender)
