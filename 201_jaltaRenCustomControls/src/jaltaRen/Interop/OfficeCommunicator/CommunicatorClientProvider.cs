@@ -58,7 +58,7 @@ namespace jaltaRen.Interop.OfficeCommunicator
             {
                 // Only the key's existence is tested here; its Path value and the executable file
                 // are not checked.
-                if (GetLyncInstallFolder(communicatorkey) || GetLyncInstallFolder(lynckey))
+                if (RegistryKeyExists(communicatorkey) || RegistryKeyExists(lynckey))
                 {
                     return true;
                 }
@@ -71,9 +71,9 @@ namespace jaltaRen.Interop.OfficeCommunicator
         }
 
         /// <summary>
-        /// Despite its name, this returns whether the key opens, not a folder.
+        /// Returns whether the key opens.
         /// </summary>
-        private static bool GetLyncInstallFolder(string keypath)
+        private static bool RegistryKeyExists(string keypath)
         {
             Microsoft.Win32.RegistryKey key;
             key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(keypath, false);

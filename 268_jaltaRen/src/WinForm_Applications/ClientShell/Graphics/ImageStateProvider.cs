@@ -481,17 +481,17 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Graphics
             // Every icon is flattened onto an opaque white background, so pixels that were
             // transparent in the icon come out white. The returned image is a new bitmap that
             // holds no reference to the icon's own bitmap.
-            return ColorTransparencyInImage(ico.ToBitmap(), Color.FromArgb(255, 255, 255));
+            return DrawOnBackgroundColor(ico.ToBitmap(), Color.FromArgb(255, 255, 255));
         }
 
         /// <summary>
-        /// Despite the name, this adds no transparency. It fills a new bitmap of the same size with
+        /// This adds no transparency. It fills a new bitmap of the same size with
         /// the given colour and then draws the foreground over it, so any alpha in the foreground
         /// is blended against that colour. For a 16x16 icon the result is a 16x16 bitmap with every
         /// pixel opaque. The caller owns the returned bitmap. The foreground passed in is not
         /// disposed here.
         /// </summary>
-        private static Bitmap ColorTransparencyInImage(Image foreground, Color color)
+        private static Bitmap DrawOnBackgroundColor(Image foreground, Color color)
         {
             // The new bitmap is sized from the foreground, so the output always matches the source
             // dimensions, whatever icon size the resources hold.
