@@ -200,9 +200,9 @@ namespace MultimediaExtension.Controllers
         }
 
         /// <summary>
-        /// This selects items that are not on hold and are voice media, despite the name.
+        /// This selects items that are not on hold and are voice media.
         /// </summary>
-        private static bool PerformOperationFilterHoldFilterNotChat(
+        private static bool PerformOperationFilterHoldFilterNotVoice(
             IMediaMetadata[] media, 
             string actionName,
             Func<Conversation, Task<CommandResult>> action)
