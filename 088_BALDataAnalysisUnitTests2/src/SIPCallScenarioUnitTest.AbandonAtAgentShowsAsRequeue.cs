@@ -175,8 +175,8 @@ namespace BAL.DataAnalysis.UnitTests2
       var g2Agent2 = fsAgent2.AgentByPeriod.GetCreateAgentInterval(dt);
 
       var g1Que1 = fsQueue1.IntervalData.GetCreateQueueInterval(dt);
-      // Despite its name, g2Que1 holds queue 2 (fsQueue2, 522).
-      var g2Que1 = fsQueue2.IntervalData.GetCreateQueueInterval(dt);
+      // g2Que2 holds queue 2 (fsQueue2, 522).
+      var g2Que2 = fsQueue2.IntervalData.GetCreateQueueInterval(dt);
 
       // Agent 200 keeps one answered ACD call with one transfer out. The later abandon is not
       // charged to this agent.
@@ -207,8 +207,8 @@ namespace BAL.DataAnalysis.UnitTests2
 
       // Queue 522 counts the abandon that happened while the call was ringing agent 202. The time
       // to abandon is the same 14 s as agent 202's.
-      Assert.IsTrue(g2Que1.AbandonCount == 1, string.Format("AbandonAtAgentShowsAsRequeue Queue 2 Expected AbandonCount == 1 was [{0}]", g2Que1.AbandonCount));
-      Assert.IsTrue(g2Que1.TotalTTAbd == 14, string.Format("AbandonAtAgentShowsAsRequeue Queue 2 Expected TotalTTAbd == 14 was [{0}]", g2Que1.TotalTTAbd));
+      Assert.IsTrue(g2Que2.AbandonCount == 1, string.Format("AbandonAtAgentShowsAsRequeue Queue 2 Expected AbandonCount == 1 was [{0}]", g2Que2.AbandonCount));
+      Assert.IsTrue(g2Que2.TotalTTAbd == 14, string.Format("AbandonAtAgentShowsAsRequeue Queue 2 Expected TotalTTAbd == 14 was [{0}]", g2Que2.TotalTTAbd));
 
       var cdrs = GetConversationSummary();
       int rowCount = 0;
