@@ -16,9 +16,9 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.DocumentOutline.ValueCo
             // the box is empty and unfocused.
             if(values[0] is bool && values[1] is bool)
             {
-                // The name is misleading: this holds "text is not empty", not focus.
-                bool focused = !(bool)values[0];
-                if((bool)values[1] || focused)
+                // This holds "text is not empty", not focus.
+                bool hasText = !(bool)values[0];
+                if((bool)values[1] || hasText)
                 {
                     return Visibility.Collapsed;
                 }

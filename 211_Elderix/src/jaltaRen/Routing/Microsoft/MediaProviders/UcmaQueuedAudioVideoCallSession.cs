@@ -1274,15 +1274,15 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
         }
 
         /// <summary>
-        /// The name is misleading: the count is of participants not on hold. If any tracked
+        /// The count is of participants not on hold. If any tracked
         /// participant is on hold, the call goes Held and music is requested. Otherwise it goes
         /// Active and music stops. With an empty map, 0 &lt; 0 is false, so the call always goes
         /// Active.
         /// </summary>
         private async Task CheckMusicOnHold()
         {
-            var alreadyOnHoldCount = mHoldStatus.Values.Where(p => p.Equals(false)).Count();
-            if (alreadyOnHoldCount < mHoldStatus.Count)
+            var notOnHoldCount = mHoldStatus.Values.Where(p => p.Equals(false)).Count();
+            if (notOnHoldCount < mHoldStatus.Count)
             {
                 // Held must be set first, because StartMusicOnHold refuses Connected and Active.
                 CallState = DeviceState.HELD;
