@@ -329,20 +329,20 @@ namespace jaltaRen.CCS.Client.TimebarView
 				// The indexer throws if the employee has no row mapping. This relies on
 				// removeInvisibleTimebars having already dropped bars of unmapped employees.
 				int employeeRow = this.m_employeeRowMappings[currentTimebar.TimeEvent.EmployeeID];
-				bool removed = false;
+				bool foundInPlace = false;
 				if (this.m_timebarsByEmployeeRowSortedByDateTime.ContainsKey(employeeRow))
 				{
 					SortedList<DateTime, Timebar> timebarList = (SortedList<DateTime, Timebar>)this.m_timebarsByEmployeeRowSortedByDateTime[employeeRow];
 
 					// A bar that is still listed under its row at its current start time is kept.
-					// The flag name says removed, but here it means found in place.
+					// foundInPlace is set for such a bar.
 					if (timebarList.ContainsKey(currentTimebar.TimeEvent.StartDateTime) && ((Timebar)(timebarList[currentTimebar.TimeEvent.StartDateTime])).TimeEvent.TimeEventID == currentTimebar.TimeEvent.TimeEventID)
 					{
-						removed = true;
+						foundInPlace = true;
 					}
 				}
 
-				if (!removed)
+				if (!foundInPlace)
 				{
 					bool removedFromSameRow = false;
 					
