@@ -79,7 +79,7 @@ namespace SqlFunctions {
 		protected internal virtual int DetectShiftJis() {
 			// Code page 932 is Shift-JIS, so the result is 1 for it and 0 for every other default
 			// code page.
-			return ((ConversionHelper.GetNewLine().CodePage == 932) ? 1 : 0);
+			return ((ConversionHelper.GetDefaultEncoding().CodePage == 932) ? 1 : 0);
 		}
 		/// <summary> Set GUI availability (no effect here).</summary>
 		public virtual void SetGuiAvailable(bool available) {

@@ -350,7 +350,7 @@ namespace SqlFunctions
 		/// <summary>
 		/// Get current character set encoding
 		/// </summary>
-		internal static Encoding GetNewLine ()
+		internal static Encoding GetDefaultEncoding ()
 		{
 			return Encoding.Default;
 		}
@@ -378,7 +378,7 @@ namespace SqlFunctions
 		/// <returns>Encoded text as bytes</returns>
 		internal static byte[] GetDefaultBytes ( string text )
 		{
-			return StringUtil.GetNewLine().GetBytes(text);
+			return StringUtil.GetDefaultEncoding().GetBytes(text);
 		}
 
 		/// <summary>

@@ -331,8 +331,8 @@ namespace SqlFunctions {
 			return s;
 		}
 
-		internal static Encoding GetNewLine() {
-			// Despite its name this returns the system default encoding, used for all
+		internal static Encoding GetDefaultEncoding() {
+			// This returns the system default encoding, used for all
 			// default-codepage conversions.
 			Encoding enc = Encoding.Default;
 			return enc;
@@ -349,7 +349,7 @@ namespace SqlFunctions {
 		/// Out-of-range offsets and lengths are not tested, but will cause a crash.
 		/// </remarks>
 		internal static string DecodeDefaultRange (byte[] ba, int beg, int len) {
-			string s = GetNewLine ().GetString (ba, beg, len);
+			string s = GetDefaultEncoding ().GetString (ba, beg, len);
 			return s;
 		}
 
@@ -437,7 +437,7 @@ namespace SqlFunctions {
 		/// <param name="s">string to be converted into a byte array</param>
 		/// <returns>The converted bytearray</returns>
 		internal static byte[] EncodeDefault (string s) {
-			byte[] ba = GetNewLine ().GetBytes (s);
+			byte[] ba = GetDefaultEncoding ().GetBytes (s);
 			return ba;
 		}
 

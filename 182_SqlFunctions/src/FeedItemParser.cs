@@ -22,7 +22,7 @@ namespace SqlFunctions
 			{
 				child=(TreeNode)children.ItemAt(index);
 				
-				name=child.GetNewLine();
+				name=child.GetName();
 				
 				// ignore the "__metadata".
 				if (StringUtil.EqualsIgnoreCase(name, MetadataKey))
@@ -48,7 +48,7 @@ namespace SqlFunctions
 				
 				TreeNode root=writer.GetConfigProperty("/");
 												
-				string rootName=root.GetNewLine();
+				string rootName=root.GetName();
 				
 				if (StringUtil.EqualsIgnoreCase(rootName, "json"))
 				{

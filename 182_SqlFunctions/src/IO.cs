@@ -127,7 +127,7 @@ namespace SqlFunctions
 		{
 			// The bytes are decoded with the process's default encoding, so text written under
 			// another encoding can come out wrong.
-			this.buffer.Append(StringUtil.GetNewLine().GetChars(bytes, offset, count));
+			this.buffer.Append(StringUtil.GetDefaultEncoding().GetChars(bytes, offset, count));
 			return this;
 		}
 

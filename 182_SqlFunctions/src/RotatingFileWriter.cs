@@ -69,7 +69,7 @@ namespace SqlFunctions {
 		}
 
 		public override void Write (string s) {
-			this.Write (ConversionHelper.GetNewLine ().GetBytes (s));
+			this.Write (ConversionHelper.GetDefaultEncoding ().GetBytes (s));
 		}
 
 		/// <summary>

@@ -42,7 +42,7 @@ namespace SqlFunctions {
 		}
 		
 		/// <summary>Name of this node.</summary>
-		public string GetNewLine() {
+		public string GetName() {
 			string result = name; 
 			return result;
 		}
