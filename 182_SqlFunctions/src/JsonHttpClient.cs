@@ -41,14 +41,14 @@ namespace SqlFunctions
 			base.ReleaseResources(disposing);
 		}
 		/// <summary>
-		/// Despite the name, this reports the RequireJSONContentType option.
+		/// Reports the RequireJSONContentType option.
 		/// </summary>
-		public bool IsFinished()
+		public bool IsJsonContentTypeRequired()
 		{
 			bool result = this.requireJsonContentType;
 			return result;
 		}
-		public void SetFinished(bool value)
+		public void SetJsonContentTypeRequired(bool value)
 		{
 			this.requireJsonContentType = value;
 		}
@@ -70,9 +70,9 @@ namespace SqlFunctions
 			{
 				if (option.fa())
 				{
-					return "" + this.IsFinished();
+					return "" + this.IsJsonContentTypeRequired();
 				}
-				this.SetFinished(Convert.ToBoolean(option.fb()));
+				this.SetJsonContentTypeRequired(Convert.ToBoolean(option.fb()));
 			}
 			else if (option.@or("ReturnRawString"))
 			{
@@ -155,7 +155,7 @@ namespace SqlFunctions
 			this.dZ(method);
 			// When JSON content type is required, a response type without "json" in it is refused
 			// before any parsing.
-			if (this.IsFinished())
+			if (this.IsJsonContentTypeRequired())
 			{
 				if (this.dl().IndexOf("json") < 0)
 				{
