@@ -159,9 +159,9 @@ namespace Lookups
         /// Returns the global structure name of the relevant param.
         /// </summary>
         /// <returns>The global structure name</returns>
-        public string GetTooltip()
+        public string GetGlobalStructureName()
         {
-            // Despite the name this returns the global structure name set by the seven-argument
+            // This returns the global structure name set by the seven-argument
             // constructor, or an empty string otherwise.
             return this.m_globalStructureName;
         }

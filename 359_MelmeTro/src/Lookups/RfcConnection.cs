@@ -718,7 +718,7 @@ namespace Lookups
                     else
                     {
                         param = (QueryParameter)ImportParameters.Js(value);
-                        l_VAL = param.GetTooltip();
+                        l_VAL = param.GetGlobalStructureName();
                     }
                 }
                 else
@@ -738,7 +738,7 @@ namespace Lookups
                     else
                     {
                         param = (QueryParameter)ExportParameters.Js(value);
-                        l_VAL = param.GetTooltip();
+                        l_VAL = param.GetGlobalStructureName();
                     }
                 }
                 else
