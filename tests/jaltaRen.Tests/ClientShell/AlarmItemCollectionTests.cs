@@ -37,7 +37,7 @@ namespace jaltaRen.Tests.ClientShell
             items.RemoveFilterItem(filter);
 
             Assert.Equal(0, items.Count);
-            Assert.Empty(items.FilteredItems);
+            Assert.Empty(items.FilteredOutItems);
         }
 
         [Fact]

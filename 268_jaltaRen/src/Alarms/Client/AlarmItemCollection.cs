@@ -67,9 +67,9 @@ namespace jaltaRen.Alarms.Client
         }
 
         /// <summary>
-        /// Despite the name, this returns the items currently hidden by filters.
+        /// The items currently hidden by filters.
         /// </summary>
-        public ArrayList FilteredItems { get { return this.m_filteredOutItems; } }
+        public ArrayList FilteredOutItems { get { return this.m_filteredOutItems; } }
 
         public AlarmItemCollection()
             : base()
