@@ -1856,7 +1856,7 @@ namespace jaltaRen.UnitTests.Common
             public static implicit operator int(RowKey key) => key.Number;
         }
 
-        // The forms ElderixStatsCreditingTestItoL.12 calls by its own argument names (ds:, strGrp: …);
+        // The forms ElderixStatsCreditingTestItoL.IVRBlindTransToA1C2 calls by its own argument names (ds:, strGrp: …);
         // each does what the written form of the same types does, with the neighbours' trailing option.
         public Guid AddExtn(DSYourSite ds, string strGrp, string strExtn, ExtensionTypes dtp, bool isCosted = false)
         {

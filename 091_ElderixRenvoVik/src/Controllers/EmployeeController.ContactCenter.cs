@@ -17,7 +17,7 @@ using MediaType = jaltaRen.Storage.Common.Models.MediaType;
 namespace Elderix.RenvoVik.Controllers
 {
     /// <summary>
-    /// The helpers of the contact-center routes (EmployeeController.8): the request's HTTP context, the environment, the
+    /// The helpers of the contact-center routes (EmployeeController.TransferAndEmailActions): the request's HTTP context, the environment, the
     /// case a create-and-transfer makes and the transfer it goes on to, and their answers.
     /// </summary>
     public partial class EmployeeController

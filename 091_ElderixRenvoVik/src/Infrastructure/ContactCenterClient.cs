@@ -19,7 +19,7 @@ namespace jaltaRen.Application.Data.RealTime.Commands
 {
     /// <summary>
     /// The contact-center client of the Web SDK's transfer, e-mail accept and forward, create-and-transfer and
-    /// move-to-case routes (EmployeeController.8). The configured queues come from the site's entity cache (the
+    /// move-to-case routes (EmployeeController.TransferAndEmailActions). The configured queues come from the site's entity cache (the
     /// configuration server's); the rest is asked of the enterprise server (Authentication's ServerAddress, where
     /// ServerConnection and the command controller send theirs) over HTTP through the site's IHttpClientService.
     /// </summary>

@@ -22,7 +22,7 @@ namespace Elderix.RenvoVik.Models
     /// <summary>
     /// Provides extension methods for SDK models
     /// </summary>
-    // Mappings of ModelExtensions.7.cs that name members written for them (docs/NOTES.md, h/web2), in a file of their own.
+    // Mappings of ModelExtensions.EntityCacheLookups.cs that name members written for them (docs/NOTES.md), in a file of their own.
     public static partial class ModelExtensions
     {
         /// <summary>

@@ -26,7 +26,7 @@ namespace Elderix.RenvoVik.Models
     /// <summary>
     /// Various extensions for conversation models.
     /// </summary>
-    // Mappings of ModelExtensions.8.cs that name members written for them (docs/NOTES.md, h/web2), in a file of their own.
+    // Mappings of ModelExtensions.PrivateHelpers.cs that name members written for them (docs/NOTES.md), in a file of their own.
     public static partial class ModelExtensions
     {
         /// <summary>

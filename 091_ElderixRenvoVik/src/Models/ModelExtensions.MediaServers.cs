@@ -19,7 +19,7 @@ using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
 
 namespace Elderix.RenvoVik.Models
 {
-    // Mappings of ModelExtensions.6.cs that name members written for them (docs/NOTES.md, h/web2), in a file of their own.
+    // Mappings of ModelExtensions.FuzzyMatchUsersAndSites.cs that name members written for them (docs/NOTES.md), in a file of their own.
 	public static partial class ModelExtensions
 	{
 		/// <summary>

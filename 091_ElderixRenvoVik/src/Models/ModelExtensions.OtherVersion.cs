@@ -16,7 +16,7 @@ using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
 
 namespace Elderix.RenvoVik.Models
 {
-    // Mappings of ModelExtensions.cs that name members written for them (docs/NOTES.md, h/web2), in a file of their own.
+    // Mappings of ModelExtensions.cs that name members written for them (docs/NOTES.md), in a file of their own.
     public static partial class ModelExtensions
     {
         /// <summary>

@@ -20,7 +20,7 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 
 namespace Elderix.RenvoVik.Models
 {
-    // Mappings of ModelExtensions.4.cs that name members written for them (docs/NOTES.md, h/web2), in a file of their own.
+    // Mappings of ModelExtensions.ScoresAndConfigEntities.cs that name members written for them (docs/NOTES.md), in a file of their own.
     public static partial class ModelExtensions
     {
         /// <summary>

@@ -13,7 +13,7 @@ using MediaType = Elderix.DralelioConfig.Models.MediaType;
 
 namespace Elderix.RenvoVik.Models
 {
-    // Another version's piece of ModelExtensions.3.cs: the workflow list's media families. Its WorkflowType names point at this
+    // Another version's piece of ModelExtensions.QueuesSchedulesAndCases.cs: the workflow list's media families. Its WorkflowType names point at this
     // tree's members of the same meaning (FacebookMessengerChat, EmailInbound, EmailOutbound, SMSInbound); the others were added.
     public static partial class ModelExtensions
     {

@@ -16,7 +16,7 @@ using Elderix.DralelioConfig.Infrastructure;
 
 namespace Elderix.DralelioConfig.Models
 {
-    // Methods kept apart from ModelExtensions.5.cs because they call members of the kept-out ModelExtensions.6.cs/.7.cs
+    // Methods kept apart from ModelExtensions.LicensesEnterpriseAndMediaTypes.cs because they call members of the kept-out ModelExtensions.ConversationsGreetingsAndAlarms.cs/.ElasticsearchHelpers.cs
     // (NodeTypes.ToMediaServerType, PopulateSupplementalDetails), with the media-server mappings that call AssignBaseMediaServerProperties.
     public static partial class ModelExtensions
     {

@@ -7,8 +7,8 @@ namespace Elderix.DralelioConfig.Models
     using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
     using jaltaRen.MCC.Server.Common.Models;
 
-    // Methods kept apart from ModelExtensions.3.cs because they call members of the kept-out ModelExtensions.6.cs
-    // (the Elasticsearch record ToModel, GetAttachmentNames) or of the kept-out .4 (WorkLoadMediaType ToModel).
+    // Methods kept apart from ModelExtensions.ExtensionsContactsAndDirectory.cs because they call members of the kept-out ModelExtensions.ConversationsGreetingsAndAlarms.cs
+    // (the Elasticsearch record ToModel, GetAttachmentNames) or of the kept-out .WorkforceCallbackAndFuzzyMatching (WorkLoadMediaType ToModel).
     public static partial class ModelExtensions
     {
         /// <summary>

@@ -497,7 +497,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         OpenMediaLeaveMessageResponse = 480,
         Activity = 481,
         IVRSURVEY = 482,
-        // the site's workflow list (091 ModelExtensions.3.OtherVersion's media families)
+        // the site's workflow list (091 ModelExtensions.Workflows' media families)
         StandardChat = 483,
         UserDefinedChat = 484,
         WhatsAppBusiness = 485,

@@ -1,4 +1,4 @@
-// Written from its caller, Monitor_VisualQ.5's OnCellValueChanged (no file held it): the
+// Written from its caller, Monitor_VisualQ.ColumnsAndState's OnCellValueChanged (no file held it): the
 // states of a visual queue row that are not a call's own. A row's State holds the call control
 // record's CallState number (RealTimeStateUpdater.PopulateVisualQueueDataRow); Invalid takes the
 // next value CallState leaves free, so no call state is read as invalid.

@@ -31,8 +31,8 @@ namespace Elderix.Routing.Microsoft.MediaProviders
 
     public partial class LyncMediaProvider : VoiceMediaProvider, IVoiceActions, IInteractiveActions, IRoutingActions, Consumes<AcdLoginRequest>.All
     {
-        // LyncMediaProvider.3's older members, moved here unchanged: .5, .6 and .7 hold the built forms of the same signatures
-        // (HandleInQueueCall takes InboundCallReceived's callers; RunInqueueWorkflow is built in .3 on the current calls).
+        // LyncMediaProvider.FrontEndMediaServers' older members, moved here unchanged: .InboundAndInQueueCalls, .MusicEngine and .EventsAndCallSupport hold the built forms of the same signatures
+        // (HandleInQueueCall takes InboundCallReceived's callers; RunInqueueWorkflow is built in .FrontEndMediaServers on the current calls).
 
         private async Task RunInboundWorkflow(IAudioVideoCallSession call, OCS.FrontEndMediaServer mediaServer, Guid workflowId)
         {
