@@ -1,120 +1,273 @@
+using System;
+using System.Data.SqlClient;
+using System.Net;
+using System.ServiceProcess;
+using jaltaRen.Framework.Common.Logging;
+using jaltaRen.Framework.Common.Logging.Mediums;
+using jaltaRen.Framework.Common.Configuration;
+using jaltaRen.Framework.Common;
+using System.Collections.Generic;
 using jaltaRen.Configuration.EnterpriseServices.Client;
+using System.IO;
+using jaltaRen.BAL.Settings;
+using jaltaRen.BAL.DataAnalysis.SummarizeServer;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Data.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Data.Types;
-using jaltaRen.Framework.Common.Configuration;
-using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Logging.Core;
-using jaltaRen.Framework.Common.Logging.Mediums;
-using jaltaRen.Services.DataService.Properties;
-using System;
-using System.ServiceProcess;
 using System.Threading;
+using jaltaRen.Framework.Common.Logging.Core;
 
 namespace jaltaRen.Services.DataService
 {
-	/// <summary>
-	/// Thin blocking wrappers over the reporting data service: each starts a job, then polls its
-	/// status once per second until it reports Completed.
-	/// </summary>
-	public static class SummarizeController
+	class Program
 	{
-		public static Configuration.EnterpriseServices.Reporting.Data.Types.SummarizeMedia[] GetMediaServers()
+		static void Main(string[] args)
 		{
-			var svc = ServiceFactory.Reporting.CreateDataService();
-			var request = new GetAvailableSummarizeMediasRequest();
-			var response = svc.GetAvailableSummarizeMedias(request);
-			// Throws on a service error, so callers never see a partial media list.
-			response.CheckErrorsAndThrow();
-			return response.Medias;
-		}
+			// Lets outgoing HTTPS calls negotiate any TLS version from 1.0 up to 1.3 rather than
+			// the framework default.
+			ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls13 | SecurityProtocolType.Tls12 | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls;
 
-		public static void Summarize(Guid[] mediaServerIDS, DateTime startDate, DateTime endDate)
-		{
-			var request = new StartSummarizeRequest();
-			request.Medias = mediaServerIDS;
-			request.StartDate = startDate;
-			request.EndDate = endDate;
+			AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
 
-			var svc = ServiceFactory.Reporting.CreateDataService();
-			var summresponse = svc.StartSummarize(request);
-			summresponse.CheckErrorsAndThrow();
-			var ticket = summresponse.Ticket;
-
-			var sumreq = new CheckSummarizeStatusRequest();
-			sumreq.Ticket = ticket;
-			var sumresp = svc.CheckSummarizeStatus(sumreq);
-			sumresp.CheckErrorsAndThrow();
-
-			// Status errors are checked on every poll; a job that never reaches Completed
-			// without reporting an error keeps this loop running.
-			while (sumresp.ItemStatus != Configuration.EnterpriseServices.Types.WorkItemStatus.Complete)
+			// Any command-line argument selects console mode, and its value is ignored; with no
+			// arguments the process runs under the service control manager.
+			if (args.Length > 0)
 			{
-				sumresp = svc.CheckSummarizeStatus(sumreq);
-				sumresp.CheckErrorsAndThrow();
-				System.Threading.Thread.Sleep(TimeSpan.FromSeconds(1));
+				Console.WriteLine("Running interactivly");
+				ConfigureLogging(true);
+				// The installed service is stopped first so the console instance does not compete
+				// with it for the same work.
+				StopServices();
+				var svc = new DataService();
+				svc.Start();
+
+				//run interactively
+				bool stop = false;
+				while (!stop)
+				{
+					Logger.Log(Level.Info, "To exit type exit");
+					// End of input exits like "exit".
+					var txt = Console.ReadLine() ?? "exit";
+					// Matching is by prefix, so order matters: "e" is tested before the others,
+					// and "c" is tested last so that "clear" does not shadow later commands.
+					if (txt.ToLower().StartsWith("e"))
+					{
+						svc.Stop();
+						stop = true;
+					}
+					else if (txt.ToLower().StartsWith("sum"))
+					{
+						Console.WriteLine("Submit Summarize Job");
+						Console.WriteLine("Enter a date YYYY/MM/DD");
+						DateTime date = DateTime.Now;
+						// TryParse sets date to DateTime.MinValue on failure, so no job is queued
+						// in that case.
+						if (DateTime.TryParse(Console.ReadLine(), out date) == false)
+						{
+							Console.WriteLine("Bad date");
+							continue;
+						}
+
+						Console.WriteLine("Enter Number of Jobs to Queue.");
+						// Text that is not a number is rejected and no job is queued.
+						int jobs;
+						if (int.TryParse(Console.ReadLine(), out jobs) == false)
+						{
+							Console.WriteLine("Bad number");
+							continue;
+						}
+
+						// Each job blocks until the service reports it complete, so jobs run one
+						// after another, not in parallel.
+						for (int i = 0; i < jobs; i++)
+						{
+							PerformSummarize(date);
+						}
+					}
+					else if (txt.ToLower().StartsWith("acd"))
+					{
+						Console.WriteLine("Submit acd Job");
+						Console.WriteLine("Enter a date YYYY/MM/DD");
+						DateTime date = DateTime.Now;
+						if (DateTime.TryParse(Console.ReadLine(), out date) == false)
+						{
+							Console.WriteLine("Bad date");
+							continue;
+						}
+
+						Console.WriteLine("Enter Number of Jobs to Queue.");
+						int jobs;
+						if (int.TryParse(Console.ReadLine(), out jobs) == false)
+						{
+							Console.WriteLine("Bad number");
+							continue;
+						}
+
+						for (int i = 0; i < jobs; i++)
+						{
+							PerformACDInspector(date);
+						}
+					}
+					else if (txt.ToLower().StartsWith("smdr"))
+					{
+						Console.WriteLine("Submit smdr Job");
+						Console.WriteLine("Enter a date YYYY/MM/DD");
+						DateTime date = DateTime.Now;
+						if (DateTime.TryParse(Console.ReadLine(), out date) == false)
+						{
+							Console.WriteLine("Bad date");
+							continue;
+						}
+
+						Console.WriteLine("Enter Number of Jobs to Queue.");
+						int jobs;
+						if (int.TryParse(Console.ReadLine(), out jobs) == false)
+						{
+							Console.WriteLine("Bad number");
+							continue;
+						}
+
+						for (int i = 0; i < jobs; i++)
+						{
+							PerformSMDRInspector(date);
+						}
+					}
+					else if (txt.ToLower().StartsWith("c"))
+					{
+						Console.Clear();
+					}
+					else
+					{
+						Logger.Log(Level.Warning, "Invalid arguments");
+					}
+				}
+			}
+			else
+			{
+				ConfigureLogging(false);
+				// Run as a service
+				ServiceBase[] servicesToRun = new ServiceBase[]
+				{
+				new DataService()
+				};
+
+				ServiceBase.Run(servicesToRun);
 			}
 		}
 
-		public static void ACDInspector(Guid[] mediaServerIDS, DateTime date)
+		private static void PerformSummarize(DateTime date)
 		{
-			//set all the cirtria
-			var req = new StartACDInspectorSearchRequest();
-			req.MediaServerIDs = mediaServerIDS;
-			req.DaysToSearch = new DateTime[] { date };
-			// One million is the cap on records gathered for the single searched day.
-			req.MaxRecords = 1000000;
-			// Empty filters apply no restriction on agents, groups, dates or queues.
-			req.AgentFilter = string.Empty;
-			req.AgentGroupFilter = string.Empty;
-			req.DateFilter = string.Empty;
-			req.QueueFilter = string.Empty;
+			loadMedias();
+			SummarizeController.Summarize(medias, date, date);
 
-			var svc = ServiceFactory.Reporting.CreateDataService();
-			// The start response is not error checked here, unlike Summarize, so its ticket is
-			// used as returned.
-			var startResp = svc.StartACDInspectorSearch(req);
-			var ticket = startResp.Ticket;
+		}
+		private static void PerformACDInspector(DateTime date)
+		{
+			loadMedias();
+			SummarizeController.ACDInspector(medias, date);
+		}
+		private static void PerformSMDRInspector(DateTime date)
+		{
+			loadMedias();
+			SummarizeController.SMDRInspector(medias, date);
+		}
 
-			var request = new CheckACDInspectorSearchStatusRequest();
-			request.Ticket = ticket;
-
-			var response = svc.CheckACDInspectorSearchStatus(request);
-			response.CheckErrorsAndThrow();
-
-			while (response.ItemStatus != Configuration.EnterpriseServices.Types.WorkItemStatus.Complete)
+		private static Guid[] medias;
+		private static void loadMedias()
+		{
+			// Media IDs are fetched once and reused; an empty result is fetched again on the next
+			// job.
+			if (medias == null || medias.Length == 0)
 			{
-				response = svc.CheckACDInspectorSearchStatus(request);
-				response.CheckErrorsAndThrow();
-				System.Threading.Thread.Sleep(TimeSpan.FromSeconds(1));
+				var servers = SummarizeController.GetMediaServers();
+				medias = new Guid[servers.Length];
+				for (int i = 0; i < servers.Length; i++)
+				{
+					medias[i] = servers[i].Pkey;
+				}
 			}
 		}
 
-		public static void SMDRInspector(Guid[] mediaServerIDS, DateTime date)
+		//------------------------------------------------------
+		private static void StopServices()
 		{
-			//set all the cirtria
-			var req = new StartSMDRInspectorSearchRequest();
-			req.MediaServerIDs = mediaServerIDS;
-			req.DaysToSearch = new DateTime[] { date };
-			req.MaxRecords = 1000000;
-			// An empty filter searches every SMDR record for the day.
-			req.Filter = string.Empty;
-
-			var svc = ServiceFactory.Reporting.CreateDataService();
-			var startResp = svc.StartSMDRInspectorSearch(req);
-			var ticket = startResp.Ticket;
-
-			var request = new CheckSMDRInspectorSearchStatusRequest();
-			request.Ticket = ticket;
-
-			var response = svc.CheckSMDRInspectorSearchStatus(request);
-			response.CheckErrorsAndThrow();
-
-			while (response.ItemStatus != Configuration.EnterpriseServices.Types.WorkItemStatus.Complete)
+			try
 			{
-				response = svc.CheckSMDRInspectorSearchStatus(request);
-				response.CheckErrorsAndThrow();
-				System.Threading.Thread.Sleep(TimeSpan.FromSeconds(1));
+				System.ServiceProcess.ServiceController ctl =
+				 new System.ServiceProcess.ServiceController("jaltaRen Data Processor Service");
+				if (ctl != null && ctl.Status == ServiceControllerStatus.Running)
+				{
+					Logger.Log(Level.Info, "Stoping jaltaRen Data Processor Service");
+					ctl.Stop();
+					// WaitForStatus throws if the service is not stopped within 20 seconds, which
+					// the catch below logs.
+					ctl.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 0, 20));
+					// The extra five seconds gives the stopped process time to release what it
+					// holds before this instance starts.
+					Thread.Sleep(5000);
+				}
+			}
+			catch (Exception err)
+			{
+				Logger.Log(Level.Error, "Can't stop service {0}", err);
 			}
 		}
+		//------------------------------------------------------
+
+		static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
+		{
+			// Logging and reporting failures are swallowed so the handler itself cannot throw
+			// while the process is terminating.
+			try
+			{
+				Exception ex = (Exception)e.ExceptionObject;
+				Logger.Log(Level.Fatal, "Unhandled Exception {0}", ex);
+
+				if (jaltaRen.Framework.ContactCenterManagement.Diagnostics.ApplicationErrorReportingAndFeedback.IsAutoSendErrorReportingEnabled())
+				{
+					// Waits at most eight seconds for the report to send before the process is
+					// allowed to exit.
+					jaltaRen.Framework.ContactCenterManagement.Diagnostics.ApplicationErrorReportingAndFeedback.BuildAndSendErrorReport(ex, "").Wait(8000);
+				}
+			}
+			catch
+			{
+			}
+		}
+		//------------------------------------------------------
+
+		private static void ConfigureLogging(bool supportsInteractiveConsole)
+		{
+			// A logging setup failure is swallowed so the service still starts, with whatever
+			// mediums were added before the failure.
+			try
+			{
+				// Rolls the log at 10,000,000 bytes and keeps three files.
+				TextLogger logger = new TextLogger(
+					Path.Combine(jaltaRen.BAL.Settings.Common.LogsDir, "DataProcessor.log"), 10000000, 3, true);
+				logger.UseFlatFileFormat = true;
+				Logger.Detailed.AddLoggerMedium(logger);
+
+				EventViewerLogger evlogger = new EventViewerLogger("DataProcessorService", "jaltaRen");
+				evlogger.UseFlatFileFormat = true;
+				// Only Error and above go to the Windows event log, which avoids flooding it.
+				Logger.Detailed.AddLoggerMedium(Level.Error, evlogger, string.Empty, false);
+
+				if (supportsInteractiveConsole)
+				{
+					ConsoleLogger clogger = new ConsoleLogger();
+					Logger.Detailed.AddLoggerMedium(clogger);
+				}
+
+				// Properties.Settings.LoggingLevel is read here, not
+				// SummarizeServerSettings.GetLoggingLevel; both default to 3.
+				Logger.Detailed.LoggingLevel = (Level)Properties.Settings.Default.LoggingLevel;
+
+				Properties.Settings.Default.WatchConfiguration();
+			}
+			catch (Exception)
+			{
+			}
+		}
+		//------------------------------------------------------
 	}
 }
