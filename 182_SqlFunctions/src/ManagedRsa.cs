@@ -745,15 +745,14 @@ namespace SqlFunctions
             System.Security.Cryptography.RSAParameters result = default(System.Security.Cryptography.RSAParameters);
             result.Modulus = this.modulus.rc();
             result.Exponent = CryptoHelper.rQ(this.publicExponent);
-            result.P = CryptoHelper.rQ(this.primeP);
-            result.Q = CryptoHelper.rQ(this.primeQ);
-            result.DP = CryptoHelper.rQ(this.exponentP);
-            result.DQ = CryptoHelper.rQ(this.exponentQ);
-            result.InverseQ = CryptoHelper.rQ(this.inverseQ);
-            // D is exported only on request. The prime components are always copied, whatever the
-            // flag.
+            // D and the prime components are exported only on request.
             if (includePrivateParameters)
             {
+                result.P = CryptoHelper.rQ(this.primeP);
+                result.Q = CryptoHelper.rQ(this.primeQ);
+                result.DP = CryptoHelper.rQ(this.exponentP);
+                result.DQ = CryptoHelper.rQ(this.exponentQ);
+                result.InverseQ = CryptoHelper.rQ(this.inverseQ);
                 result.D = CryptoHelper.rQ(this.privateExponent);
             }
             return result;
