@@ -7,10 +7,10 @@ namespace alreza
 	{
 		public static string e(string password, byte[] data)
 		{
-			if (password.Length > 16)
+			if (System.Text.Encoding.UTF8.GetByteCount(password) > 16)
 				throw new Exception("The password of encrypt should be less than 16 bit.");
-			if (password.Length < 16)
-				password = bpK.j(password, ' ', 16);
+			if (System.Text.Encoding.UTF8.GetByteCount(password) < 16)
+				password = bpK.j(password, ' ', password.Length + 16 - System.Text.Encoding.UTF8.GetByteCount(password));
 			try {
 				byte[] keyBytes = System.Text.Encoding.UTF8.GetBytes (password);
 				using (AesCryptoServiceProvider aesCryptoServiceProvider = new AesCryptoServiceProvider ()) {

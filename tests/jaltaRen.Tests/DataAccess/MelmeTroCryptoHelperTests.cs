@@ -33,5 +33,25 @@ namespace jaltaRen.Tests.DataAccess
 
             Assert.Equal(devicePassword, decoded);
         }
+
+        [Fact]
+        public void CredentialFileWrittenByRms220iWithAccentedPasswordReadsBack()
+        {
+            // 311's writer keeps the same credential file, read back by the decryption above.
+            byte[] devicePassword = Encoding.UTF8.GetBytes("device-secret");
+            MethodInfo encrypt = CryptoHelper.Assembly.GetType("alreza.bpK", true).GetMethod("e", BindingFlags.Public | BindingFlags.Static);
+
+            string encoded;
+            try
+            {
+                encoded = (string)encrypt.Invoke(null, new object[] { "pässwörd", devicePassword });
+            }
+            catch (TargetInvocationException ex)
+            {
+                throw ex.InnerException;
+            }
+
+            Assert.Equal(devicePassword, (byte[])Call("DecryptAesEcb", "pässwörd", encoded));
+        }
     }
 }
