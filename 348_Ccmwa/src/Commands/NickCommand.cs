@@ -95,12 +95,12 @@ namespace Ccmwa.Commands
 								throw new InvalidOperationException(Properties.Resources.YoureBannedSorry);
 							}
 							try {
+								context.Service.AuthenticateUser(targetName, targetPassword);
 								if (callingUser.Identity != targetIdentity) {
 									var oldIdentity = callingUser.Identity;
 									context.Service.ChangeIdentity(callingUser, targetIdentity);
 									context.NotificationService.OnUserNameChanged(callingUser, oldIdentity, targetIdentity);
 								}
-								context.Service.AuthenticateUser(targetName, targetPassword);
 								context.Service.UpdateActivity(callingUser, callerContext.ClientId, callerContext.UserAgent);
 
 								context.NotificationService.LogOn(callingUser, callerContext.ClientId);

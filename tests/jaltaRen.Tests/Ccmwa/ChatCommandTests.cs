@@ -83,6 +83,19 @@ namespace jaltaRen.Tests.Ccmwa
         }
 
         [Fact]
+        public void AWrongPasswordLeavesARegisteredUsersIdentityAlone()
+        {
+            ChatUser user = LogOn("alice", "c1");
+
+            var caller = new CallerContext { ClientId = "c2" };
+            Assert.Throws<InvalidOperationException>(() =>
+                ((ICommand)new NickCommand()).Execute(mContext, caller, new[] { "alice", "wrong", "/identity", "Alice", "Smith" }));
+
+            Assert.Equal("alice", user.Identity);
+            Assert.DoesNotContain("OnUserNameChanged", mNotifications.Calls);
+        }
+
+        [Fact]
         public void ALockedRoomLetsInOnlyThoseWithItsInviteCode()
         {
             ChatUser owner = LogOn("alice", "c1");
