@@ -32,7 +32,7 @@ namespace jaltaRen.WinForms.Monitors.WebBrowser
             mWebBrowser.Navigated += OnWebBrowserNavigated;
             mWebBrowser.CanGoBackChanged += OnCanGoBackChanged;
             mWebBrowser.CanGoForwardChanged+= OnCanGoForwardChanged;
-            mWebBrowser.ObjectForScripting = new ScriptHandler();
+            mWebBrowser.ObjectForScripting = new ScriptHandler(mWebBrowser);
             mRefreshTimer.Tick += OnRefreshTimerTick;
             mMenuToolStrip.SizeChanged+= OnMenuSizeChanged;
         }
@@ -253,8 +253,22 @@ namespace jaltaRen.WinForms.Monitors.WebBrowser
     [ComVisible(true)]
     public class ScriptHandler
     {
+        private readonly System.Windows.Forms.WebBrowser mBrowser;
+
+        public ScriptHandler(System.Windows.Forms.WebBrowser aBrowser)
+        {
+            mBrowser = aBrowser;
+        }
+
+        /// <summary>
+        /// Only a page of the server the user is logged in to gets the token; any other page gets null.
+        /// </summary>
         public string GetAuthToken()
         {
+            Uri lServer;
+            if (mBrowser.Url == null || !Uri.TryCreate(Authentication.Instance.ServerAddress, UriKind.Absolute, out lServer)
+                || Uri.Compare(mBrowser.Url, lServer, UriComponents.SchemeAndServer, UriFormat.Unescaped, StringComparison.OrdinalIgnoreCase) != 0)
+                return null;
             return Authentication.Instance.CurrentIdentity.AccessToken;
         }
     }
