@@ -39,7 +39,7 @@ namespace jaltaRen.WinForms.Monitors.WebBrowser
 
         public void LoadStateProperties()
         {
-            this.Text = string.IsNullOrEmpty(State.Title) ? State.StartUrl.ToString() : State.Title;
+            this.Text = string.IsNullOrEmpty(State.Title) ? Convert.ToString(State.StartUrl) : State.Title;
             mWebBrowser.Navigate(State.StartUrl);
             mRefreshTimer.Enabled = RefreshEnabled;
             if (RefreshEnabled)
