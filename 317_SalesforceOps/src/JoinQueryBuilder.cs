@@ -1238,7 +1238,7 @@ namespace SalesforceOps
                                 }
                                 if (!SalesforceUtils.IsNullOrEmpty(parameter.Value))
                                 {
-                                    parameter.Value = parameter.Value.Replace("'", "\\'");
+                                    parameter.Value = parameter.Value.Replace("\\", "\\\\").Replace("'", "\\'");
                                 }
                             }
                             value = clone.ToString();
@@ -1260,7 +1260,7 @@ namespace SalesforceOps
                             }
                             else //the value can be a number in case of CONTAINS function
                             {
-                                builder.Append(ValueFormatter.Format(new ConstantValue(value, ValueKind.String)).Replace("''", "\\'"));
+                                builder.Append(ValueFormatter.Format(new ConstantValue(value.Replace("\\", "\\\\"), ValueKind.String)).Replace("''", "\\'"));
                             }
                         }
                     }
@@ -1325,7 +1325,7 @@ namespace SalesforceOps
             {
                 if (!char.IsLetterOrDigit(c) && c != '_' && c != '.' && c != ':' && c != '+' && c != '-')
                 {
-                    return ValueFormatter.Format(new ConstantValue(value, ValueKind.String)).Replace("''", "\\'");
+                    return ValueFormatter.Format(new ConstantValue(value.Replace("\\", "\\\\"), ValueKind.String)).Replace("''", "\\'");
                 }
             }
             return value;

@@ -1969,7 +1969,7 @@ namespace rfo160R
 						else
 						{
 							//replace the ' with \'
-							statementCriteria.wt(eD.s(new ev(right, ef.B)).Replace("''", "\\'"));
+							statementCriteria.wt(eD.s(new ev(right.Replace("\\", "\\\\"), ef.B)).Replace("''", "\\'"));
 						}
 					}
 				}
