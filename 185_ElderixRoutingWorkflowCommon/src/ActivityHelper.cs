@@ -744,7 +744,7 @@ namespace Elderix.Routing.Workflow.Common
                     Regex lRegEx2 = new Regex(string.Format(@"(?<name>{0})\b", item.Value));
                     val = dr["Value"].ToString();
                     masked = dr["MaksedValue"].ToString();
-                    if (val.Contains(@"'") && !replaceQ)
+                    if (val.Contains(@"'") && replaceQ)
                     {
                         val = val.Replace(@"'", "''");
                         masked = masked.Replace(@"'", "''");

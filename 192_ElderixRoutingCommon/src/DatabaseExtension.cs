@@ -18,7 +18,7 @@ namespace Elderix.Routing.Common
         public DataSet ExecuteQuery(string sqlStatement, DatabaseProvider dataProvider, IMediaRecord callRecord, BindingList<VariableColumnMapping> variableColumnMap, Token token)
         {
 
-            var qr = ActivityHelper.ReplaceCallVariablesWithValues(sqlStatement, callRecord, variableColumnMap, dataProvider.SupportsLikeSyntax(), false);
+            var qr = ActivityHelper.ReplaceCallVariablesWithValues(sqlStatement, callRecord, variableColumnMap, dataProvider.SupportsLikeSyntax(), true);
                 
             Logger.Log(Level.Debug, token, "ExecuteQuery - Conducting DB Query {0}  Raw Query:[{1}] Runtime Query:[{2}].", dataProvider.Name, sqlStatement,qr.MaskValue);
 

@@ -328,7 +328,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.Arguments
 
         public static DataSet ExecuteQuery(string sqlStatement, DatabaseProvider dataProvider, IMediaRecord mediaRecord, BindingList<VariableColumnMapping> variableColumnMap, Token token)
         {
-            Common.Variable.CallVariableDisplay cvText = ActivityHelper.ReplaceCallVariablesWithValues(sqlStatement, mediaRecord, variableColumnMap, dataProvider.SupportsLikeSyntax(), false);
+            Common.Variable.CallVariableDisplay cvText = ActivityHelper.ReplaceCallVariablesWithValues(sqlStatement, mediaRecord, variableColumnMap, dataProvider.SupportsLikeSyntax(), true);
 
             Logger.Log(Level.Debug, token, "{0} - Conducting DB Query {1}  " +
                                                            "Raw Query:[{2}] Runtime Query:[{3}].",
