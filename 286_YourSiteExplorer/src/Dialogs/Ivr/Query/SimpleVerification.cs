@@ -115,15 +115,16 @@ namespace YourSiteExplorer.Dialogs.Ivr.Query
                     }
                 }
             }
-            // Each parameter token that names a known call variable is replaced with the raw test
-            // text. Tokens that match no call variable stay in the SQL as they are.
+            // Each parameter token that names a known call variable is replaced with the test text,
+            // its quotes doubled as at run time. Tokens that match no call variable stay in the SQL
+            // as they are.
             MatchCollection matchVariables = ExcludingVariableRegEx.Matches(line);
             foreach (Match variable in matchVariables)
             {
                 var v = CallVariables.Find(d => d.DisplayName == variable.Value.Replace("@", ""));
                 if (v != null)
                 {
-                    line = line.Replace(variable.Value, txtTest.Text);
+                    line = line.Replace(variable.Value, txtTest.Text.Replace("'", "''"));
                 }
             }
             Logger.Log(Level.Verbose, "SimpleVerification::GetSqlString SQL statement is {0}", new object[] { line });
