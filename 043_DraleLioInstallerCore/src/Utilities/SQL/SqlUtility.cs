@@ -112,9 +112,10 @@ namespace DraleLio.Installer.Core.Utilities.SQL
                     // GetManifestResourceStream return null and the reader throw.
                     using (StreamReader sr = new StreamReader(System.Reflection.Assembly.GetAssembly(typeof(ValidatingRequiredSQLAccountsTask)).GetManifestResourceStream("DraleLio.Installer.Core.Supplemental.AssignDbOwnerScript.sql")))
                     {
-                        // The user name fills {0} in the script through string.Format, so any literal
-                        // braces in the script must be doubled.
-                        var scriptText = string.Format(sr.ReadToEnd(), userName);
+                        // The user name fills {0} (a quoted literal, its quotes doubled) and {1} (a
+                        // bracketed identifier, its closing brackets doubled) in the script through
+                        // string.Format, so any literal braces in the script must be doubled.
+                        var scriptText = string.Format(sr.ReadToEnd(), userName?.Replace("'", "''"), userName?.Replace("]", "]]"));
                         // Allows up to three minutes for the script before the command times out.
                         DataBaseUtil.ExecuteNonQuery(conn, scriptText, null, CommandType.Text, TimeSpan.FromMinutes(3));
                     }
