@@ -141,8 +141,8 @@ namespace DraleLio.Installer.Core.Utilities.SQL
                         GetManifestResourceStream("DraleLio.Installer.Core.Supplemental.AddSystemCreateDBAccount.sql")))
                     {
                         // Same placeholder rule as the db_owner script: the user name is substituted
-                        // for {0}.
-                        var scriptText = String.Format(sr.ReadToEnd(), userName);
+                        // for {0} as a literal and for {1} as an identifier.
+                        var scriptText = String.Format(sr.ReadToEnd(), userName?.Replace("'", "''"), userName?.Replace("]", "]]"));
                         DataBaseUtil.ExecuteNonQuery(conn, scriptText, null, CommandType.Text, TimeSpan.FromMinutes(3));
                     }
                 }
