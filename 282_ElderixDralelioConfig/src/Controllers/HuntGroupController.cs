@@ -62,7 +62,7 @@ namespace Elderix.DralelioConfig.Controllers
         {
             try
             {
-                var ret = new HuntGroupCollection().Load().OfType<jaltaRen.Configuration.BusinessObjects.MediaEntities.HuntGroup>().ToList();
+                var ret = new HuntGroupCollection().Load().OfType<jaltaRen.Configuration.BusinessObjects.MediaEntities.HuntGroup>().Where(item => CheckDeviceAccess(item)).ToList();
                 return Ok(ret);
             }
             catch (ODataException ex)
