@@ -479,6 +479,7 @@ namespace Elderix.RenvoVik.Controllers
         /// <param name="id">Id of the contact</param>
         /// <response code="400">BadRequest - Invalid model format.</response>
         /// <response code="401">Unauthorized - Invalid or expired token.</response>
+        /// <response code="403">Forbidden - Not Authorized - An attempt was made to replace a contact in another tenant.</response>
         /// <response code="404">NotFound - Entity must exist to be updated.</response>
         [Route("{id}/replace", Name = "ReplaceDirectoryEntryById")]
         [ApiExplorerSettings(IgnoreApi = true)]
@@ -490,6 +491,35 @@ namespace Elderix.RenvoVik.Controllers
                 if (directoryEntryModel == null)
                 {
                     return BadRequest("Invalid model format");
+                }
+                if (mIsMultiTenant)
+                {
+                    if (directoryEntryModel.SiteId == Guid.Empty)
+                    {
+                        // Try to make sure they are actually a service account and not just someone who did a query for *
+                        var callingEmployee = GetCallingEmployee();
+                        if (callingEmployee == null || (callingEmployee.Reporting == mServiceReportingId && callingEmployee.LastName == mServiceName && callingEmployee.FirstName == mServiceName))
+                        {
+                            return BadRequest("Site ID must be specified in request model");
+                        }
+                        directoryEntryModel.SiteId = callingEmployee.SiteRefId;
+                    }
+                    else if (!Caller.IsSystem && directoryEntryModel.SiteId != Caller.SiteRefId)
+                    {
+                        return new ForbiddenResult(Request, ErrorReason.Security.ToString());
+                    }
+                }
+                var operationKey = "uuid://OPERATION/maydeletecontacts";
+                var mayDeleteContactsRuleParam = new RuleParameters { Delete = true };
+                // Ensure that an Employee has permission to delete contacts before replacing one
+                if (!CheckAccess(operationKey, mayDeleteContactsRuleParam))
+                {
+                    var callingEmployee = GetCallingEmployee();
+                    if (callingEmployee != null)
+                    {
+                        Logger.Log(this, Level.Warning, "Cannot replace contact Id[{0}] because employee[{1}] does not have permission to delete contacts.", id, callingEmployee.Reporting);
+                    }
+                    return new ForbiddenResult(Request, ErrorReason.Security.ToString());
                 }
                 await Task.Run(() =>
                 {
