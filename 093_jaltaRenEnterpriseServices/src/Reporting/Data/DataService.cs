@@ -311,7 +311,7 @@ namespace jaltaRen.EnterpriseServices.Reporting.Data
                         if (response.IsDone)
                         {
                             // Process finished so send file
-                            bytes = System.IO.File.ReadAllBytes(updateACDInspectorSearchRequest.FileName);
+                            bytes = System.IO.File.ReadAllBytes(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\DataDirectory", System.IO.Path.GetFileName(updateACDInspectorSearchRequest.FileName)));
                         }
                         response.Results = bytes;
                         response.CurrentStreamTime = updateACDInspectorSearchRequest.CurrentStreamTime;
@@ -525,7 +525,7 @@ namespace jaltaRen.EnterpriseServices.Reporting.Data
                         if (response.IsDone)
                         {
                             // Process finished so send file
-                            bytes = bytes = System.IO.File.ReadAllBytes(updateSMDRInspectorSearchRequest.FileName);
+                            bytes = bytes = System.IO.File.ReadAllBytes(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\DataDirectory", System.IO.Path.GetFileName(updateSMDRInspectorSearchRequest.FileName)));
                         }
                         response.Results = bytes;
                     }

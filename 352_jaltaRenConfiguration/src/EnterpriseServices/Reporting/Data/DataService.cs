@@ -341,7 +341,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Data
                         response.IsDone = updateRequest.IsDone;
                         byte[] results = null;
                         if (response.IsDone == true)
-                            results = File.ReadAllBytes(updateRequest.FileName);
+                            results = File.ReadAllBytes(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\DataDirectory", Path.GetFileName(updateRequest.FileName)));
 
                         response.Results = results;
                         response.CurrentStreamTime = updateRequest.CurrentStreamTime;
@@ -524,7 +524,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Data
                         response.CurrentStreamTime = updateRequest.CurrentStreamTime;
                         byte[] results = null;
                         if (response.IsDone == true)
-                            results = results = File.ReadAllBytes(updateRequest.FileName);
+                            results = results = File.ReadAllBytes(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\DataDirectory", Path.GetFileName(updateRequest.FileName)));
                         response.Results = results;
                     }
                 }
