@@ -750,8 +750,8 @@ namespace Elderix.Routing.Workflow.Common
                         masked = masked.Replace(@"'", "''");
                     }
 
-                    lCallVariableDisplay.ActualValue = lRegEx2.Replace(lCallVariableDisplay.ActualValue, val);
-                    lCallVariableDisplay.MaskValue = lRegEx2.Replace(lCallVariableDisplay.MaskValue, masked);
+                    lCallVariableDisplay.ActualValue = lRegEx2.Replace(lCallVariableDisplay.ActualValue, val.Replace("$", "$$"));
+                    lCallVariableDisplay.MaskValue = lRegEx2.Replace(lCallVariableDisplay.MaskValue, masked.Replace("$", "$$"));
                 }
             }
 

@@ -38,5 +38,18 @@ namespace jaltaRen.Tests.Routing
 
             Assert.Equal("SELECT Id FROM Customers WHERE Surname = 'O''Brien'", statement.ActualValue);
         }
+
+        [Fact]
+        public void AParameterTakesAValueWithADollarSignAsItIs()
+        {
+            var amount = LittleCallVariable.New(Guid.NewGuid(), "<<Amount>>");
+            amount.Data = "$1.50";
+            var record = new MediaRecord((IRealtimeProvider)new NullRealtime().GetTransparentProxy(), null, new[] { amount });
+            var map = new BindingList<VariableColumnMapping> { new VariableColumnMapping { VariableRefId = amount.ID, ColumnName = "@Amount" } };
+
+            var statement = ActivityHelper.ReplaceCallVariablesWithValues("SELECT Id FROM Payments WHERE Amount = '@Amount'", record, map);
+
+            Assert.Equal("SELECT Id FROM Payments WHERE Amount = '$1.50'", statement.ActualValue);
+        }
     }
 }
