@@ -559,6 +559,10 @@ namespace Elderix.RenvoVik.Controllers
         {
             try
             {
+                if (mIsMultiTenant && !Caller.IsSystem && !IsStoredContactInCallerSite(id))
+                {
+                    return new ForbiddenResult(Request, ErrorReason.Security.ToString());
+                }
                 var operationKey = "uuid://OPERATION/maydeletecontacts";
                 var mayDeleteContactsRuleParam = new RuleParameters { Delete = true };
                 // Ensure that an Employee has permission to delete contacts before proceeding
@@ -597,6 +601,17 @@ namespace Elderix.RenvoVik.Controllers
         #endregion
 
         #region Private Methods
+
+        /// <summary>
+        /// Returns whether the stored contact with the given id belongs to the caller's site; a contact stored without a site belongs to no caller's site.
+        /// </summary>
+        /// <param name="id"></param>
+        /// <returns></returns>
+        private bool IsStoredContactInCallerSite(string id)
+        {
+            var siteKey = mContactIndexController.Read(id, jaltaRen.MCC.Server.Common.Models.ContactPropertyName.SiteKey);
+            return !String.IsNullOrEmpty(siteKey) && new Guid(siteKey) == Caller.SiteRefId;
+        }
 
         /// <summary>
         /// Returns a index record contact based on a directory entry model.
