@@ -400,6 +400,11 @@ namespace Elderix.RenvoVik.Controllers
                     {
                         return new ForbiddenResult(Request, ErrorReason.Security.ToString());
                     }
+                    // The stored contact's site decides, whatever site the body names
+                    if (!Caller.IsSystem && !IsStoredContactInCallerSite(id))
+                    {
+                        return new ForbiddenResult(Request, ErrorReason.Security.ToString());
+                    }
                 }
                 var operationKey = "uuid://OPERATION/mayeditcontacts";
                 var mayEditContactsRuleParam = new RuleParameters { Edit = true };

@@ -52,6 +52,17 @@ namespace jaltaRen.Tests.WebApi
             Assert.DoesNotContain("Delete", contacts.Calls.ToList());
         }
 
+        [Fact]
+        public async Task AUserCannotUpdateAContactOfAnotherSiteByNamingTheirOwnSiteInTheBody()
+        {
+            var contacts = ContactsOfAnotherSite();
+
+            var result = await ControllerForAUserOfOneSite(contacts).PutDirectoryEntryById(new DirectoryEntryModel { SiteId = UserSite, Name = "Fred" }, "C00001");
+
+            Assert.IsType<ForbiddenResult>(result);
+            Assert.DoesNotContain("UpdateAsync", contacts.Calls.ToList());
+        }
+
         private static readonly Guid UserSite = Guid.NewGuid();
 
         /// <summary>The contact index holds every contact under another site than the user's.</summary>
