@@ -513,6 +513,11 @@ namespace Elderix.RenvoVik.Controllers
                     {
                         return new ForbiddenResult(Request, ErrorReason.Security.ToString());
                     }
+                    // The stored contact's site decides, whatever site the body names
+                    if (!Caller.IsSystem && !IsStoredContactInCallerSite(id))
+                    {
+                        return new ForbiddenResult(Request, ErrorReason.Security.ToString());
+                    }
                 }
                 var operationKey = "uuid://OPERATION/maydeletecontacts";
                 var mayDeleteContactsRuleParam = new RuleParameters { Delete = true };
