@@ -1224,6 +1224,11 @@ namespace Elderix.RenvoVik.Controllers
                 return InternalServerError();
             }
 
+            if (!CheckDeviceAccess(queue))
+            {
+                return new ForbiddenResult(Request, ErrorReason.Security.ToString());
+            }
+
             Guid routingGuid = queue.FKInQueueRoutingWorkflow;
             if (routingGuid == Guid.Empty)
             {

@@ -494,6 +494,11 @@ namespace Elderix.DralelioConfig.Controllers
                 return InternalServerError();
             }
 
+            if (!CheckDeviceAccess(match))
+            {
+                return new ForbiddenResult(Request, ErrorReason.Security.ToString());
+            }
+
             // A queue with no in-queue routing workflow has Guid.Empty here and is reported as an
             // error.
             var routingGuid = match.FKInQueueRoutingWorkflow;
