@@ -48,7 +48,7 @@ namespace Elderix.DralelioConfig.Services
             {WorkflowType.ChatResponse, "DefaultResponseChat"}
         };
 
-        private readonly ConcurrentDictionary<Guid, DSAuthorization> mSecurityRoleData = new ConcurrentDictionary<Guid, DSAuthorization>();
+        private readonly ConcurrentDictionary<Guid, ConcurrentDictionary<Guid, DSAuthorization>> mSecurityRoleData = new ConcurrentDictionary<Guid, ConcurrentDictionary<Guid, DSAuthorization>>();
         private readonly IList<IDisposable> mDisposables = new List<IDisposable>();
         private readonly EnterpriseConfigService mEnterpriseConfigService = ServiceFactory.Configuration.CreateEnterpriseConfigService();
         private IObservableCollection<MediaServerBase> mMediaServers;
@@ -430,10 +430,11 @@ namespace Elderix.DralelioConfig.Services
 
         public DSAuthorization GetSecurityRoleAuthData(Guid securityRoleId, Guid employeeId)
         {
-            // The cache is keyed by role only, not by employee. Whichever employee id loaded a
-            // role first determines the data that later callers get, until the role is edited or
-            // deleted and its entry is removed.
-            if (!mSecurityRoleData.TryGetValue(securityRoleId, out DSAuthorization authData))
+            // The cache is keyed by role, then by employee, as the data loaded for a role depends
+            // on the employee. A role's entries stay until the role is edited or deleted and its
+            // entries are removed.
+            DSAuthorization authData = null;
+            if (!mSecurityRoleData.TryGetValue(securityRoleId, out var employeeAuthData) || !employeeAuthData.TryGetValue(employeeId, out authData))
             {
                 // Synchronously block until we get the result because there's nothing much we can do if the auth data fails to load... Essentially, if this fails there's something seriously wrong...
                 authData = LoadSecurityRoleAuthData(securityRoleId, employeeId).Result;
@@ -533,9 +534,9 @@ namespace Elderix.DralelioConfig.Services
                         // so lookups against the cached data must use lowercase names too.
                         row.Name = row.Name.ToLowerInvariant();
                     }
-                    // The second delegate returns the freshly loaded data, so a concurrent load or
-                    // an older entry for the same role is overwritten rather than kept.
-                    mSecurityRoleData.AddOrUpdate(securityRoleId, retVal, (i, d) => retVal);
+                    // The freshly loaded data replaces an older entry for the same role and employee,
+                    // or one written by a concurrent load, rather than being dropped.
+                    mSecurityRoleData.GetOrAdd(securityRoleId, i => new ConcurrentDictionary<Guid, DSAuthorization>())[employeeId] = retVal;
                 }
 
                 return retVal;
