@@ -970,6 +970,13 @@ namespace SqlFunctions
                 {
                     return false;
                 }
+                for (i = 0; i < prefix.Length; i++)
+                {
+                    if (block[position + i] != prefix[i])
+                    {
+                        return false;
+                    }
+                }
             }
             else
             {
