@@ -132,6 +132,7 @@ internal class ScriptBlock : DirectiveBase, IChildBinder {
                 if (EngineHelpers.GetFileNameResolved(node.Owner.FileName.ToLower()).Equals(currUsrName)) {
                     usess.GetResponse().SendStatus(401, "Access denied");
                     usess.GetResponse().Close();
+                    return;
                 }
             }
         }
