@@ -68,8 +68,13 @@ namespace MelmeTro.Mscrmv2Ops
 					return GetPortSoap;
 				}
 
-				var parameterKey = StringHelper.Hs(KeyNonce);
-				var digestKey = StringHelper.Hs(KeyNonce);
+				var parameterKey = new byte[16];
+				var digestKey = new byte[16];
+				using (RandomNumberGenerator rand = RandomNumberGenerator.Create())
+				{
+					rand.GetBytes(parameterKey);
+					rand.GetBytes(digestKey);
+				}
 				var encryptQuery = keyDerivation.DeriveKeyBytes(EmptyLabel, parameterKey, 192);
 				var encryptDigestValue = keyDerivation.DeriveKeyBytes(EmptyLabel, digestKey, 256);
 				parameterIdList = new string[] { $"#{"_2"}", $"#{"_4"}", $"#{"_5"}", $"#{"_6"}", $"#{"_7"}", $"#{timestampId}" };
@@ -91,7 +96,7 @@ namespace MelmeTro.Mscrmv2Ops
 				string GetPortTemplate = GetPortTemplate2;
 				GetPortTemplate = GetPortTemplate.Replace("<EncryptedDataID8/>", signatureString1);
 				GetPortTemplate = GetPortTemplate.Replace("<EncryptedDataID3/>", signatureString2);
-				string GetPortSoapEncrypted = string.Format(GetPortTemplate, messageId, CRM2011URL, timestampId, times[0], times[1], CRM2011Id, CRM2011Identifer, KeyNonce, KeyNonce, actionUrl);
+				string GetPortSoapEncrypted = string.Format(GetPortTemplate, messageId, CRM2011URL, timestampId, times[0], times[1], CRM2011Id, CRM2011Identifer, Convert.ToBase64String(parameterKey), Convert.ToBase64String(digestKey), actionUrl);
 				return GetPortSoapEncrypted;
 			}
 			catch (System.Exception ex)
