@@ -87,11 +87,15 @@ namespace MelmeTro.Mscrmv2Ops
 
 				signatureString = string.Format(SignatureTemplate2, parameterDigestString, signatureValue);
 				byte[] iv = new byte[16];
-				byte[] signatureBuf = StringHelper.He(signatureString);
-				ArrayCopyHelper.W(signatureBuf, 0, iv, 0, 16);
+				byte[] bodyIv = new byte[16];
+				using (RandomNumberGenerator rand = RandomNumberGenerator.Create())
+				{
+					rand.GetBytes(iv);
+					rand.GetBytes(bodyIv);
+				}
 				string querySignature = CryptoHelper.EncryptAesCbc(StringHelper.He(signatureString), iv, encryptDigestValue);
 				string signatureString1 = string.Format(SignatureTemplate3, $"{"_8"}", "Element", "", querySignature);
-				string quertEncrytoData = CryptoHelper.EncryptAesCbc(StringHelper.He(CRM2011Query), iv, encryptDigestValue);
+				string quertEncrytoData = CryptoHelper.EncryptAesCbc(StringHelper.He(CRM2011Query), bodyIv, encryptDigestValue);
 				string signatureString2 = string.Format(SignatureTemplate3, $"{"_3"}", "Content", SecurityTokenReference, quertEncrytoData);
 				string GetPortTemplate = GetPortTemplate2;
 				GetPortTemplate = GetPortTemplate.Replace("<EncryptedDataID8/>", signatureString1);
