@@ -290,6 +290,11 @@ namespace SqlFunctions {
             return result;
         }
 
+        public bool IsBroken() { // DES (export or not), RC4 and anonymous suites are offered only by name
+            bool result = this.cipherAlgorithm.Equals("DES") || this.cipherAlgorithm.Equals("RC4") || this.IsAnonymous();
+            return result;
+        }
+
         public bool MatchesName(string names) {
             bool result = false;
             foreach (string entry in names.Split(';')) {
@@ -349,7 +354,7 @@ namespace SqlFunctions {
                 while (index < CipherSuite.registeredSuites.CountItems())
                 {
                     CipherSuite suite = (CipherSuite)CipherSuite.registeredSuites.ElementAt(index);
-                    if (suite.IsVersionSupported(version))
+                    if (suite.IsVersionSupported(version) && !suite.IsBroken())
                     {
                         suites.Add(suite);
                     }
@@ -390,7 +395,7 @@ namespace SqlFunctions {
                 CipherSuite suite = (CipherSuite)SystemHelper2.GetItem(CipherSuite.suitesById, ids[index]);
                 if (suite != null)
                 {
-                    if (matchAll || suite.MatchesName(names))
+                    if ((matchAll && !suite.IsBroken()) || suite.MatchesName(names))
                     {
                         if (!suite.IsAnonymous() || allowAnonymous)
                         {

@@ -1884,6 +1884,12 @@ namespace CertificateValidation
 			return result;
 		}
 
+		public bool IsBrokenSuite() // DES (export or not), RC4 and anonymous suites are offered only by name
+		{
+			bool result = cipherName.Equals("DES") || cipherName.Equals("RC4") || IsAnonymousKeyExchange();
+			return result;
+		}
+
 		public bool MatchesName(string names)
 		{
 			bool result = false;
@@ -1960,7 +1966,7 @@ namespace CertificateValidation
 				while (index < registeredSuites.t())
 				{
 					suite = (CipherSuite)registeredSuites.vd(index);
-					if (suite.SupportsVersion(version))
+					if (suite.SupportsVersion(version) && !suite.IsBrokenSuite())
 					{
 						suites.Add(suite);
 					}
@@ -2021,7 +2027,7 @@ namespace CertificateValidation
 
 					suite = (CipherSuite)TextReaderFactory.cp(suitesById, ids[index]);
 
-				if (suite != null && (matchAll || suite.MatchesName(names)))
+				if (suite != null && ((matchAll && !suite.IsBrokenSuite()) || suite.MatchesName(names)))
 				{
 					if
 
