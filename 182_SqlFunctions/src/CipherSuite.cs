@@ -290,8 +290,8 @@ namespace SqlFunctions {
             return result;
         }
 
-        public bool IsBroken() { // DES (export or not), RC4 and anonymous suites are offered only by name
-            bool result = this.cipherAlgorithm.Equals("DES") || this.cipherAlgorithm.Equals("RC4") || this.IsAnonymous();
+        public bool IsBroken() { // export DES40, RC4 with MD5 and anonymous suites are offered only by name
+            bool result = (this.cipherAlgorithm.Equals("DES") && this.keySize == 5) || (this.cipherAlgorithm.Equals("RC4") && this.macAlgorithm == 1) || this.IsAnonymous();
             return result;
         }
 

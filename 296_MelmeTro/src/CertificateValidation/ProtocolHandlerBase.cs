@@ -1884,9 +1884,9 @@ namespace CertificateValidation
 			return result;
 		}
 
-		public bool IsBrokenSuite() // DES (export or not), RC4 and anonymous suites are offered only by name
+		public bool IsBrokenSuite() // export DES40, RC4 with MD5 and anonymous suites are offered only by name
 		{
-			bool result = cipherName.Equals("DES") || cipherName.Equals("RC4") || IsAnonymousKeyExchange();
+			bool result = (cipherName.Equals("DES") && keyLength == 5) || (cipherName.Equals("RC4") && hashType == 1) || IsAnonymousKeyExchange();
 			return result;
 		}
 
