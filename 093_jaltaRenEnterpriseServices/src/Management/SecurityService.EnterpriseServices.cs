@@ -299,6 +299,14 @@ namespace jaltaRen.EnterpriseServices.Management
 			aLoginMessage.AppendFormat( "Process: {0}", processName );
 			aLoginMessage.AppendLine();
 
+			// A process login carries the fixed process password that Authentication.LoginProcess sets.
+			if (aRequest.PasswordHash != "PublicKeyTokenHash")
+			{
+				aResponse.Status = LoginStatus.InvalidCredentials;
+				aLoginMessage.Append( "Status: FAILED Invalid Credentials" );
+				return;
+			}
+
 			ProcessIdentity lProcessIdentity = new ProcessIdentity();
 			lProcessIdentity.Name = processName;
 			if (aRequest.EndPoint != null)

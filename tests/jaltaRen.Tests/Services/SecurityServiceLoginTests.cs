@@ -5,6 +5,7 @@ using System.Reflection;
 using jaltaRen.Configuration.EnterpriseServices;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Management;
+using jaltaRen.Configuration.EnterpriseServices.Management.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Framework.Common.WCF;
 using Xunit;
@@ -43,6 +44,18 @@ namespace jaltaRen.Tests.Services
             {
                 configSystem.SetValue(null, hostConfigSystem);
             }
+        }
+
+        [Fact]
+        public void AProcessLoginWithoutTheProcessPasswordIsRefused()
+        {
+            var request = new LoginRequest { Username = "Collector", IsUserLogin = false };
+            jaltaRen.Framework.Common.Security.SecurityUtils.EncryptPassword(request, "secret");
+
+            var response = new SecurityService().Login(request);
+
+            Assert.Equal(LoginStatus.InvalidCredentials, response.Status);
+            Assert.Null(response.Identity);
         }
 
         private static void LoginThroughTheSecurityHost()

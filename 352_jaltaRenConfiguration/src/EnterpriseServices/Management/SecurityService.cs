@@ -383,6 +383,14 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
             loginMessage.AppendFormat("Process: {0}", username);
             loginMessage.AppendLine();
 
+            // A process login carries the fixed process password that AuthenticationUtil.CreateProcessLoginRequest sets.
+            if (SecurityUtils.DecryptPassword(request) != "PublicKeyTokenHash")
+            {
+                response.Status = LoginStatus.InvalidCredentials;
+                loginMessage.Append("Status: FAILED Invalid Credentials");
+                return;
+            }
+
             var processIdentity = new ProcessIdentity { Name = username };
 
             if (request.EndPoint != null)
