@@ -1186,11 +1186,8 @@ namespace jaltaRen.CallControl.Toolkit
             }
 
             Guid result = Guid.Empty;
-            // An empty login name ignores the password and returns the first employee sorted by
-            // login name.
-            bool allUsernames = (String.IsNullOrEmpty(loginName));
 
-            DataRow[] userRows = this.YourSite.tblConfig_Attributes_User_Employee.Select(allUsernames ? "" : string.Format("LoginUserName = '{0}' and Password = '{1}'", EscapeFilterValue(loginName), EscapeFilterValue(password)), "LoginUserName ASC");
+            DataRow[] userRows = this.YourSite.tblConfig_Attributes_User_Employee.Select(string.Format("LoginUserName = '{0}' and Password = '{1}'", EscapeFilterValue(loginName), EscapeFilterValue(password)), "LoginUserName ASC");
             if (userRows.Length > 0)
             {
                 DSYourSite.tblConfig_Attributes_User_EmployeeRow euRow = (DSYourSite.tblConfig_Attributes_User_EmployeeRow)userRows[0];
@@ -1216,11 +1213,8 @@ namespace jaltaRen.CallControl.Toolkit
             List<Device> extensions = new List<Device>();
 
             Guid employeeKey = Guid.Empty;
-            // With an empty login name the first employee by login name is used without checking
-            // the password.
-            bool allUsernames = (String.IsNullOrEmpty(loginName));
 
-            DataRow[] userRows = this.YourSite.tblConfig_Attributes_User_Employee.Select(allUsernames ? "" : string.Format("LoginUserName = '{0}' and Password = '{1}'", EscapeFilterValue(loginName), EscapeFilterValue(password)), "LoginUserName ASC");
+            DataRow[] userRows = this.YourSite.tblConfig_Attributes_User_Employee.Select(string.Format("LoginUserName = '{0}' and Password = '{1}'", EscapeFilterValue(loginName), EscapeFilterValue(password)), "LoginUserName ASC");
             if (userRows.Length > 0)
             {
                 DSYourSite.tblConfig_Attributes_User_EmployeeRow euRow = (DSYourSite.tblConfig_Attributes_User_EmployeeRow)userRows[0];

@@ -31,6 +31,17 @@ namespace jaltaRen.Tests.CallControl
     public class ConsoleMonitorTests
     {
         [Fact]
+        public void A_login_with_an_empty_name_finds_no_employee()
+        {
+            var ds = DSYourSite.CreateDralelioYourSite();
+            ds.CreateEmployee("Doe, Jane", "100").CreateUserRow().Password = "secret";
+            var manager = (DeviceManager)Activator.CreateInstance(typeof(DeviceManager), true);
+            typeof(DeviceManager).GetField("dsYourSite", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(manager, ds);
+
+            Assert.Equal(Guid.Empty, manager.GetEmployeePrimaryKeyByLogin("", "wrong"));
+        }
+
+        [Fact]
         public void A_queue_now_row_from_the_realtime_server_is_printed_by_the_queue_monitor()
         {
             var ds = DSYourSite.CreateDralelioYourSite();
