@@ -25,5 +25,15 @@ namespace jaltaRen.Tests.Configuration
             var agent = ds.CreateAgent("a1", "100", node.Pkey);
             Assert.Same(node, agent.tblEnterpriseConfig_NodeRow);
         }
+
+        [Fact]
+        public void An_employees_new_login_takes_the_reporting_number_as_its_name_but_not_as_its_password()
+        {
+            var ds = DSYourSite.CreateDralelioYourSite();
+            var user = ds.CreateEmployee("Doe, Jane", "100").CreateUserRow();
+
+            Assert.Equal("100", user.LoginUserName);
+            Assert.NotEqual("100", user.Password);
+        }
     }
 }

@@ -194,9 +194,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
                 user.Pkey = Guid.NewGuid();
                 user.FKEmployee = Pkey;
 
-                // Need a default in order to externalize login from other components.
+                // Need a default login name in order to externalize login from other components;
+                // the password is random, so none logs in with it until one is set.
                 user.LoginUserName = Reporting;
-                user.Password = Reporting;
+                user.Password = Guid.NewGuid().ToString();
 
                 // We need a subscriber to get started.
                 user.FKRealtimeSite = siteId;
