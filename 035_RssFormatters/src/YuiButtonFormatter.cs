@@ -53,34 +53,34 @@ namespace RssFormatters {
 
             sb.vf("    YAHOO.util.Event.onDOMReady(function(){\r\n");
 
-            sb.vf("        var " + id + "Button = new YAHOO.widget.Button({\r\n");
+            sb.vf("        var " + System.Text.RegularExpressions.Regex.Replace(id, @"[^\w$]", "_") + "Button = new YAHOO.widget.Button({\r\n");
 
             sb.vf("            type: '" + type + "',\r\n");
 
-            sb.vf("            label: '" + label + "',\r\n");
+            sb.vf("            label: '" + System.Web.HttpUtility.JavaScriptStringEncode(label) + "',\r\n");
 
 
-            sb.vf("            id: '" + id + "',\r\n");
+            sb.vf("            id: '" + System.Web.HttpUtility.JavaScriptStringEncode(id) + "',\r\n");
 
-            sb.vf("            name: '" + id + "',\r\n");
+            sb.vf("            name: '" + System.Web.HttpUtility.JavaScriptStringEncode(id) + "',\r\n");
 
             if (type.ToLower().Equals("link"))
-                sb.vf(" href: '" + href + "',\r\n");
+                sb.vf(" href: '" + System.Web.HttpUtility.JavaScriptStringEncode(href) + "',\r\n");
             else 
-                sb.vf(" value: '" + id + "value',\r\n");
+                sb.vf(" value: '" + System.Web.HttpUtility.JavaScriptStringEncode(id) + "value',\r\n");
 
-            sb.vf("container: '" + id + "Holder'\r\n");
+            sb.vf("container: '" + System.Web.HttpUtility.JavaScriptStringEncode(id) + "Holder'\r\n");
 
             sb.vf("});\r\n");
 
             if (!FormatterHelpers.Ve(callback))
-                sb.vf(id + "Button.on('click', '" + callback + "');\r\n");
+                sb.vf(System.Text.RegularExpressions.Regex.Replace(id, @"[^\w$]", "_") + "Button.on('click', '" + System.Web.HttpUtility.JavaScriptStringEncode(callback) + "');\r\n");
 
             sb.vf("});\r\n");
 
             sb.vf("</script>\r\n");
 
-            sb.vf("<div id='" + id + "Holder'></div>\r\n");
+            sb.vf("<div id='" + System.Net.WebUtility.HtmlEncode(id) + "Holder'></div>\r\n");
 
             string result = html + sb.ToString();
             return result;

@@ -1135,26 +1135,26 @@ namespace SqlFunctions
 			sb.Append("</div>\r\n");
 			sb.Append("<script>\r\n");
 			sb.Append("    YAHOO.util.Event.onDOMReady(function(){\r\n");
-			sb.Append("        var " + id + "Button = new YAHOO.widget.Button({\r\n");
+			sb.Append("        var " + System.Text.RegularExpressions.Regex.Replace(id, @"[^\w$]", "_") + "Button = new YAHOO.widget.Button({\r\n");
 			sb.Append("            type: '" + type + "',\r\n");
-			sb.Append("            label: '" + label + "',\r\n");
-			sb.Append("            id: '" + id + "',\r\n");
-			sb.Append("            name: '" + id + "',\r\n");
+			sb.Append("            label: '" + System.Web.HttpUtility.JavaScriptStringEncode(label) + "',\r\n");
+			sb.Append("            id: '" + System.Web.HttpUtility.JavaScriptStringEncode(id) + "',\r\n");
+			sb.Append("            name: '" + System.Web.HttpUtility.JavaScriptStringEncode(id) + "',\r\n");
 			if (type.ToLower().Equals("link"))
-				sb.Append(" href: '" + action + "',\r\n");
+				sb.Append(" href: '" + System.Web.HttpUtility.JavaScriptStringEncode(action) + "',\r\n");
 			else
-				sb.Append(" value: '" + id + "value',\r\n");
-			sb.Append("container: '" + id + "Holder'\r\n");
+				sb.Append(" value: '" + System.Web.HttpUtility.JavaScriptStringEncode(id) + "value',\r\n");
+			sb.Append("container: '" + System.Web.HttpUtility.JavaScriptStringEncode(id) + "Holder'\r\n");
 			sb.Append("});\r\n");
 
 			if (!CoreHelpers.IsNullOrEmpty(oncomplete))
 			{
-				sb.Append(id + "Button.on('click', '" + oncomplete + "');\r\n");
+				sb.Append(System.Text.RegularExpressions.Regex.Replace(id, @"[^\w$]", "_") + "Button.on('click', '" + System.Web.HttpUtility.JavaScriptStringEncode(oncomplete) + "');\r\n");
 			}
 
 			sb.Append("});\r\n");
 			sb.Append("</script>\r\n");
-			sb.Append("<div id='" + id + "Holder'></div>\r\n");
+			sb.Append("<div id='" + System.Net.WebUtility.HtmlEncode(id) + "Holder'></div>\r\n");
 			string output = head + sb.ToString();
 
 			return output;
