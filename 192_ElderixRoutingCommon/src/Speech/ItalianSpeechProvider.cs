@@ -154,7 +154,7 @@ namespace Elderix.Routing.Common.Speech
                     {
                         if ((thousand == "1") && (hundreds == "00"))
                         {
-                            recordingCollection.Add(PromptRecording.New(GenerateFilename("100"), language, PromptTypes.System));
+                            recordingCollection.Add(PromptRecording.New(GenerateFilename("100"), language, PromptTypes.System, isMasked));
                         }
                         else
                         {
@@ -317,7 +317,7 @@ namespace Elderix.Routing.Common.Speech
                 // The sign is spoken once here. Later conversions then receive the positive value.
                 if (number < 0)
                 {
-                    recordingCollection.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.System));
+                    recordingCollection.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.System, isMasked));
                     number = -number;
                 }
 
@@ -333,22 +333,22 @@ namespace Elderix.Routing.Common.Speech
                 // other amount use the plural name.
                 if (tempIntegerPart == 1)
                 {
-                    currencyPluralRecording = PromptRecording.New(GenerateFilename(currencyUnitName + c_SINGULAR), language, PromptTypes.System);
+                    currencyPluralRecording = PromptRecording.New(GenerateFilename(currencyUnitName + c_SINGULAR), language, PromptTypes.System, isMasked);
                 }
                 else
                 {
-                    currencyPluralRecording = PromptRecording.New(GenerateFilename(currencyUnitName), language, PromptTypes.System);
+                    currencyPluralRecording = PromptRecording.New(GenerateFilename(currencyUnitName), language, PromptTypes.System, isMasked);
                 }
 
                 if (currencyFractionalName != string.Empty)
                 {
                     if (tempDecimalPart == 1)
                     {
-                        currencyFracPluralRecording = PromptRecording.New(GenerateFilename(currencyFractionalName + c_SINGULAR), language, PromptTypes.System);
+                        currencyFracPluralRecording = PromptRecording.New(GenerateFilename(currencyFractionalName + c_SINGULAR), language, PromptTypes.System, isMasked);
                     }
                     else
                     {
-                        currencyFracPluralRecording = PromptRecording.New(GenerateFilename(currencyFractionalName), language, PromptTypes.System);
+                        currencyFracPluralRecording = PromptRecording.New(GenerateFilename(currencyFractionalName), language, PromptTypes.System, isMasked);
                     }
                 }
 
@@ -358,7 +358,7 @@ namespace Elderix.Routing.Common.Speech
                 // The fractional part is spoken only when a fractional unit name is configured.
                 if ((tempDecRecording.Count > 0) && (currencyFractionalName != string.Empty))
                 {
-                    recordingCollection.Add(PromptRecording.New(GenerateFilename(c_AND), language, PromptTypes.System));
+                    recordingCollection.Add(PromptRecording.New(GenerateFilename(c_AND), language, PromptTypes.System, isMasked));
                     recordingCollection.AddRange(tempDecRecording.ToArray());
                     recordingCollection.Add(currencyFracPluralRecording);
                 }
@@ -418,18 +418,18 @@ namespace Elderix.Routing.Common.Speech
             // Clip names come from the DayOfWeek enum value and the month number, so the
             // recordings must exist with those numeric suffixes.
             IPromptMemberRecording dayOfWeekText = PromptRecording.New(GenerateFilename(DayOfWeekConst + Convert.ToInt32(datetime.DayOfWeek)),
-                language, PromptTypes.System);
+                language, PromptTypes.System, isMasked);
 
             //convert month in text file 
             const string MonthConst = "Month_";
             IPromptMemberRecording monthText = PromptRecording.New(GenerateFilename(MonthConst + datetime.Month),
-                                       language, PromptTypes.System);
+                                       language, PromptTypes.System, isMasked);
 
             //converting day of a month
             IPromptMemberRecording dayText = PromptRecording.New(GenerateFilename(datetime.Day.ToString()),
-                                     language, PromptTypes.System);
+                                     language, PromptTypes.System, isMasked);
 
-            Logger.Log(Level.Verbose, token, string.Format("{0} - FormatDateTime [{1}] Language [{2}]", "pfTTSBase", datetime, language));
+            Logger.Log(Level.Verbose, token, string.Format("{0} - FormatDateTime [{1}] Language [{2}]", "pfTTSBase", isMasked ? "****" : datetime.ToString(), language));
          
             if (dateFormat != DateFormatType.None)
             {

@@ -26,5 +26,13 @@ namespace jaltaRen.Tests.Routing
 
             Assert.Equal(new[] { "5.wav", "millions_2.wav" }, prompts.Select(p => p.Filename).ToArray());
         }
+
+        [Fact]
+        public void AMaskedItalianHundredIsReadWithEveryClipMasked()
+        {
+            var prompts = new TextToSpeechProvider().ConvertNumber(100, Languages.Italian_Italy, ePFGender.None, true);
+
+            Assert.All(prompts, p => Assert.True(p.IsMasked));
+        }
     }
 }
