@@ -194,7 +194,7 @@ namespace Elderix.Routing.Common.Speech
                         numberRecordings.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(string.Format("{0}", digHundrd)), language, PromptTypes.System, isMasked, Guid.Empty));
                     }
                     // << thousand >>
-                    numberRecordings.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(c_THOUSAND)));
+                    numberRecordings.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(c_THOUSAND), language, PromptTypes.System, isMasked, Guid.Empty));
                     // A zero hundreds digit inside the thousands group drops both that digit and
                     // "hundred".
                     if (digThsdsThss != "0")

@@ -34,5 +34,13 @@ namespace jaltaRen.Tests.Routing
 
             Assert.All(prompts, p => Assert.True(p.IsMasked));
         }
+
+        [Fact]
+        public void ASixDigitDutchNumberIsReadWithDutchClipsOnly()
+        {
+            var prompts = new TextToSpeechProvider().ConvertNumber(300456, Languages.Dutch_TheNetherlands, ePFGender.None, false);
+
+            Assert.All(prompts, p => Assert.Equal(Languages.Dutch_TheNetherlands, p.Language));
+        }
     }
 }
