@@ -215,7 +215,7 @@ namespace Elderix.Routing.Common.Speech
                         // second condition and gets the prompt here as well.
                         if ((integral == 0 || (decimals != null && decimals.Count > 0)) && negative)
                         {
-                            returnValue.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(BaseSpeechProvider.c_NEGATIVE), language, Workflow.Common.Prompt.PromptTypes.Speech, Guid.Empty));
+                            returnValue.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(BaseSpeechProvider.c_NEGATIVE), language, Workflow.Common.Prompt.PromptTypes.Speech, isMasked, Guid.Empty));
                         }
                         // The integer conversion receives the gender, so the feminine ending
                         // applies only to the integral part. Decimal prompts are appended

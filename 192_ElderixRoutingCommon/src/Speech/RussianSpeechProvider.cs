@@ -441,7 +441,7 @@ namespace Elderix.Routing.Common.Speech
             try
             {
                 output = ConvertNumber(timeValue, language, isMasked);
-                output.Add(PromptRecording.New(GenerateFilename(timeunit), language, PromptTypes.System));
+                output.Add(PromptRecording.New(GenerateFilename(timeunit), language, PromptTypes.System, isMasked));
             }
             catch (Exception ex)
             {

@@ -36,13 +36,13 @@ namespace Elderix.Routing.Common.Speech
 			int dayOfWeek = System.Convert.ToInt32(datetime.DayOfWeek);
             // The same int variable is reused below for the month, the day and the year, so each
             // recording must be built before the variable is overwritten.
-            IPromptMemberRecording dowRecording = PromptRecording.New(GenerateFilename(shortDayOfWeek + dayOfWeek.ToString()), language, PromptTypes.System);
+            IPromptMemberRecording dowRecording = PromptRecording.New(GenerateFilename(shortDayOfWeek + dayOfWeek.ToString()), language, PromptTypes.System, isMasked);
             string shortMonth = "Month_"; //Here the recordings are named with a number rather than with the string name of the month
             dayOfWeek = datetime.Month;
-            IPromptMemberRecording monthRecording = PromptRecording.New(GenerateFilename(shortMonth + dayOfWeek.ToString()), language, PromptTypes.System);
+            IPromptMemberRecording monthRecording = PromptRecording.New(GenerateFilename(shortMonth + dayOfWeek.ToString()), language, PromptTypes.System, isMasked);
 			dayOfWeek = (int) datetime.Day;
-            IPromptMemberRecording dayRecording = PromptRecording.New(GenerateFilename(dayOfWeek.ToString()), language, PromptTypes.System);
-            IPromptMemberRecording ofRecording = PromptRecording.New(GenerateFilename("of"), language, PromptTypes.System);
+            IPromptMemberRecording dayRecording = PromptRecording.New(GenerateFilename(dayOfWeek.ToString()), language, PromptTypes.System, isMasked);
+            IPromptMemberRecording ofRecording = PromptRecording.New(GenerateFilename("of"), language, PromptTypes.System, isMasked);
 			
 			Logger.Log(Level.Debug, token, string.Format("{0} - FormatDateTime [{1}] Language [{2}]", "pfTTSBase", datetime, language));
 			if (dateFormat != DateFormatType.None)
@@ -220,17 +220,17 @@ namespace Elderix.Routing.Common.Speech
                         if (((sThousands == "0" || sThousands == "00") && (sThousandsRemainder == "0" || sThousandsRemainder == "00")) &&
                             ((sHunderds == "0" || sHunderds == "00") && (sHundredsRemainder == "0" || sHundredsRemainder == "00")))
                         {
-                            recordings.AddRange(FormatNumber(language, sMillions, sMillionsRemainder, gender, BaseSpeechProvider.c_MILLION));
-                            recordings.Add(PromptRecording.New(GenerateFilename("of"), language, PromptTypes.System));
+                            recordings.AddRange(FormatNumber(language, sMillions, sMillionsRemainder, gender, BaseSpeechProvider.c_MILLION, isMasked));
+                            recordings.Add(PromptRecording.New(GenerateFilename("of"), language, PromptTypes.System, isMasked));
                             return recordings;
                         }
                     }
 
                     // The order is fixed: millions, then thousands, then the hundreds group with
                     // no unit. Each group adds nothing when it is zero.
-                    recordings.AddRange(FormatNumber(language, sMillions, sMillionsRemainder, gender, BaseSpeechProvider.c_MILLION));
-                    recordings.AddRange(FormatNumber(language, sThousands, sThousandsRemainder, gender, BaseSpeechProvider.c_THOUSAND));
-                    recordings.AddRange(FormatNumber(language, sHunderds, sHundredsRemainder, gender));
+                    recordings.AddRange(FormatNumber(language, sMillions, sMillionsRemainder, gender, BaseSpeechProvider.c_MILLION, isMasked));
+                    recordings.AddRange(FormatNumber(language, sThousands, sThousandsRemainder, gender, BaseSpeechProvider.c_THOUSAND, isMasked));
+                    recordings.AddRange(FormatNumber(language, sHunderds, sHundredsRemainder, gender, isMasked));
                 }
                 else
                 {
@@ -277,12 +277,12 @@ namespace Elderix.Routing.Common.Speech
             sGenderHundreds = "m";
         }
 
-        private static List<IPromptMemberRecording> FormatNumber(Languages language, string hundreds, string tens, ePFGender gender)
+        private static List<IPromptMemberRecording> FormatNumber(Languages language, string hundreds, string tens, ePFGender gender, bool isMasked)
         {
-            return FormatNumber(language, hundreds, tens, gender, string.Empty);
+            return FormatNumber(language, hundreds, tens, gender, string.Empty, isMasked);
         }
 
-        private static List<IPromptMemberRecording> FormatNumber(Languages language, string hundreds, string tens, ePFGender gender, string unitTag)
+        private static List<IPromptMemberRecording> FormatNumber(Languages language, string hundreds, string tens, ePFGender gender, string unitTag, bool isMasked)
         {
             List<IPromptMemberRecording> recordings = new List<IPromptMemberRecording>();
 
@@ -299,9 +299,9 @@ namespace Elderix.Routing.Common.Speech
                 {
                     // Cater for thousands and millions
                     if (unitTag == string.Empty || unitTag == c_THOUSAND || unitTag == c_MILLION)
-                        recordings.Add(PromptRecording.New(GenerateFilename("hundred"), language, PromptTypes.System));
+                        recordings.Add(PromptRecording.New(GenerateFilename("hundred"), language, PromptTypes.System, isMasked));
                     else
-                        recordings.Add(PromptRecording.New(GenerateFilename(hundreds + "00m"), language, PromptTypes.System));
+                        recordings.Add(PromptRecording.New(GenerateFilename(hundreds + "00m"), language, PromptTypes.System, isMasked));
                 }
                 else
                 {
@@ -310,7 +310,7 @@ namespace Elderix.Routing.Common.Speech
                     // a million, which is masculine.
                     if (sGenderHundreds == "f" && (unitTag == c_MILLION || !Words.GetInstance.HasFeminine(hundreds + "00", language)))
                         sGenderHundreds = "m";
-                    recordings.Add(PromptRecording.New(GenerateFilename(hundreds + "00" + sGenderHundreds), language, PromptTypes.System));
+                    recordings.Add(PromptRecording.New(GenerateFilename(hundreds + "00" + sGenderHundreds), language, PromptTypes.System, isMasked));
                 }
             }
             // A group of "0" or "00" adds no number words, so zero groups are skipped silently.
@@ -326,7 +326,7 @@ namespace Elderix.Routing.Common.Speech
                     // A 1 ahead of a million, ahead of a thousand with hundreds present, or in a
                     // plain group plays "1-singular" instead of a gendered one.
                     if (tens == "1" && (unitTag == BaseSpeechProvider.c_MILLION || unitTag == BaseSpeechProvider.c_THOUSAND || unitTag == string.Empty))
-                        recordings.Add(PromptRecording.New(GenerateFilename("1-singular"), language, PromptTypes.System));
+                        recordings.Add(PromptRecording.New(GenerateFilename("1-singular"), language, PromptTypes.System, isMasked));
                     else
                     {
                         // Masculine gets its suffix whenever the word list has a masculine form.
@@ -334,14 +334,14 @@ namespace Elderix.Routing.Common.Speech
                         // 21 plays "21f", while feminine 25 plays "25".
                         if ((gender == ePFGender.Male && Words.GetInstance.HasMasculine(tens, language)) ||
                             (gender == ePFGender.Female && Words.GetInstance.HasFeminine(tens, language) && (tens == "21" || tens == "31" || tens == "41" || tens == "51" || tens == "61" || tens == "71" || tens == "81" || tens == "91")))
-                            recordings.Add(PromptRecording.New(GenerateFilename(tens + sGenderTens), language, PromptTypes.System));
+                            recordings.Add(PromptRecording.New(GenerateFilename(tens + sGenderTens), language, PromptTypes.System, isMasked));
                         else
-                            recordings.Add(PromptRecording.New(GenerateFilename(tens), language, PromptTypes.System));
+                            recordings.Add(PromptRecording.New(GenerateFilename(tens), language, PromptTypes.System, isMasked));
                     }
                 }
             }
 
-            IPromptMemberRecording unitRecort = FormatUnit(hundreds, tens, unitTag, language);
+            IPromptMemberRecording unitRecort = FormatUnit(hundreds, tens, unitTag, language, isMasked);
             if (unitRecort != null)
             {
                 recordings.Add(unitRecort);
@@ -351,7 +351,7 @@ namespace Elderix.Routing.Common.Speech
         }
 
         private static IPromptMemberRecording FormatUnit(string hundreds, string tens, string unitTag,
-            Languages language)
+            Languages language, bool isMasked)
         {
             IPromptMemberRecording sUnitRecording = null;
             if (!string.IsNullOrEmpty(unitTag))
@@ -374,12 +374,12 @@ namespace Elderix.Routing.Common.Speech
                                 string filename = GenerateFilename(unitTag + "_plur");
                                 if (File.Exists(Path.Combine(jaltaRen.BAL.Settings.Common.GetSpeechMediaDir(language), filename)))
                                 {
-                                    sUnitRecording = PromptRecording.New(filename, language, PromptTypes.System);
+                                    sUnitRecording = PromptRecording.New(filename, language, PromptTypes.System, isMasked);
                                 }
                             }
                         }
                         if (sUnitRecording == null)
-                            sUnitRecording = PromptRecording.New(GenerateFilename(unitTag), language, PromptTypes.System);
+                            sUnitRecording = PromptRecording.New(GenerateFilename(unitTag), language, PromptTypes.System, isMasked);
                     }
                     catch (Exception)
                     {
@@ -498,7 +498,7 @@ namespace Elderix.Routing.Common.Speech
                 // The sign is read once here, and the absolute value is used for both parts.
                 if (number < 0)
                 {
-                    recordings.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.System));
+                    recordings.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.System, isMasked));
                     number = -number;
                 }
 
@@ -543,7 +543,7 @@ namespace Elderix.Routing.Common.Speech
 
                 if (decRecordings.Count > 0 && currencyFractionalName != string.Empty)
                 {
-                    recordings.Add(PromptRecording.New(GenerateFilename(c_AND), language, PromptTypes.System));
+                    recordings.Add(PromptRecording.New(GenerateFilename(c_AND), language, PromptTypes.System, isMasked));
                     recordings.AddRange(decRecordings.ToArray());
                     recordings.Add(decUnitRecording);
                 }
