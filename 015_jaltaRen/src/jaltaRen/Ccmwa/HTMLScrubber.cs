@@ -527,9 +527,9 @@ namespace jaltaRen.Ccmwa
 				
 
 				// Then we check for manipulating attributes based upon content in the attribute like the style expression.
-				if (RemoveStyleExpression && ProcessAllowedAttributes)
+				if (RemoveStyleExpression)
 				{
-					if (Array.Exists(this.AllowedAttributes, el => el == "style") && currentAttribute.Name.ToLower() == "style")
+					if ((!ProcessAllowedAttributes || Array.Exists(this.AllowedAttributes, el => el == "style")) && currentAttribute.Name.ToLower() == "style")
 					{
 						// Check to see if there's a bad Style property in the style tag
 						if (currentAttribute.Value.ToLower().Contains("expression"))
@@ -555,7 +555,7 @@ namespace jaltaRen.Ccmwa
 					}
 				}
 
-				if (RemoveScriptExpression && ProcessAllowedAttributes && this.AllowedAttributes.Contains(currentAttribute.Name.ToLower()))
+				if (RemoveScriptExpression && (!ProcessAllowedAttributes || this.AllowedAttributes.Contains(currentAttribute.Name.ToLower())))
 				{
 					// Check to see if there's a bad script expression in the attribute value.
 					if (currentAttribute.Value.ToLower().Contains("javascript:") || currentAttribute.Value.ToLower().Contains("vbscript:") || currentAttribute.Value.ToLower().Contains(".php") || currentAttribute.Value.ToLower().Contains(".py") || currentAttribute.Value.ToLower().Contains(".js") || currentAttribute.Value.ToLower().Contains(".cfm"))
