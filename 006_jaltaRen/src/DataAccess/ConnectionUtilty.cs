@@ -151,11 +151,10 @@ namespace jaltaRen.DataAccess
         {
             try
             {
-                // Only letters are matched after the key. A catalog such as "ZENVAFEN_Data" is
-                // therefore only partly replaced, and a string that spells the key differently,
-                // such as "Database=", is left unchanged and the check runs against its own
-                // catalog.
-                connectionString = Regex.Replace(connectionString, "Initial Catalog=[a-zA-Z]+", string.Format("Initial Catalog={0}", dbname));
+                // The whole catalog value, up to the next ';', is replaced. A string that spells the
+                // key differently, such as "Database=", is left unchanged and the check runs
+                // against its own catalog.
+                connectionString = Regex.Replace(connectionString, "Initial Catalog=[^;]+", string.Format("Initial Catalog={0}", dbname));
                 if (!ConvertDatabaseRoleToString(roleName, out var permissionName))
                 {
                     return false;
@@ -184,9 +183,8 @@ namespace jaltaRen.DataAccess
         {
             try
             {
-                // This is the same catalog rewrite as in the overload above, with the same limit
-                // to letters only.
-                connectionString = Regex.Replace(connectionString, "Initial Catalog=[a-zA-Z]+", string.Format("Initial Catalog={0}", dbname));
+                // This is the same catalog rewrite as in the overload above.
+                connectionString = Regex.Replace(connectionString, "Initial Catalog=[^;]+", string.Format("Initial Catalog={0}", dbname));
                 if (!ConvertDatabaseRoleToString(roleName, out var permissionName))
                 {
                     return false;
