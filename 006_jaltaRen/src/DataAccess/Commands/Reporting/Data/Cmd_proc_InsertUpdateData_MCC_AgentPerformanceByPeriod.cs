@@ -399,9 +399,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 					parameterFKAgent.Value = PIn_FKAgent;
 				}
 
-				// The property is a SqlInt32, but the parameter is declared as DateTime. Whatever
-				// the procedure receives here depends on how SqlClient converts that integer.
-				System.Data.SqlClient.SqlParameter parameterDateKey = cmd.Parameters.Add("@DateKey", System.Data.SqlDbType.DateTime);
+				System.Data.SqlClient.SqlParameter parameterDateKey = cmd.Parameters.Add("@DateKey", System.Data.SqlDbType.Int);
 				parameterDateKey.Direction = System.Data.ParameterDirection.Input;
 				if (_DateKeySet || !PIn_DateKey.IsNull)
 				{
