@@ -151,10 +151,10 @@ namespace jaltaRen.DataAccess.DataAdapters
 			// Text parameter sizes must match the column widths. Changing one here without the
 			// table, or the table without this, lets the two disagree.
 			adapter.InsertCommand.Parameters.Add(new SqlParameter("@Subject", SqlDbType.NVarChar, 1024, "Subject"));
-			// The entry IDs are binary, and their declared length must stay in line with the
-			// column definition.
-			adapter.InsertCommand.Parameters.Add(new SqlParameter("@OriginalEntryID", SqlDbType.VarBinary, 8, "OriginalEntryID"));
-			adapter.InsertCommand.Parameters.Add(new SqlParameter("@ReplyEntryID", SqlDbType.VarBinary, 8, "ReplyEntryID"));
+			// Mail entry IDs are binary and usually longer than eight bytes. Size -1 (max) sends
+			// them whole.
+			adapter.InsertCommand.Parameters.Add(new SqlParameter("@OriginalEntryID", SqlDbType.VarBinary, -1, "OriginalEntryID"));
+			adapter.InsertCommand.Parameters.Add(new SqlParameter("@ReplyEntryID", SqlDbType.VarBinary, -1, "ReplyEntryID"));
 			adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKMessageID] FROM [tblExchange_MessageAttributes] WHERE [FKMessageID] = @FKMessageID) UPDATE [tblExchange_MessageAttributes] SET [FKParentMessageID] = @FKParentMessageID, [Subject] = @Subject, [OriginalEntryID] = @OriginalEntryID, [ReplyEntryID] = @ReplyEntryID WHERE [FKMessageID] = @FKMessageID ELSE INSERT INTO [tblExchange_MessageAttributes] ([FKMessageID], [FKParentMessageID], [Subject], [OriginalEntryID], [ReplyEntryID]) VALUES (@FKMessageID, @FKParentMessageID, @Subject, @OriginalEntryID, @ReplyEntryID);";
 			adapter.UpdateCommand.CommandType = CommandType.Text;
 			adapter.UpdateCommand.Connection = connection;
@@ -162,8 +162,8 @@ namespace jaltaRen.DataAccess.DataAdapters
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKMessageID", SqlDbType.BigInt, 8, "FKMessageID"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKParentMessageID", SqlDbType.BigInt, 8, "FKParentMessageID"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Subject", SqlDbType.NVarChar, 1024, "Subject"));
-			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@OriginalEntryID", SqlDbType.VarBinary, 8, "OriginalEntryID"));
-			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ReplyEntryID", SqlDbType.VarBinary, 8, "ReplyEntryID"));
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@OriginalEntryID", SqlDbType.VarBinary, -1, "OriginalEntryID"));
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ReplyEntryID", SqlDbType.VarBinary, -1, "ReplyEntryID"));
 			adapter.DeleteCommand.CommandText = "DELETE FROM [tblExchange_MessageAttributes] WHERE [FKMessageID] = @FKMessageID";
 			adapter.DeleteCommand.CommandType = CommandType.Text;
 			adapter.DeleteCommand.Connection = connection;
