@@ -51,6 +51,15 @@ namespace jaltaRen.Interfaces
                     case CollectorClientMsgType.MitaiIPAddress:
                         message = new CollectorMiTAIIPAddressMsg(strMsg);
                         break;
+                    case CollectorClientMsgType.ConnectionStatus:
+                        message = new CollectorConnectionStatusMsg(strMsg);
+                        break;
+                    case CollectorClientMsgType.DeviceSnapShotQuery:
+                        message = new CollectorDeviceSnapShotMsg(strMsg);
+                        break;
+                    case CollectorClientMsgType.DeviceFeatureStateQuery:
+                        message = new CollectorDeviceFeatureStateMsg(strMsg);
+                        break;
                     default:
                         jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Info, "Invalid msg type");
                         break;
