@@ -886,9 +886,11 @@ namespace jaltaRen.RTClient
             if (msg.OriginatingMessage != null && msg.OriginatingMessage.MsgType == ClientMsgType.Login)
             {
                 // The login flag is set only on Success. Any other return code leaves the
-                // client logged out.
-                m_bLoggedIn = (msg.RC == (int)RTServerReturnCode.Success);
-                EventHelper.RaiseEvent(LoginRC, this, new SrvrLoginAckEventArgs((RTServerReturnCode)msg.RC));
+                // client logged out, as does the RTClient-coded acknowledgement that
+                // AuditPendingAcks makes for a login that timed out.
+                RTServerReturnCode loginRC = msg.RCType == RealtimeRCType.RTClient ? RTServerReturnCode.Failure : (RTServerReturnCode)msg.RC;
+                m_bLoggedIn = (loginRC == RTServerReturnCode.Success);
+                EventHelper.RaiseEvent(LoginRC, this, new SrvrLoginAckEventArgs(loginRC));
             }
 
             EventHelper.RaiseEvent(Ack, this, new SrvrAckEventArgs(msg));
@@ -971,9 +973,9 @@ namespace jaltaRen.RTClient
                 {
                     m_ackPendingMessages.Remove(ticket.OriginatingMessage.SeqNumber);
                     // Each expired request gets a generated acknowledgement with the
-                    // RTClient status type and SEQ_NB as its sequence number. An expired
-                    // login therefore reaches RaiseAckEvent like a real one.
-                    timeoutAckMsg = new SrvrAckMsg(RTClient.SEQ_NB, ticket.OriginatingMessage.SeqNumber, RealtimeRCType.RTClient, (int)RTServerReturnCode.Success, ticket.OriginatingMessage);
+                    // RTClient status type, the AckTimeout code and SEQ_NB as its sequence
+                    // number. An expired login therefore reaches RaiseAckEvent like a real one.
+                    timeoutAckMsg = new SrvrAckMsg(RTClient.SEQ_NB, ticket.OriginatingMessage.SeqNumber, RealtimeRCType.RTClient, (int)RTClientReturnCode.AckTimeout, ticket.OriginatingMessage);
                     RaiseAckEvent(timeoutAckMsg);
                 }
             }
