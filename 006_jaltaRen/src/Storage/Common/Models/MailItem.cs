@@ -129,6 +129,15 @@ namespace jaltaRen.Storage.Common.Models
         public string DeliveredTo { get; set; }
 
         /// <summary>
+        /// A copy whose bodies can be cleared without touching this item; its lists and addresses
+        /// are shared with this item.
+        /// </summary>
+        public MailItem ShallowCopy()
+        {
+            return (MailItem)MemberwiseClone();
+        }
+
+        /// <summary>
         /// Drops the HTML body and caps the plain-text body; any failure is logged and swallowed,
         /// leaving the item partly shrunk.
         /// </summary>

@@ -42,20 +42,19 @@ namespace jaltaRen.Storage.Common.Models
         }
 
         /// <summary>
-        /// Copies the routing fields into a NewMailAvailable that shares the same MailItem
-        /// instance.
+        /// Copies the routing fields into a NewMailAvailable that gets a copy of the MailItem
+        /// without its body.
         /// </summary>
         public NewMailAvailable ConvertToServiceBusMessage()
         {
             var message = new NewMailAvailable();
-            message.MailItem = MailItem;
+            message.MailItem = ((MailItem)MailItem).ShallowCopy();
             message.MediaServerId = MediaServerId;
             message.PreferredAgent = PreferredAgent;
             message.SmtpServerId = SmtpServerId;
             message.LastQueueId = LastQueueId;
             message.DuplicateOf = DuplicateOf;
-            // Clearing Body goes through the shared MailItem, so this message loses both bodies as
-            // well as the returned one.
+            // Clearing Body clears only the copy's text and HTML bodies; this message keeps its own.
             message.MailItem.Body = string.Empty;
 
             return message;
