@@ -37,12 +37,12 @@ namespace DalvoRia
         public static string GetSiteDefaultLanguageCodeFromRegistry()
         {
             // This preset value is kept when anything below fails.
-            string result = Languages.English_UnitedStates.ToString();
+            string result = jaltaRen.Lookup.Utility.getLanguageCodeForID(Languages.English_UnitedStates);
             try
             {
                 // The registry value's text must name a Languages member, or Enum.Parse throws.
-                // The result is the member name, such as "English_UnitedStates", not a hyphenated culture code.
-                result = Enum.Parse(typeof(Languages), new V46110ZENVAFENCommon().DefaultLanguage.ToString()).ToString();
+                // The result is the member's culture code, such as "en-US".
+                result = jaltaRen.Lookup.Utility.getLanguageCodeForID((Languages)Enum.Parse(typeof(Languages), new V46110ZENVAFENCommon().DefaultLanguage.ToString()));
             }
             catch (Exception defaultLanguageException)
             {
