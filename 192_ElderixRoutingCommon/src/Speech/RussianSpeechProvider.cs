@@ -81,42 +81,42 @@ namespace Elderix.Routing.Common.Speech
                     // 3 000 000 reads with millions_1, and 5 000 000 and 12 000 000 with millions_2.
                     if (millionsTenth.Length == 2 && millionsTenth[0] == '1')
                     {
-                        output.AddRange(FormatNumber(language, millions, millionsTenth, c_MILLIONS_2));
+                        output.AddRange(FormatNumber(language, millions, millionsTenth, c_MILLIONS_2, isMasked));
                     }
                     else if (millionsTenth.EndsWith("1"))
                     {
-                        output.AddRange(FormatNumber(language, millions, millionsTenth, c_MILLION));
+                        output.AddRange(FormatNumber(language, millions, millionsTenth, c_MILLION, isMasked));
                     }
                     else if (millionsTenth.EndsWith("2") || millionsTenth.EndsWith("3") || millionsTenth.EndsWith("4"))
                     {
-                        output.AddRange(FormatNumber(language, millions, millionsTenth, c_MILLIONS_1));
+                        output.AddRange(FormatNumber(language, millions, millionsTenth, c_MILLIONS_1, isMasked));
                     }
                     else if (millionsTenth != "00" || millions != "0")
                     {
-                        output.AddRange(FormatNumber(language, millions, millionsTenth, c_MILLIONS_2));
+                        output.AddRange(FormatNumber(language, millions, millionsTenth, c_MILLIONS_2, isMasked));
                     }
 
                     // Same form rule as millions. For example, 2 000 uses thousands_1, 1 000 uses
                     // the thousand prompt, and 7 000 uses thousands_2.
                     if (thousandsTenth.Length == 2 && thousandsTenth[0] == '1')
                     {
-                        output.AddRange(FormatNumber(language, thousands, thousandsTenth, c_THOUSANDS_2));
+                        output.AddRange(FormatNumber(language, thousands, thousandsTenth, c_THOUSANDS_2, isMasked));
                     }
                     else if (thousandsTenth.EndsWith("1"))
                     {
-                        output.AddRange(FormatNumber(language, thousands, thousandsTenth, c_THOUSAND));
+                        output.AddRange(FormatNumber(language, thousands, thousandsTenth, c_THOUSAND, isMasked));
                     }
                     else if (thousandsTenth.EndsWith("2") || thousandsTenth.EndsWith("3") || thousandsTenth.EndsWith("4"))
                     {
-                        output.AddRange(FormatNumber(language, thousands, thousandsTenth, c_THOUSANDS_1));
+                        output.AddRange(FormatNumber(language, thousands, thousandsTenth, c_THOUSANDS_1, isMasked));
                     }
                     else if (thousandsTenth != "00" || thousands != "0")
                     {
-                        output.AddRange(FormatNumber(language, thousands, thousandsTenth, c_THOUSANDS_2));
+                        output.AddRange(FormatNumber(language, thousands, thousandsTenth, c_THOUSANDS_2, isMasked));
                     }
 
                     // The final group has no unit word and only reads its count and tail.
-                    output.AddRange(FormatNumber(language, hundreds, hundredsTenth));
+                    output.AddRange(FormatNumber(language, hundreds, hundredsTenth, isMasked));
                 }
                 else
                 {
@@ -134,39 +134,39 @@ namespace Elderix.Routing.Common.Speech
             return output;
         }
 
-        private static System.Collections.Generic.List<IPromptMemberRecording> FormatNumber(Languages language, string hundreds, string tens)
+        private static System.Collections.Generic.List<IPromptMemberRecording> FormatNumber(Languages language, string hundreds, string tens, bool isMasked)
         {
-            return FormatNumber(language, hundreds, tens, string.Empty);
+            return FormatNumber(language, hundreds, tens, string.Empty, isMasked);
         }
 
         /// <summary>
         /// Reads one group: the count followed by a hundreds word, then the two-digit tail, then
         /// the unit word. A count of "0" and a tail of "00" are both silent.
         /// </summary>
-        private static System.Collections.Generic.List<IPromptMemberRecording> FormatNumber(Languages language, string hundreds, string tens, string unitTag)
+        private static System.Collections.Generic.List<IPromptMemberRecording> FormatNumber(Languages language, string hundreds, string tens, string unitTag, bool isMasked)
         {
             System.Collections.Generic.List<IPromptMemberRecording> output = new System.Collections.Generic.List<IPromptMemberRecording>();
 
             if (hundreds != "0")
             {
-                output.Add(PromptRecording.New(GenerateFilename(string.Format("{0}", hundreds)), language, PromptTypes.System));
+                output.Add(PromptRecording.New(GenerateFilename(string.Format("{0}", hundreds)), language, PromptTypes.System, isMasked));
                 if (hundreds.EndsWith("1"))
                 {
-                    output.Add(PromptRecording.New(GenerateFilename(c_HUNDRED), language, PromptTypes.System));
+                    output.Add(PromptRecording.New(GenerateFilename(c_HUNDRED), language, PromptTypes.System, isMasked));
                 }
                 else if (hundreds.EndsWith("2") || hundreds.EndsWith("3") || hundreds.EndsWith("4"))
                 {
-                    output.Add(PromptRecording.New(GenerateFilename(c_HUNDREDS_1), language, PromptTypes.System));
+                    output.Add(PromptRecording.New(GenerateFilename(c_HUNDREDS_1), language, PromptTypes.System, isMasked));
                 }
                 else
                 {
-                    output.Add(PromptRecording.New(GenerateFilename(c_HUNDREDS_2), language, PromptTypes.System));
+                    output.Add(PromptRecording.New(GenerateFilename(c_HUNDREDS_2), language, PromptTypes.System, isMasked));
                 }
             }
 
             if (tens != "00")
             {
-                output.Add(PromptRecording.New(GenerateFilename(string.Format("{0}", tens)), language, PromptTypes.System));
+                output.Add(PromptRecording.New(GenerateFilename(string.Format("{0}", tens)), language, PromptTypes.System, isMasked));
             }
 
             // The unit word is added only when the group reads at least one number. An empty group
@@ -175,7 +175,7 @@ namespace Elderix.Routing.Common.Speech
             {
                 if (hundreds != "0" || tens != "00")
                 {
-                    output.Add(PromptRecording.New(GenerateFilename(unitTag), language, PromptTypes.System));
+                    output.Add(PromptRecording.New(GenerateFilename(unitTag), language, PromptTypes.System, isMasked));
                 }
             }
 

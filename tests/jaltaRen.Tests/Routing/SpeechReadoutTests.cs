@@ -36,6 +36,14 @@ namespace jaltaRen.Tests.Routing
         }
 
         [Fact]
+        public void AMaskedRussianNumberIsReadWithEveryClipMasked()
+        {
+            var prompts = new TextToSpeechProvider().ConvertNumber(2345, Languages.Russian_Russia, ePFGender.None, true);
+
+            Assert.All(prompts, p => Assert.True(p.IsMasked));
+        }
+
+        [Fact]
         public void ASixDigitDutchNumberIsReadWithDutchClipsOnly()
         {
             var prompts = new TextToSpeechProvider().ConvertNumber(300456, Languages.Dutch_TheNetherlands, ePFGender.None, false);
