@@ -1162,6 +1162,11 @@ namespace Elderix.RenvoVik.Controllers
                     case ConversationActionType.End:
                         break;
                     case ConversationActionType.Preview:
+                        if (!CheckAccess("uuid://OPERATION/maypickandreplycontacts", new jaltaRen.Configuration.EnterpriseServices.Client.Management.RuleParameters(true)))
+                        {
+                            return new ForbiddenResult(Request, ErrorReason.Security.ToString());
+                        }
+
                         // Send the preview command
                         await mConversationControl.Preview(conversation, employeeId);
                         break;
