@@ -251,7 +251,7 @@ namespace Elderix.Routing.Common.Speech
             return prompts;
         }
 
-        protected static List<IPromptMemberRecording> ConvertDecimals(double number, int precision, Languages language)
+        protected static List<IPromptMemberRecording> ConvertDecimals(double number, int precision, Languages language, bool isMasked)
         {
             var prompts = new List<IPromptMemberRecording>();
             try
@@ -276,7 +276,7 @@ namespace Elderix.Routing.Common.Speech
                 }
                 foreach (char c in number2Digits.ToCharArray())
                 {
-                    prompts.Add(PromptRecording.New(GenerateFilename(new string(c, 1)), language, PromptTypes.System));
+                    prompts.Add(PromptRecording.New(GenerateFilename(new string(c, 1)), language, PromptTypes.System, isMasked));
                 }
             }
             catch (Exception ex)

@@ -181,7 +181,7 @@ namespace Elderix.Routing.Common.Speech
             bool isNegative = IsNegative(ref number);
 
             int integerPortion = GetIntegers(number);
-            List<IPromptMemberRecording> decimalPortions = ConvertDecimals(number, 2, language);
+            List<IPromptMemberRecording> decimalPortions = ConvertDecimals(number, 2, language, isMasked);
 
             // This method adds the minus sign itself only when the integer part is zero or decimal
             // prompts exist. Otherwise the sign is left out here.

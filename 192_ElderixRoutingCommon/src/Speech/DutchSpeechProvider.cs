@@ -246,7 +246,7 @@ namespace Elderix.Routing.Common.Speech
 
             int hundreds = GetIntegers(number);
 
-            List<IPromptMemberRecording> fractions = BaseSpeechProvider.ConvertDecimals(number, 2, language);
+            List<IPromptMemberRecording> fractions = BaseSpeechProvider.ConvertDecimals(number, 2, language, isMasked);
             // "Negative" is added here when the integer part is zero, for example -0.5, or when
             // there is a fractional part to read. Otherwise no sign recording is added at this
             // level.

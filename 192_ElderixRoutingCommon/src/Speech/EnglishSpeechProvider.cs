@@ -128,7 +128,7 @@ namespace Elderix.Routing.Common.Speech
                     // leaves in number.
                     bool negative = BaseSpeechProvider.IsNegative(ref number);
                     int integers = BaseSpeechProvider.GetIntegers(number);
-                    List<IPromptMemberRecording> decimals = BaseSpeechProvider.ConvertDecimals(number, 2, language);
+                    List<IPromptMemberRecording> decimals = BaseSpeechProvider.ConvertDecimals(number, 2, language, isMasked);
 
                     // "negative" is only spoken here when the integer part is zero or there are
                     // decimal prompts. A negative whole number passes its sign to the Int32

@@ -208,7 +208,7 @@ namespace Elderix.Routing.Common.Speech
                         // as its magnitude.
                         bool negative = BaseSpeechProvider.IsNegative(ref number);
                         int integral = BaseSpeechProvider.GetIntegers(number);
-                        List<Workflow.Common.Prompt.IPromptMemberRecording> decimals = BaseSpeechProvider.ConvertDecimals(number, 2, language);
+                        List<Workflow.Common.Prompt.IPromptMemberRecording> decimals = BaseSpeechProvider.ConvertDecimals(number, 2, language, isMasked);
                         // The integer overload below already says "negative" for a negative
                         // integral part. So the prompt is added here only when the integral part
                         // is zero, or when decimals will be spoken. Note that -3.5 meets that

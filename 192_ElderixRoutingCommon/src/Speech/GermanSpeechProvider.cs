@@ -158,7 +158,7 @@ namespace Elderix.Routing.Common.Speech
 
             int integersPart = GetIntegers(number);
 
-            List<IPromptMemberRecording> decimalPromptParts = ConvertDecimals(number, 2, language);
+            List<IPromptMemberRecording> decimalPromptParts = ConvertDecimals(number, 2, language, isMasked);
 
             // The sign is added here only when the integer part is zero or decimals follow. For
             // example, for -0.5 the integer part is 0, so its own read-out cannot carry the sign.

@@ -204,7 +204,7 @@ namespace Elderix.Routing.Common.Speech
             // been removed.
             bool isNegative = IsNegative(ref number);
             int integers = GetIntegers(number);
-            List<IPromptMemberRecording> decimals = ConvertDecimals(number, 2, language);
+            List<IPromptMemberRecording> decimals = ConvertDecimals(number, 2, language, isMasked);
 
             // When the integer part is nonzero, the negative clip comes from the integer overload.
             // So it is added here only for a zero integer part or when decimals follow. For

@@ -271,7 +271,7 @@ namespace Elderix.Routing.Common.Speech
 
             // At most two decimal places are spoken. A null or empty result means no "point" and
             // no decimals are played.
-            var decimalsResult = ConvertDecimals(number, 2, language); //We accept up to 2 decimals
+            var decimalsResult = ConvertDecimals(number, 2, language, isMasked); //We accept up to 2 decimals
 
             // In this path the negative word is added only when the integer part is zero or
             // decimals follow. An integer zero carries no sign of its own, so without this, -0.5

@@ -205,7 +205,7 @@ namespace Elderix.Routing.Common.Speech
             var negative = IsNegative(ref number);
 
             var input_integers = GetIntegers(number);
-            var input_decimals = ConvertDecimals(number, 2, language);
+            var input_decimals = ConvertDecimals(number, 2, language, isMasked);
 
             // Adds the negative prompt here for every negative value, since the integer part has
             // lost its sign. This covers values like -0.5, whose integer part of 0

@@ -412,7 +412,7 @@ namespace Elderix.Routing.Common.Speech
             bool bIsNegative = BaseSpeechProvider.IsNegative(ref number);
             int intVal = BaseSpeechProvider.GetIntegers(number);
             // Decimals are limited to two places.
-            List<IPromptMemberRecording> decimalRecordings = BaseSpeechProvider.ConvertDecimals(number, 2, language);
+            List<IPromptMemberRecording> decimalRecordings = BaseSpeechProvider.ConvertDecimals(number, 2, language, isMasked);
 
             // The negative marker is added here only when the integer part is zero or decimals
             // follow.

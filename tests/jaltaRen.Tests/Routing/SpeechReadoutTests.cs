@@ -44,6 +44,14 @@ namespace jaltaRen.Tests.Routing
         }
 
         [Fact]
+        public void AMaskedDecimalIsReadWithEveryDigitMasked()
+        {
+            var prompts = new TextToSpeechProvider().ConvertNumber(12.25, Languages.English_UnitedStates, ePFGender.None, true);
+
+            Assert.All(prompts, p => Assert.True(p.IsMasked));
+        }
+
+        [Fact]
         public void ASixDigitDutchNumberIsReadWithDutchClipsOnly()
         {
             var prompts = new TextToSpeechProvider().ConvertNumber(300456, Languages.Dutch_TheNetherlands, ePFGender.None, false);
