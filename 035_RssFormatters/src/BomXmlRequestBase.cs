@@ -12,6 +12,8 @@ namespace RssFormatters {
             string method = context.GetInput("method");
             if (!string.IsNullOrEmpty(method)) {
                 method = method.ToUpper();
+            } else {
+                method = "GET";
             }
 
             string version = context.GetInput("version");
