@@ -42,7 +42,9 @@ namespace RssFormatters{
 			item.SetAttr("client_id", item.GetAttr("OAuthClientId"));
 			item.SetAttr("client_secret", item.GetAttr("OAuthClientSecret"));
 			item.SetAttr("grant_type", item.GetAttr("ResponseType"));
-			item.SetAttr("grant_type", item.GetAttr("GrantType"));
+			if (!FormatterHelpers.Ve(item.GetAttr("GrantType"))) {
+				item.SetAttr("grant_type", item.GetAttr("GrantType"));
+			}
 			item.SetAttr("other_options", item.GetAttr("OtherOptions"));
 			item.SetAttr("post_data", item.GetAttr("PostData"));
 			item.SetAttr("refresh_token", item.GetAttr("OAuthRefreshToken"));
