@@ -343,9 +343,6 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 // off the workflow thread via the delegate's BeginInvoke, so the blocking wait
                 // does not stall the workflow scheduler.
                 dtmfNotification.Wait();
-                // Only reached on success. If Conference throws, the
-                // transfer-or-conference-in-progress flag stays set on the media record.
-                mediaRecord.ClearVariableData(RuntimeVariable);
             }
             catch (Exception e)
             {
@@ -358,6 +355,12 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                     throw e.InnerException;
                 }
                 throw;
+            }
+            finally
+            {
+                // The transfer-or-conference-in-progress flag never outlives this attempt, whether
+                // the conference succeeds or fails.
+                mediaRecord.ClearVariableData(WorkflowProvider.cTransferOrConferenceInProgress);
             }
         }
 
