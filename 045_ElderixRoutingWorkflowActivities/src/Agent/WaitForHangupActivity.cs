@@ -5,7 +5,7 @@ using Elderix.Routing.Workflow.Activities.Base;
 namespace Elderix.Routing.Workflow.Activities.Agent
 {
     /// <summary>
-    /// Waits for conversation events and resumes on a TALK state.
+    /// Waits for conversation events and resumes on the Completed state, when the call hangs up.
     /// </summary>
     public sealed class WaitForHangupActivity : WaitActivity<WaitForHangupExtension>
     {
@@ -20,7 +20,7 @@ namespace Elderix.Routing.Workflow.Activities.Agent
         }
 
         /// <summary>
-        /// Only a TALK state schedules the branch; every other state keeps waiting.
+        /// Only the Completed state schedules the branch; every other state keeps waiting.
         /// </summary>
         protected override bool ScheduleActivityBranch(NativeActivityContext context, ConversationManagerEvent conversationManagerEvent)
         {
