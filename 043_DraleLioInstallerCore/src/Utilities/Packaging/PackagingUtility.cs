@@ -423,27 +423,27 @@ namespace DraleLio.Installer.Core.Utilities.Packaging
             int deployedDay = Convert.ToInt32(serverVersion.Substring(2, 2));
             int deployedIteration = Convert.ToInt32(SettingsCommonWrapper.ServerVersion.Split('.').Last());
 
-            // Each field is compared on its own, not as a whole date. Any single greater field
-            // returns false.
+            // The fields are compared as one date, year first: a field decides only when every
+            // earlier field is equal. A newer deploying build returns false.
             if (deployingYear > deployedYear)
             {
                 Logger.Log(Level.Notification, "Deploying year is newer than deployed year.");
                 return false;
             }
 
-            if (deployingMonth > deployedMonth)
+            if (deployingYear == deployedYear && deployingMonth > deployedMonth)
             {
                 Logger.Log(Level.Notification, "Deploying month is newer than deployed month.");
                 return false;
             }
 
-            if (deployingDay > deployedDay)
+            if (deployingYear == deployedYear && deployingMonth == deployedMonth && deployingDay > deployedDay)
             {
                 Logger.Log(Level.Notification, "Deploying day is newer than deployed day.");
                 return false;
             }
 
-            if (deployingIteration > deployedIteration)
+            if (deployingYear == deployedYear && deployingMonth == deployedMonth && deployingDay == deployedDay && deployingIteration > deployedIteration)
             {
                 Logger.Log(Level.Notification, "Deploying iteration is newer than deployed iteration.");
                 return false;
