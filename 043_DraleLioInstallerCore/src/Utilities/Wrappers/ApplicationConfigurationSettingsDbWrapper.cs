@@ -37,9 +37,9 @@ namespace DraleLio.Installer.Core.Utilities.Wrappers
     #region Methods
 
     /// <summary>
-    /// Reads the first row's value of the named column, or null when the connection string is
-    /// empty, the database, table or either named column is missing, or any error occurs. Errors
-    /// are logged as warnings and never thrown.
+    /// Reads the Value of the first row matching Name and SectionGroup, as UpsertToDB stores it,
+    /// or null when the connection string is empty, the database or table is missing, no row
+    /// matches, or any error occurs. Errors are logged as warnings and never thrown.
     /// </summary>
     public object getValueFromDb (string sectionGroup, string columnName)
     {
@@ -54,22 +54,18 @@ namespace DraleLio.Installer.Core.Utilities.Wrappers
                 {
                   con.Open ();
 
-                  // The sectionGroup argument is only checked as a column name here. It never
-                  // filters the query, so the value comes from whichever row the server returns
-                  // first.
-                  if (sqlUtility.DoesTableExist (con, "ApplicationConfigurationSettings") && sqlUtility.DoesColumnExist (con, "ApplicationConfigurationSettings", columnName) && sqlUtility.DoesColumnExist (con, "ApplicationConfigurationSettings", sectionGroup))
+                  if (sqlUtility.DoesTableExist (con, "ApplicationConfigurationSettings"))
                     {
-                      // The column name is formatted into the SQL text rather than passed as a
-                      // parameter, so it must already be a valid identifier. The existence check
-                      // above is what rejects unknown names.
-                      var sqlCommand = new SqlCommand (string.Format ("SELECT TOP 1 {0} from ApplicationConfigurationSettings", columnName), con);
+                      var sqlCommand = new SqlCommand ("SELECT TOP 1 Value from ApplicationConfigurationSettings WHERE Name=@Name AND SectionGroup=@SectionGroup", con);
+                      sqlCommand.Parameters.AddWithValue ("@Name", columnName ?? string.Empty);
+                      sqlCommand.Parameters.AddWithValue ("@SectionGroup", sectionGroup ?? string.Empty);
                       using (var reader = sqlCommand.ExecuteReader ())
                         {
                           // With TOP 1 this loop runs at most once. A DBNull value is not null, so
                           // it is returned as is.
                           while (reader.Read ())
                             {
-                              var columnValue = reader[columnName];
+                              var columnValue = reader["Value"];
                               if (columnValue != null)
                                 {
                                   result = columnValue;
