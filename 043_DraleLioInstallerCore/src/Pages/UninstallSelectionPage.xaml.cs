@@ -86,19 +86,19 @@ namespace DraleLio.Installer.Core.Pages
                 var data = (UninstallSelectionData)GlobalData.ConfigurationData.Data.Find(a => a.GetType() == typeof(UninstallSelectionData));
                 if (data != null)
                 {
-                    RemoveBackupBox.IsChecked = data.RemoveBackups;
-                    RemoveLogsBox.IsChecked = data.RemoveLogs;
-                    RemoveIVRBox.IsChecked = data.RemoveIVR;
-                    RemoveTemplateBox.IsChecked = data.RemoveTemplates;
-                    RemoveElasticBox.IsChecked = data.RemoveElastic;
                     // The master box is checked if any single option is set. Checking it raises
-                    // RemoveDataBoxChecked, which sets all five boxes to true and overwrites the
-                    // individual values restored just above.
+                    // RemoveDataBoxChecked, which sets all five boxes to true, so it is set before
+                    // the individual values are restored below.
                     RemoveDataBox.IsChecked = data.RemoveBackups
                                               || data.RemoveLogs
                                               || data.RemoveIVR
                                               || data.RemoveTemplates
                                               || data.RemoveElastic;
+                    RemoveBackupBox.IsChecked = data.RemoveBackups;
+                    RemoveLogsBox.IsChecked = data.RemoveLogs;
+                    RemoveIVRBox.IsChecked = data.RemoveIVR;
+                    RemoveTemplateBox.IsChecked = data.RemoveTemplates;
+                    RemoveElasticBox.IsChecked = data.RemoveElastic;
 
                 }
             }
