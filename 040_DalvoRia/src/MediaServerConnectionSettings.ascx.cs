@@ -985,25 +985,25 @@ namespace DalvoRia
 						txtACDFileName.Text = _pbxAcdSettings.SimFilePath;
 						break;
 					case PBXConnectionString.ConnectionTypes.FTP:	
-						if (_pbxSmdrSettings.TCPNameType == PBXConnectionString.TCPNameTypes.DNSName)
+						if (_pbxAcdSettings.TCPNameType == PBXConnectionString.TCPNameTypes.DNSName)
 						{
-							txtFTPDNSName.Text = _pbxSmdrSettings.IPAddress;
+							txtFTPDNSName.Text = _pbxAcdSettings.IPAddress;
 							ClearRadioFTPIP();
 							rdbFTP_IPDNS.Items.FindByValue(((int)IPDNSTypePositions.DNS).ToString()).Selected = true;
 						}
 						else
 						{
-							txtFTPIP1.Text = _pbxSmdrSettings.IPOctet1;
-							txtFTPIP2.Text = _pbxSmdrSettings.IPOctet2;
-							txtFTPIP3.Text = _pbxSmdrSettings.IPOctet3;
-							txtFTPIP4.Text = _pbxSmdrSettings.IPOctet4;
+							txtFTPIP1.Text = _pbxAcdSettings.IPOctet1;
+							txtFTPIP2.Text = _pbxAcdSettings.IPOctet2;
+							txtFTPIP3.Text = _pbxAcdSettings.IPOctet3;
+							txtFTPIP4.Text = _pbxAcdSettings.IPOctet4;
 							ClearRadioFTPIP();
 							rdbFTP_IPDNS.Items.FindByValue(((int)IPDNSTypePositions.IP).ToString()).Selected = true;
 						}
-						txtFTPPassword.Attributes.Add("value",_pbxSmdrSettings.FTPPassword);
-						txtFTPUserName.Text = _pbxSmdrSettings.FTPUserName;
-						txtFTPRemoteDirToDataFiles.Text = _pbxSmdrSettings.FTPSubDir;
-						txtFTPPort.Text = _pbxSmdrSettings.PortNumber.ToString() ;
+						txtFTPPassword.Attributes.Add("value",_pbxAcdSettings.FTPPassword);
+						txtFTPUserName.Text = _pbxAcdSettings.FTPUserName;
+						txtFTPRemoteDirToDataFiles.Text = _pbxAcdSettings.FTPSubDir;
+						txtFTPPort.Text = _pbxAcdSettings.PortNumber.ToString() ;
 						break;
 					case PBXConnectionString.ConnectionTypes.TCP:	
 						if (_pbxAcdSettings.TCPNameType == PBXConnectionString.TCPNameTypes.DNSName)
