@@ -370,10 +370,11 @@ namespace jaltaRen.WFM.Utilities.RTASimulator
 
             msgStr = new string(msgStrAsChars);
 
-            // Empty entries are skipped and consume no bytes. A trailing empty entry after the
-            // last comma is what is left once the final message is complete.
+            // Empty entries are skipped and consume no bytes. The last entry, after the last
+            // comma, is empty once the final message is complete, and is otherwise a message not
+            // yet ended by its comma, so it is left for a later read.
             string[] entries = msgStr.Split(',');
-            for (int i = 0; i < entries.Length; i++)
+            for (int i = 0; i < entries.Length - 1; i++)
             {
                 if (entries[i].Length > 0)
                 {
@@ -394,7 +395,7 @@ namespace jaltaRen.WFM.Utilities.RTASimulator
                         // with two 3-char records gives 6 + 4 + 4 = 14.
                         int messageStringSize = entries[i].Length + 1;
 
-                        for (recordCount = 0; recordCount < msg.RecordCount && temp_i < entries.Length; recordCount++, temp_i++)
+                        for (recordCount = 0; recordCount < msg.RecordCount && temp_i < entries.Length - 1; recordCount++, temp_i++)
                         {
                             // An empty entry ends the record run early. recordCount then falls
                             // short and the message is left for a later read.
