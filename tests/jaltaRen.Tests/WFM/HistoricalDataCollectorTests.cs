@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using jaltaRen.Framework.Common.Registry;
 using jaltaRen.WFM.Controller.TotalView.Historical;
 using Microsoft.Win32;
@@ -13,6 +14,7 @@ namespace jaltaRen.Tests.WFM
     /// collector: the WFM key's report folder and 15-minute demand interval give one period file a
     /// quarter hour of the range. No FTP server is set, so the files stay in the report folder.
     /// </summary>
+    [Collection("WFM registry")]
     public class HistoricalDataCollectorTests : IDisposable
     {
         private const string cWfmKey = @"SOFTWARE\jaltaRen Software Inc\ZENVAFEN\Enterprise\WFM";
@@ -29,6 +31,8 @@ namespace jaltaRen.Tests.WFM
                 key.SetValue("CollectingInterval_NonDemand", "0");
                 key.SetValue("FTPServer_Address", "");
             }
+            // RegistryManager reads the WFM key once a process; a new one reads the values set here.
+            typeof(jaltaRen.WFM.Controller.Common.RegistryManager).GetField("m_Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
         public void Dispose()

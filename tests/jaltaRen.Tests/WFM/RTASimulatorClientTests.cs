@@ -9,6 +9,7 @@ namespace jaltaRen.Tests.WFM
     /// 049's RTA simulator client as it parses what its socket reads: whole messages, each entry ended by a
     /// comma, are used up, and a message whose last entry has not yet met its comma is kept for the next read.
     /// </summary>
+    [Collection("WFM registry")]
     public class RTASimulatorClientTests
     {
         private static int Parse(RTA_Simulator_New_Client client, string read)
